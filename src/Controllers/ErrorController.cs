@@ -1,0 +1,15 @@
+using System.Web.Mvc;
+using Gambling.Handlers;
+using Microsoft.Practices.Unity;
+namespace Gambling.Controllers
+{
+    [ElmahHandleError]
+    public class ErrorController : Controller
+    {
+        public ActionResult NotFound()
+        {
+            // Renders the shared Error view for requests routed here as not found.
+            return View("Error");
+        }
+    }
+}

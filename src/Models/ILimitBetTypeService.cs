@@ -1,0 +1,15 @@
+using System.Linq;
+using BrineRia.Core.Services;
+using BrineRia.Model;
+
+namespace Gambling.Models
+{
+    public interface ILimitBetTypeService
+    {
+        LimitBetTypeProfile GetLimitBetTypeProfile(int Id);
+        /// <summary>
+        /// Returns a query so callers can filter before it runs.
+        /// </summary>
+        IQueryable<LimitBetTypeProfile> GetLimitBetTypeProfiles();
+    }
+}
