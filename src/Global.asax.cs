@@ -7,7 +7,9 @@ using System.Web.Mvc;
 using System.Web.Routing;
 
 using Gambling.Models;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Injection;
+using Unity.Lifetime;
 
 using Gambling.Unity;
 using Gambling.Infrastructure;
@@ -59,8 +61,8 @@ namespace Gambling {
              // The locator provider wraps the static Container, so code that goes through
              // ServiceLocator resolves the same registrations as code using the container
              // directly. It is set after InitContainer so the lambda never sees a null container.
-             Microsoft.Practices.ServiceLocation.ServiceLocator.SetLocatorProvider(
-                    () => new Microsoft.Practices.Unity.ServiceLocatorAdapter.UnityServiceLocator(Container)
+             CommonServiceLocator.ServiceLocator.SetLocatorProvider(
+                    () => new UnityServiceLocator(Container)
                 );
 
             Bootstrapper.Run();

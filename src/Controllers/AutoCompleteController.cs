@@ -6,7 +6,7 @@ using System.Web.UI;
 using Gambling.Handlers;
 using Gambling.Models;
 using BrineRia.Core.Extensions;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Gambling.Controllers
 {

@@ -2,7 +2,7 @@ namespace Gambling.Controllers
 {
     using Gambling.Handlers;
     using Gambling.Helpers;
-    using Microsoft.Practices.Unity;
+    using global::Unity;
     using System;
     using System.Linq;
     using System.Web.Mvc;

@@ -1,6 +1,6 @@
 using System.Web.Mvc;
 using Gambling.Handlers;
-using Microsoft.Practices.Unity;
+using Unity;
 namespace Gambling.Controllers
 {
     [ElmahHandleError]

@@ -7,7 +7,7 @@ using System.Data.Objects.DataClasses;
 using BrineRia.Core.Services.Lotto;
 using BrineRia.Model;
 using Elmah;
-using Microsoft.Practices.Unity;
+using Unity;
 using Gambling.Handlers;
 using Gambling.Models.ViewModels;
 using Gambling.Models;
@@ -75,7 +75,7 @@ namespace Gambling.Controllers
             ErrorLog log = ErrorLog.GetDefault(System.Web.HttpContext.Current);
             // Logs a fresh UriFormatException through ELMAH's default log each time this page is
             // shown, so visits to the error page are recorded.
-            log.Log(new Error(new UriFormatException(), System.Web.HttpContext.Current));
+            log.Log(new Elmah.Error(new UriFormatException(), System.Web.HttpContext.Current));
             return View();
         }
 

@@ -2,7 +2,7 @@ namespace Gambling.Controllers {
     using System.Collections.Generic;
     using System.Linq;
     using System.Web.Mvc;
-    using Microsoft.Practices.Unity;
+    using global::Unity;
     using Models;
     using Models.ViewModels.General;
     using BrineRia.Core;

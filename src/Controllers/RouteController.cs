@@ -8,7 +8,7 @@ using System.Data.Objects;
 using Gambling.ViewModels;
 using Gambling.Models;
 using Gambling.Handlers;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Gambling.Controllers
 {

@@ -4,7 +4,7 @@ namespace Gambling.Controllers
     using AutoMapper;
     using Gambling.Handlers;
     using Gambling.Models.ViewModels.General;
-    using Microsoft.Practices.Unity;
+    using global::Unity;
     using BrineRia.Core.Services.General;
     using xVal.ServerSide;
 

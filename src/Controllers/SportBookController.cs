@@ -9,7 +9,7 @@ using BrineRia.Model;
 using System.Web.Services;
 using Gambling.ViewModels;
 using Gambling.Handlers;
-using Microsoft.Practices.Unity;
+using Unity;
 using xVal.ServerSide;
 using AutoMapper;
 using MvcContrib.FluentHtml;

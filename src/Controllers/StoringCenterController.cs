@@ -7,7 +7,7 @@ using AutoMapper;
 using System.Data.Objects;
 using Gambling.Models;
 using Gambling.Handlers;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Gambling.Controllers
 {

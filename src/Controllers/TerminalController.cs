@@ -8,7 +8,7 @@ using AutoMapper;
 using Gambling.ViewModels;
 using xVal.ServerSide;
 using Gambling.Handlers;
-using Microsoft.Practices.Unity;
+using Unity;
 using BrineRia.Lotto.Services;
 
 namespace Gambling.Controllers

@@ -7,7 +7,7 @@ using Gambling.Models.Security;
 using BrineRia.Services.Statistics;
 using BrineRia.Core.Logging;
 using BrineRia.Core.Services;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using BrineRia.Lotto.Services.DrawScheduling;
 
 

@@ -45,7 +45,7 @@ namespace Gambling.Handlers {
 
         private static void LogException(Exception e) {
             var context = HttpContext.Current;
-            ErrorLog.GetDefault(context).Log(new Error(e, context));
+            ErrorLog.GetDefault(context).Log(new Elmah.Error(e, context));
         }
     }
     

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System;
 using Gambling.Models;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Gambling.Helpers
 {

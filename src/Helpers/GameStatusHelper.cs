@@ -1,4 +1,4 @@
-using Gambling.Models.Constants;
+using static Gambling.Models.Constants;
 
 namespace Gambling.Helpers
 {

@@ -3,7 +3,7 @@ using System.Web.Mvc;
 using System.Web.Mvc.Html;
 using Gambling.Models;
 
-using Gambling.Models.Constants;
+using static Gambling.Models.Constants;
 using Gambling.Models.EntitiesHelpers;
 using Gambling.Models.Security;
 using Gambling.Models.Repository;

@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Collections.Generic;
 using Gambling.Models;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Gambling.Helpers
 {

@@ -9,7 +9,7 @@ using System.Collections;
 using System.Web;
 using Gambling.Models;
 using Gambling.Models.Security;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using BrineRia.Model;
 using MvcContrib.FluentHtml;
 using BrineRia.Model.Security;

@@ -8,7 +8,7 @@ using BrineRia.Core.Services.Security;
 using BrineRia.Core.Services;
 using BrineRia.Model.Security;
 using BrineRia.Model;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using BrineRia.Core.Services.Lotto;
 using AutoMapper;
 using Gambling.ViewModels;

@@ -53,6 +53,11 @@ namespace Gambling.Models
         /// and the type initializer fails, making every member of Constants unusable. Entries are
         /// not trimmed, so "a, b" yields "a" and " b".
         /// </summary>
+        /// <summary>
+        /// Status byte of a soft-deleted record.
+        /// </summary>
+        public const byte InactiveRecordStatus = 0;
+
         public static string[] StoringCenterEnabledReports = ConfigurationManager.AppSettings["Application.StoringCenterEnabledReports"].Split(',');
 
         /// <summary>
@@ -93,7 +98,24 @@ namespace Gambling.Models
             PlayerPoints = 6,
             GameHomeruns = 7,
             PlayerHomerunsRunsErrors = 8,
-            Proposition = 9
+            Proposition = 9,
+            Period = PeriodPoints,
+            Runs = GameRuns,
+            PlayerPeriod = PlayerPoints,
+            PropositionResult = Proposition
+        }
+
+        /// <summary>
+        /// How a bet type resolves a tie or a series; stored as one byte on the bet type.
+        /// </summary>
+        public enum BetTypeMode : byte
+        {
+            NoSpecialTiedRelevancy = 0,
+            TiedRelevancy_Spread_Picked = 1,
+            TiedRelevancy_Visitor_Picked = 2,
+            Continue_Series_Even = 3,
+            Continue_Series_Odd = 4,
+            Null_Series = 5
         }
 
         /// <summary>
@@ -110,7 +132,8 @@ namespace Gambling.Models
         {
             Deleted = 0,
             Active = 1,
-            Cancelled = 2
+            Cancelled = 2,
+            Cancel = Cancelled
         }
 
         public enum SportBookStatus : byte
@@ -123,6 +146,8 @@ namespace Gambling.Models
         public enum BetStatus : byte
         {
             Voided = 0,
+            Void = Voided,
+            Canceled = Voided,
             Pending = 1,
             Winner = 2,
             Loser = 3,
@@ -134,7 +159,8 @@ namespace Gambling.Models
             Pending = 1,
             Winner = 2,
             Loser = 3,
-            Tied = 4
+            Tied = 4,
+            Null = 5
         }
 
         public enum BetTypePeriodStatus : byte

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Web;
 using BrineRia.Core.Services;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using BrineRia.Model.Tracking;
 using xVal.ServerSide;
 using System;

@@ -1,7 +1,7 @@
 using System;
 using System.Data.Objects;
 using System.Linq;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using BrineRia.Lotto.Services;
 
 namespace Gambling.Models

@@ -4,7 +4,7 @@ using System.Data.Objects.SqlClient;
 using System.Linq;
 using System.Linq.Dynamic;
 using System.Reflection;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using BrineRia.Model;
 using BrineRia.Model.Sports.Enumerations;
 using System.Data.Objects;

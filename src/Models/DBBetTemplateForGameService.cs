@@ -1,5 +1,5 @@
 using BrineRia.Model;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using System.Data.Objects;
 using System.Linq.Expressions;
 using BrineRia.Model.Sports.Enumerations;

@@ -1,5 +1,5 @@
 using BrineRia.Model;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using BrineRia.Model.Sports.Enumerations;
 
 namespace Gambling.Models

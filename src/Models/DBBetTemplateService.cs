@@ -8,7 +8,7 @@ using BrineRia.Model.Tracking;
 using Gambling.Extensions;
 using xVal.ServerSide;
 using Gambling.Models.ViewModels;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using AutoMapper;
 using System.Data.Objects;
 using Gambling.Models.EntitiesHelpers;

@@ -25,9 +25,9 @@ namespace Gambling.Models
 
         public DBBetTypeService()
         {
-            _db = Microsoft.Practices.ServiceLocation.ServiceLocator.Current.GetInstance<GamblingEntities>();
-            BetTypePeriodProvider = Microsoft.Practices.ServiceLocation.ServiceLocator.Current.GetInstance<IBetTypePeriodService>();
-            PlayerTypeProvider = Microsoft.Practices.ServiceLocation.ServiceLocator.Current.GetInstance<IPlayerTypeService>();            
+            _db = CommonServiceLocator.ServiceLocator.Current.GetInstance<GamblingEntities>();
+            BetTypePeriodProvider = CommonServiceLocator.ServiceLocator.Current.GetInstance<IBetTypePeriodService>();
+            PlayerTypeProvider = CommonServiceLocator.ServiceLocator.Current.GetInstance<IPlayerTypeService>();            
         }
 
         #region Validations

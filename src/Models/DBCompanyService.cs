@@ -6,7 +6,7 @@ namespace Gambling.Models {
     using System.Web;
     using System.ServiceModel.Web;
     using System.Text.RegularExpressions;
-    using Microsoft.Practices.ServiceLocation;
+    using CommonServiceLocator;
     using xVal.ServerSide;
     using MvcContrib.FluentHtml;
     using BrineRia.Model.Tracking;
@@ -23,7 +23,7 @@ namespace Gambling.Models {
 
         
         public DBCompanyService () {         
-            _db = Microsoft.Practices.ServiceLocation.ServiceLocator.Current.GetInstance<GamblingEntities>();
+            _db = CommonServiceLocator.ServiceLocator.Current.GetInstance<GamblingEntities>();
         }    
 
         #endregion Constructors

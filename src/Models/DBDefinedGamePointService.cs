@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Data.Objects;
 using Gambling.Models;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using BrineRia.Model.Tracking;
 
 namespace Gambling.Models {

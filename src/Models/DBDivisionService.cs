@@ -7,7 +7,7 @@ namespace Gambling.Models {
     using System.Linq;
     using System.Text.RegularExpressions;
     using System.Web;
-    using Microsoft.Practices.ServiceLocation;
+    using CommonServiceLocator;
     using xVal.ServerSide;
     using BrineRia.Model.Tracking;
 
@@ -56,8 +56,8 @@ namespace Gambling.Models {
 
 
         public DBDivisionService() {
-            _db = Microsoft.Practices.ServiceLocation.ServiceLocator.Current.GetInstance<GamblingEntities>();
-            SportProvider = Microsoft.Practices.ServiceLocation.ServiceLocator.Current.GetInstance<ISportService>();
+            _db = CommonServiceLocator.ServiceLocator.Current.GetInstance<GamblingEntities>();
+            SportProvider = CommonServiceLocator.ServiceLocator.Current.GetInstance<ISportService>();
         }
 
         #endregion Constructors

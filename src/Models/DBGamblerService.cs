@@ -9,9 +9,8 @@ using System.Data.SqlClient;
 using System.Data.Entity;
 
 using MvcContrib.FluentHtml;
-using MvcContrib.FluentHtml.Validation;
 using System.ComponentModel.DataAnnotations;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using BrineRia.Model.Tracking;
 
 namespace Gambling.Models

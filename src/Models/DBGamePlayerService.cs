@@ -6,7 +6,7 @@ namespace Gambling.Models {
     using System.Collections.Specialized;
     using AutoMapper;
     using Gambling.Models.ViewModels;
-    using Microsoft.Practices.ServiceLocation;
+    using CommonServiceLocator;
     using System.Linq.Expressions;
     using BrineRia.Model.Tracking;
 

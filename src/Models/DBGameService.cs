@@ -7,7 +7,7 @@ using Gambling.Models.EntitiesHelpers;
 using Gambling.Models.Grid;
 using Gambling.Models.ViewData;
 using Gambling.Models.ViewModels;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using BrineRia.Model.Tracking;
 using BrineRia.Model.Extensions;
 using System.Collections.Specialized;

@@ -13,7 +13,7 @@ namespace Gambling.Models
 
         public DBGoalTypeService()
         {
-            _db = Microsoft.Practices.ServiceLocation.ServiceLocator.Current.GetInstance<GamblingEntities>();
+            _db = CommonServiceLocator.ServiceLocator.Current.GetInstance<GamblingEntities>();
         }
 
         #region Simple CRUD

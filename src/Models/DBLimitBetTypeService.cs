@@ -4,7 +4,7 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Web;
 using BrineRia.Model;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace Gambling.Models
 {

@@ -9,7 +9,7 @@ using BrineRia.Model.Security;
 using BrineRia.Core;
 
 using Gambling.ViewModels;
-using Microsoft.Practices.Unity;
+using Unity;
 using Gambling.Handlers;
 using BrineRia.Model.Generics;
 using System.Linq.Dynamic;

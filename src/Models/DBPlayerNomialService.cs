@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Web;
 
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace Gambling.Models
 {

@@ -6,8 +6,8 @@ using System.Web.UI.WebControls;
 using System.Data.Objects;
 using System.Data.Objects.DataClasses;
 
-using Microsoft.Practices.Unity;
-using Microsoft.Practices.ServiceLocation;
+using Unity;
+using CommonServiceLocator;
 
 using Gambling.Models.Grid;
 

@@ -5,7 +5,7 @@ using AutoMapper;
 using System.Data;
 using System.Data.Objects;
 using System.Text.RegularExpressions;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Gambling.Models.Grid;
 using BrineRia.Core.Service;
 using Gambling.Extensions;

@@ -18,9 +18,9 @@ namespace Gambling.Models
 
         public DBSportNomialService()
         {
-            this._db = Microsoft.Practices.ServiceLocation.ServiceLocator.Current.GetInstance<GamblingEntities>();
-            this.SportProvider = Microsoft.Practices.ServiceLocation.ServiceLocator.Current.GetInstance<ISportService>();
-            this.DivisionProvider = Microsoft.Practices.ServiceLocation.ServiceLocator.Current.GetInstance<IDivisionService>();
+            this._db = CommonServiceLocator.ServiceLocator.Current.GetInstance<GamblingEntities>();
+            this.SportProvider = CommonServiceLocator.ServiceLocator.Current.GetInstance<ISportService>();
+            this.DivisionProvider = CommonServiceLocator.ServiceLocator.Current.GetInstance<IDivisionService>();
         }
 
         /// <summary>

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Linq;
 using BrineRia.Model;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using System.Data.Objects;
 using BrineRia.Model.Tracking;
 

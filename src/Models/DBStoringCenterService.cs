@@ -12,7 +12,7 @@ using BrineRia.Model;
 using BrineRia.Model.Tracking;
 using BrineRia.Core.Services;
 
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using System.Collections.Specialized;
 
 namespace Gambling.Models

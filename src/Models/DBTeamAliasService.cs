@@ -6,7 +6,7 @@ using System.Text.RegularExpressions;
 using AutoMapper;
 using Gambling.Helpers;
 using Gambling.Models.Repositories;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using BrineRia.Model.Tracking;
 using xVal.ServerSide;
 

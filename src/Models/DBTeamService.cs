@@ -8,7 +8,7 @@ using System.Data.Objects.DataClasses;
 using System.Data.Objects;
 using System.Data;
 
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 using BrineRia.Model.Tracking;
 using BrineRia.Core.Services;

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Linq.Expressions;
 using Model = BrineRia.Model;
 using Service = BrineRia.Core.Services;
- using Microsoft.Practices.ServiceLocation;
+ using CommonServiceLocator;
 
 
 namespace Gambling.Models
@@ -17,7 +17,7 @@ namespace Gambling.Models
 		 {
 			 // The context comes from the service locator, so it may be shared with other services
 			 // resolved in the same scope.
-			 DB = Microsoft.Practices.ServiceLocation.ServiceLocator.Current.GetInstance<GamblingEntities>();
+			 DB = CommonServiceLocator.ServiceLocator.Current.GetInstance<GamblingEntities>();
 		 }
 
 		 public TerminalMaker GetTerminalMaker(int Id)

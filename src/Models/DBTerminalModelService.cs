@@ -4,7 +4,7 @@ using System.Linq;
 using System.Linq.Expressions;
 using Model = BrineRia.Model;
 using Service = BrineRia.Core.Services;
- using Microsoft.Practices.ServiceLocation;
+ using CommonServiceLocator;
 
 
 namespace Gambling.Models
@@ -17,7 +17,7 @@ namespace Gambling.Models
 		 {
 			 // The context created by the field initializer is replaced at once by the context
 			 // from the service locator.
-			 _Db = Microsoft.Practices.ServiceLocation.ServiceLocator.Current.GetInstance<GamblingEntities>();
+			 _Db = CommonServiceLocator.ServiceLocator.Current.GetInstance<GamblingEntities>();
 		 }
 
 		 public TerminalModel GetTerminalModel(int Id)

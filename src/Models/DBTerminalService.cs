@@ -4,7 +4,7 @@ using System.Linq;
 using System.Data.Objects;
 using System.Text.RegularExpressions;
 using System.Web;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using BrineRia.Model.Tracking;
 using BrineRia.Core.Services;
 using AutoMapper;

@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using BrineRia.Model;
 using System.Data.Objects;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace Gambling.Models
 {

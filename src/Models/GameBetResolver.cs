@@ -5,7 +5,7 @@ using System.Web;
 using Gambling.Models;
 using Gambling.Services;
 using Gambling.Models.Extensions;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace Gambling.Models
 {

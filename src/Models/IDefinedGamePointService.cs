@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Data.Linq;
-using System.Data.Linq.Dynamic;
 using BrineRia.Model;
 
 namespace Gambling.Models

@@ -2,11 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Data.Linq;
-using System.Data.Linq.Dynamic;
 using System.Linq.Expressions;
 using Gambling.Handlers;
 
-using Microsoft.Practices.Unity;
+using Unity;
 
 using BrineRia.Model;
 using BrineRia.Model.Generics;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data.Linq;
-using System.Data.Linq.Dynamic;
 using System.Linq.Expressions;
 using Gambling.ViewModels.Components;
 using BrineRia.Model;

@@ -3,7 +3,6 @@ using Gambling.ViewModels.Components;
 using System.Collections.Generic;
 using System.Linq.Expressions;
 using System.Data.Linq;
-using System.Data.Linq.Dynamic;
 using BrineRia.Model;
 
 namespace Gambling.Models

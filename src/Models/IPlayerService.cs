@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Data.Linq;
-using System.Data.Linq.Dynamic;
 using System.Linq.Expressions;
 
 using BrineRia.Core;

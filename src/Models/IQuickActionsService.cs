@@ -6,7 +6,7 @@ using BrineRia.Model;
 using Gambling.Models.ViewModels;
 using System.Linq.Dynamic;
 
-using Microsoft.Practices.Unity;
+using Unity;
 using System.Web.Security;
 using BrineRia.Model.Security;
 using Gambling.Models.ViewModels.Components;

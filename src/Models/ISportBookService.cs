@@ -4,7 +4,6 @@ using System.Collections.Specialized;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Data.Linq;
-using System.Data.Linq.Dynamic;
 using BrineRia.Model;
 using Gambling.ViewModels;
 using Gambling.Handlers;

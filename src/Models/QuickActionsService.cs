@@ -7,7 +7,7 @@ using Gambling.ViewModels;
 using BrineRia.Model;
 using xVal.ServerSide;
 using R = Resources.Messages;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace Gambling.Models
 {

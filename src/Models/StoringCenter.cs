@@ -15,8 +15,7 @@ namespace Gambling.Models
     [EdmEntityTypeAttribute(NamespaceName="Model", Name="StoringCenter")]
     [Serializable()]
     [DataContractAttribute(IsReference=true)]
-    [MetadataTypeAttribute(typeof(StoringCenterMetadata))]
-    public class StoringCenter : EntityObject, BrineRia.Model.Tracking.ITrackable
+    public partial class StoringCenter : EntityObject, BrineRia.Model.Tracking.ITrackable
     {
         #region Factory Method
         

@@ -6,7 +6,7 @@ namespace Gambling.Models
     /// Validation rules for the terminal entity. Property names must match the entity's properties,
     /// or their attributes are never applied.
     /// </summary>
-    public class TerminalMetadata
+    public partial class TerminalMetadata
     {
         [Required(ErrorMessage="Este campo es requerido")]
         [Range(1, 99999999, ErrorMessage="El terminal ID debe estar entre 1 y 9999 9999")]

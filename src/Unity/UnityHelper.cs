@@ -6,8 +6,10 @@ namespace Gambling.Unity {
     using System.Web;
     using System.Web.Mvc;
     using System.Web.Routing;
-    using Microsoft.Practices.Unity;
+    using global::Unity;
+    using global::Unity.Lifetime;
     using System.Runtime.Remoting.Messaging;
+    using System.Web.SessionState;
 
     public class UnityControllerFactory : IControllerFactory {
         public IController CreateController(RequestContext RequestContext, string ControllerName) {
@@ -24,21 +26,29 @@ namespace Gambling.Unity {
         public void ReleaseController(IController Controller) {
             Controller = null;
         }
+
+        public SessionStateBehavior GetControllerSessionBehavior(RequestContext RequestContext, string ControllerName) {
+            return SessionStateBehavior.Default;
+        }
     }
 
-    public class SingletonPerCallLifeTimeManager : LifetimeManager {
+    public class SingletonPerCallLifeTimeManager : LifetimeManager, ITypeLifetimeManager {
         string Key = "SingletonPerCallContext";
 
-        public override object GetValue() {
+        public override object GetValue(ILifetimeContainer Container = null) {
             return CallContext.GetData(this.Key);
         }
 
-        public override void SetValue(object NewValue) {
+        public override void SetValue(object NewValue, ILifetimeContainer Container = null) {
             this.Key = this.Key + ";" + NewValue.GetType().FullName;
             CallContext.SetData(this.Key, NewValue);
         }
 
-        public override void RemoveValue() {
+        public override void RemoveValue(ILifetimeContainer Container = null) {
+        }
+
+        protected override LifetimeManager OnCreateLifetimeManager() {
+            return new SingletonPerCallLifeTimeManager();
         }
     }
 }

@@ -10,7 +10,7 @@ using System.Web.Security;
 using Gambling.Reports;
 using BrineRia.Model;
 using BrineRia.Core.Services;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Gambling.Helpers;
 
 namespace Gambling.Models.Security

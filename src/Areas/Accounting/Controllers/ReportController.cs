@@ -6,7 +6,7 @@ using Gambling.Handlers;
 using Gambling.Models;
 using Gambling.Models.Security;
 using Gambling.Models.ViewModels.Accounting;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using BrineRia.Core.ActionResults;
 using BrineRia.Model;
 using BrineRia.Model.Enumerations;

@@ -3,7 +3,7 @@ using System.Linq;
 using System.Web.Mvc;
 using Gambling.Handlers;
 using Gambling.Models.ViewModels.Lottery;
-using Microsoft.Practices.Unity;
+using Unity;
 using BrineRia.Core;
 using BrineRia.Core.Services.Lotto;
 using BrineRia.Model;

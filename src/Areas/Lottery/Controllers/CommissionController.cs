@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using System.Web.Mvc;
-using Microsoft.Practices.Unity;
+using Unity;
 using Gambling.Handlers;
 using BrineRia.Core.Services.Lotto;
 using xVal.ServerSide;

@@ -9,7 +9,7 @@ namespace Gambling.Areas.Lottery.Controllers
     using Gambling.Models;
     using Gambling.Models.ViewModels.Lottery;
     using Helpers;
-    using Microsoft.Practices.Unity;
+    using global::Unity;
     using BrineRia.Core.Services;
     using BrineRia.Core.Services.Lotto;
     using BrineRia.Model;

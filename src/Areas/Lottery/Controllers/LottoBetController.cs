@@ -32,7 +32,7 @@ namespace Gambling.Areas.Lottery.Controllers
         /// Gets or sets the bet service.
         /// </summary>
         /// <value>The bet service.</value>
-        [Microsoft.Practices.Unity.Dependency]
+        [global::Unity.Dependency]
         public IBetService BetService { get; set; }
 
         
@@ -40,7 +40,7 @@ namespace Gambling.Areas.Lottery.Controllers
         /// Gets or sets the bet detail service.
         /// </summary>
         /// <value>The bet detail service.</value>
-        [Microsoft.Practices.Unity.Dependency]
+        [global::Unity.Dependency]
         public IBetDetailService BetDetailService { get; set; }
         
         
@@ -48,35 +48,35 @@ namespace Gambling.Areas.Lottery.Controllers
         /// Gets or sets the bet scrutiny service.
         /// </summary>
         /// <value>The bet scrutiny service.</value>
-        [Microsoft.Practices.Unity.Dependency]
+        [global::Unity.Dependency]
         public IBetScrutinyService BetScrutinyService { get; set; }
         
         /// <summary>
         /// Gets or sets the lottery service.
         /// </summary>
         /// <value>The lottery service.</value>
-        [Microsoft.Practices.Unity.Dependency]
+        [global::Unity.Dependency]
         public ILottoService LotteryService { get; set; }
 
         /// <summary>
         /// Gets or sets the membership service.
         /// </summary>
         /// <value>The membership service.</value>
-        [Microsoft.Practices.Unity.Dependency]
+        [global::Unity.Dependency]
         public IMembershipService MembershipService { get; set; }
 
         /// <summary>
         /// Gets or sets the payment detail service.
         /// </summary>
         /// <value>The payment detail service.</value>
-        [Microsoft.Practices.Unity.Dependency]
+        [global::Unity.Dependency]
         public IPaymentDetailService PaymentDetailService { get; set; }
 
         /// <summary>
         /// Gets or sets the sport book service.
         /// </summary>
         /// <value>The sport book service.</value>
-        [Microsoft.Practices.Unity.Dependency]
+        [global::Unity.Dependency]
         public ISportBookService SportBookService { get; set; }
         
         public ActionResult Index()

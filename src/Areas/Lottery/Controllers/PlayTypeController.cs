@@ -10,7 +10,7 @@ using BrineRia.Core;
 using BrineRia.Core.Services.Lotto;
 using BrineRia.Model;
 using BrineRia.Model.Grid;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Gambling.Areas.Lottery.Controllers
 {

@@ -10,7 +10,7 @@ using Gambling.Models.Grid;
 using BrineRia.Model;
 using BrineRia.Core.Services.Lotto;
 using BrineRia.Model.Grid;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Gambling.Areas.Lottery.Controllers
 {

@@ -4,7 +4,7 @@ using System.Linq.Dynamic;
 using System.Linq.Expressions;
 using System.Reflection;
 using System.Web.Mvc;
-using Microsoft.Practices.Unity;
+using Unity;
 using Gambling.Handlers;
 using Gambling.ViewModels;
 using BrineRia.Core;

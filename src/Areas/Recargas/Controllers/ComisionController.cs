@@ -1,7 +1,7 @@
 using System;
 using System.Web.Mvc;
 using Gambling.Models;
-using Microsoft.Practices.Unity;
+using Unity;
 using Gambling.Handlers;
 using System.Linq;
 using System.Collections.Generic;

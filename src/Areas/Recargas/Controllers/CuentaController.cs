@@ -7,7 +7,7 @@ using MvcContrib.FluentHtml;
 using Gambling.Models;
 using Gambling.Areas.Recargas.Models;
 using System.Web.UI.WebControls;
-using Microsoft.Practices.Unity;
+using Unity;
 using BrineRia.Core.Services;
 using BrineRia.Core.Services.Recharge;
 using AutoMapper;

@@ -6,7 +6,7 @@ using Gambling.Handlers;
 using MvcContrib.FluentHtml;
 using Gambling.Models;
 using System.Web.UI.WebControls;
-using Microsoft.Practices.Unity;
+using Unity;
 using BrineRia.Core.Services;
 using BrineRia.Core.Services.Recharge;
 using AutoMapper;

@@ -1,6 +1,6 @@
 using Gambling.Handlers;
 using Gambling.Models;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Gambling.Areas.Sports.Controllers
 {

@@ -6,13 +6,13 @@ using System.Web.Mvc;
 using Gambling.Models;
 using AutoMapper;
 using System.Linq.Expressions;
-using Microsoft.Practices.Unity;
+using Unity;
 using Gambling.Handlers;
 using Gambling.Models.ViewModels;
 using Gambling.ViewModels;
 using Gambling.Models.EntitiesHelpers;
 using Gambling.Extensions;
-using Gambling.Models.DBBetTemplateService;
+using static Gambling.Models.DBBetTemplateService;
 
 namespace Gambling.Areas.Sports.Controllers
 {

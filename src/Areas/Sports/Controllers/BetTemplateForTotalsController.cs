@@ -1,7 +1,7 @@
 using System.Web.Mvc;
 using Gambling.Handlers;
 using Gambling.Models;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Gambling.Areas.Sports.Controllers
 {

@@ -10,7 +10,7 @@ using AutoMapper;
 using Gambling.Controllers;
 using Gambling.Handlers;
 using Gambling.Models;
-using Microsoft.Practices.Unity;
+using Unity;
 using xVal.ServerSide;
 
 using Gambling.Extensions;

@@ -3,7 +3,7 @@ using Gambling.Models;
 using System;
 using System.Linq;
 using System.Collections.Generic;
-using Microsoft.Practices.Unity;
+using Unity;
 using BrineRia.Core.Extensions.LinqExtension;
 using Gambling.Handlers;
 using Elmah;

@@ -4,7 +4,7 @@ using System;
 using System.Linq;
 using System.Collections.Generic;
 using System.Collections.Specialized;
-using Microsoft.Practices.Unity;
+using Unity;
 using BrineRia.Core.Extensions.LinqExtension;
 using Gambling.Handlers;
 using Elmah;

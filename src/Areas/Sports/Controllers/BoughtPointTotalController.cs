@@ -6,7 +6,7 @@ namespace Gambling.Areas.Sports.Controllers
     using System.Linq;
     using System.Web.Mvc;
     using Gambling.Handlers;
-    using Microsoft.Practices.Unity;
+    using global::Unity;
     using Models;
     using xVal.ServerSide;
 

@@ -3,7 +3,7 @@ using System.Linq;
 using System.Web.Mvc;
 using System.Collections.Specialized;
 using xVal.ServerSide;
-using Microsoft.Practices.Unity;
+using Unity;
 using Gambling.Models;
 using Gambling.Handlers;
 using System.Linq.Dynamic;

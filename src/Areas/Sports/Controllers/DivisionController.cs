@@ -7,7 +7,7 @@ namespace Gambling.Areas.Sports.Controllers
     using System.Linq;
     using System.Web.Mvc;
     using Handlers;
-    using Microsoft.Practices.Unity;
+    using global::Unity;
     using Models;
     using xVal.ServerSide;
 

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Web;
 using System.Web.Mvc;
 using AutoMapper;
-using Microsoft.Practices.Unity;
+using Unity;
 using Gambling.Helpers;
 using Gambling.Models;
 using Gambling.Models.EntitiesHelpers;

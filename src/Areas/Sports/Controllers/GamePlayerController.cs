@@ -5,7 +5,7 @@ using System.Web;
 using System.Web.Mvc;
 using Gambling.Models;
 using System.Web.Script.Serialization;
-using Microsoft.Practices.Unity;
+using Unity;
 using Gambling.Models.ViewModels;
 using Gambling.ViewModels;
 using Gambling.Handlers;

@@ -8,7 +8,7 @@ using Gambling.Helpers;
 using Gambling.Models;
 using System.Web.Script.Serialization;
 using xVal.ServerSide;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Gambling.Areas.Sports.Controllers
 {

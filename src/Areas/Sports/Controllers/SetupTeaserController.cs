@@ -5,7 +5,7 @@ using System.Linq;
 using System.Web.Mvc;
 using Gambling.Handlers;
 using xVal.ServerSide;
-using Microsoft.Practices.Unity;
+using Unity;
 using Gambling.Models;
 
 namespace Gambling.Areas.Sports.Controllers

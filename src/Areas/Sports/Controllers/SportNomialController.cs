@@ -17,16 +17,16 @@ namespace Gambling.Areas.Sports.Controllers
         
         #region Dependency Injection
 
-        [Microsoft.Practices.Unity.Dependency]
+        [global::Unity.Dependency]
         public IBetTemplateService BetTemplateProvider { get; set; }
 
-        [Microsoft.Practices.Unity.Dependency]
+        [global::Unity.Dependency]
         public ISportNomialService SportNomialProvider { get; set; }
 
-        [Microsoft.Practices.Unity.Dependency]
+        [global::Unity.Dependency]
         public ISportService SportProvider { get; set; }
 
-        [Microsoft.Practices.Unity.Dependency]
+        [global::Unity.Dependency]
         public IDivisionService DivisionProvider { get; set; }
 
         #endregion

@@ -16,13 +16,13 @@ namespace Gambling.Areas.Sports.Controllers
 
         #region Dependency Injection
 
-        [Microsoft.Practices.Unity.Dependency]
+        [global::Unity.Dependency]
         public ITeamService TeamsProvider { get; set; }
 
-        [Microsoft.Practices.Unity.Dependency]
+        [global::Unity.Dependency]
         public ISportService SportProvider { get; set; }
 
-        [Microsoft.Practices.Unity.Dependency]
+        [global::Unity.Dependency]
         public ITeamAliasService TeamAliasProvider { get; set; }
 
         #endregion

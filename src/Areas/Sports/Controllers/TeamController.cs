@@ -9,7 +9,7 @@ using Gambling.Models;
 using System.Web.Script.Serialization;
 using BrineRia.Model.Tracking;
 using xVal.ServerSide;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Gambling.Areas.Sports.Controllers
 {

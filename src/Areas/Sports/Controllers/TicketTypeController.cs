@@ -1,6 +1,5 @@
 using System.Linq;
 using System.Web.Mvc;
-using System.Web.Mvc.Pagination;
 using xVal.ServerSide;
 using Gambling.Handlers;
 using Gambling.Models;
