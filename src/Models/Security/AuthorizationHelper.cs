@@ -19,6 +19,7 @@ namespace Gambling.Models.Security
     {
         public static bool IsAccessibleToUser(this HtmlHelper Helper, HttpContext Context, String ActionName, String ControllerName, Object RouteValues)
         {
+            RouteValues = RouteValues ?? new { };
             string key = GetAuthorizationRequestKey(ActionName, ControllerName, RouteValues);
             return System.Web.HttpRuntime.Cache.GetOrStore(key, () => (IsAccessibleToUserBase(Helper, Context, ActionName, ControllerName, RouteValues)));
         }
@@ -120,7 +121,7 @@ namespace Gambling.Models.Security
                 if (P.Name.Equals("Area", StringComparison.OrdinalIgnoreCase))
                     Area = P.GetValue(RouteValues, default(Object[])) as String;
 
-            if (Area == null || Area.Equals("root", StringComparison.OrdinalIgnoreCase))
+            if (string.IsNullOrEmpty(Area) || Area.Equals("root", StringComparison.OrdinalIgnoreCase))
                 return RootNameSpace + ".Controllers";
             else
                 return RootNameSpace + ".Areas." + Area + ".Controllers";
