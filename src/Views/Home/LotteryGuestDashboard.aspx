@@ -1,0 +1,9 @@
+<%@ Page Language="C#" MasterPageFile="~/Views/Shared/Site.Master" Inherits="System.Web.Mvc.ViewPage" %>
+
+<asp:Content ContentPlaceHolderID="TitleContent" runat="server">Panel de loterías</asp:Content>
+
+<asp:Content ContentPlaceHolderID="MainContent" runat="server">
+    <h2>Panel de loterías</h2>
+    <p>Bienvenido. Desde el menú puede consultar las loterías.</p>
+    <% Html.RenderPartial("DashboardResults"); %>
+</asp:Content>
