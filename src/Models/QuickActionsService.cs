@@ -6,7 +6,6 @@ using Gambling.Models.ViewModels.General;
 using Gambling.ViewModels;
 using BrineRia.Model;
 using xVal.ServerSide;
-using R = Resources.Messages;
 using CommonServiceLocator;
 
 namespace Gambling.Models
