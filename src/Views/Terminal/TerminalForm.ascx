@@ -10,7 +10,7 @@
     <p><label for="TerminalMakerId">Fabricante:</label> <%= Html.DropDownList("TerminalMakerId", new SelectList(Model.TerminalMakerList, "Key", "Value", Model.TerminalMakerId)) %></p>
     <p><label for="TerminalModelId">Modelo:</label> <%= Html.DropDownList("TerminalModelId", new SelectList(Model.TerminalModelList, "Key", "Value", Model.TerminalModelId)) %></p>
     <p><label for="Status">Estado:</label> <%= Html.DropDownList("Status", new SelectList(Model.TerminalStatusList, "Key", "Value", Model.Status)) %></p>
-    <p><label for="CompanyId">Empresa:</label> <%= Html.DropDownList("CompanyId", new SelectList(Model.CompanyList, "Key", "Value", Model.CompanyId), "Seleccione") %></p>
+    <p><label for="CompanyId">Empresa:</label> <%= Html.DropDownList("CompanyId", new SelectList(Model.CompanyList, "Key", "Value", Model.CompanyId)) %></p>
     <p><label for="StoringCenterId">Centro de acopio:</label> <%= Html.DropDownList("StoringCenterId", new SelectList(Model.StoringCenterList, "Key", "Value", Model.StoringCenterId)) %></p>
     <p><label for="SportBookId">Banca:</label> <%= Html.DropDownList("SportBookId", new SelectList(Model.SportBookList, "Key", "Value", Model.SportBookId)) %></p>
     <p><label for="CommissionProfileId">Perfil de comisiones:</label> <%= Html.DropDownList("CommissionProfileId", new SelectList(Model.CommissionProfileList, "Key", "Value", Model.CommissionProfileId), "Ninguno") %></p>
