@@ -7,7 +7,7 @@
 <fieldset>
     <legend>Centro de acopio</legend>
     <% if (Model != null) { %>
-    <%= Html.Hidden("Id") %><%= Html.Hidden("Status") %><%= Html.Hidden("StoringCenterId") %>
+    <%= Html.Hidden("Id") %><%= Html.Hidden("Status") %><%= Html.Hidden("StoringCenterId", Model.StoringCenterId) %>
     <p><label>Código:</label> <%= Model.StoringCenterId %></p>
     <p><label>Nombre:</label> <%= Html.Encode(Model.Name) %><%= Html.Hidden("Name") %></p>
     <% } else { %>
