@@ -3,7 +3,8 @@
 # Helpers/AssetsHelper.cs names) from the npm registry and copies them to the /Content paths
 # AssetsHelper expects. The copies are not committed (.gitignore); the project's own small
 # scripts beside them (jqGridUtils, utils.autocomplete, jqtooltip, xVal.jquery.validate,
-# jquery.cascade-select.0.8) are. Runs again only when the package list below changes.
+# jquery.cascade-select.0.8) are. Runs again only when the package list below changes or the
+# copies are gone.
 set -euo pipefail
 
 ROOT=$(cd "$(dirname "$0")/.." && pwd)
@@ -11,7 +12,7 @@ CONTENT=$ROOT/src/Content
 PACKAGES="jquery@1.12.4 jquery-ui-dist@1.12.1 free-jqgrid@4.15.5 jquery-validation@1.19.5 block-ui@2.70.1 jquery.tipsy@1.0.3 devbridge-autocomplete@1.4.11"
 STAMP=$CONTENT/.assets-fetched
 
-if [ -f "$STAMP" ] && [ "$(cat "$STAMP")" = "$PACKAGES" ]; then
+if [ -f "$STAMP" ] && [ "$(cat "$STAMP")" = "$PACKAGES" ] && [ -f "$CONTENT/js/jqGrid/jquery.jqGrid.min.js" ]; then
     exit 0
 fi
 
