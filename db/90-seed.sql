@@ -1,0 +1,14 @@
+-- Seed: the roles the code names ([Authorize] attributes, RoleGroups, IsInRole checks) and one
+-- administrator, user "admin" with password "admin123". Its password is stored the way Mono's
+-- SqlMembershipProvider checks passwordFormat="Hashed" under Mono's default machineKey
+-- (validation="SHA1"): base64(SHA1(salt bytes + UTF-16LE password)), PasswordFormat 1.
+set search_path = dbo, pg_catalog, public;
+select dbo."aspnet_Roles_CreateRole"('/', r) from unnest(array[
+  'Administrador Deportivas', 'Asistente Deportivas', 'Vendedor Deportivas', 'Instalador Deportivas', 'Reportes Deportivas',
+  'Administrador Loterias', 'Asistente Loterias', 'Vendedor Loterias', 'Instalador Loterias', 'Reportes Loterias',
+  'Administrador Recargas', 'Reportes Recargas', 'Loteria']::citext[]) r;
+select dbo."aspnet_Membership_CreateUser"('/', 'admin', 'WHKYb+gKXPn4YPhk1I49XHEuzBY=', 'c3RhbmQtaW4tc2FsdC0wMQ==', 'admin@localhost',
+  null, null, true, (now() at time zone 'utc')::timestamp, (now() at time zone 'utc')::timestamp, 0, 1, null);
+select dbo."aspnet_UsersInRoles_AddUsersToRoles"('/', 'admin',
+  'Administrador Deportivas,Administrador Loterias,Administrador Recargas,Reportes Deportivas,Reportes Loterias,Reportes Recargas',
+  (now() at time zone 'utc')::timestamp);
