@@ -213,7 +213,7 @@ begin
   open rs for select mem."Password", mem."PasswordFormat" where false;
   if mem."UserId" is null then return_value := 1; return; end if;
   if mem."IsLockedOut" then return_value := 99; return; end if;
-  if "PasswordAnswer" is not null and mem."PasswordAnswer" is distinct from "PasswordAnswer" then
+  if mem."PasswordAnswer" is not null and mem."PasswordAnswer" is distinct from "PasswordAnswer" then
     perform dbo.aspnet_failed_attempt(id, true, "MaxInvalidPasswordAttempts", "PasswordAttemptWindow", "CurrentTimeUtc");
     return_value := 3; return;
   end if;
@@ -241,7 +241,7 @@ begin
   select * into mem from dbo."aspnet_Membership" m where m."UserId" = id;
   if mem."UserId" is null then return_value := 1; return; end if;
   if mem."IsLockedOut" then return_value := 99; return; end if;
-  if "PasswordAnswer" is not null and mem."PasswordAnswer" is distinct from "PasswordAnswer" then
+  if mem."PasswordAnswer" is not null and mem."PasswordAnswer" is distinct from "PasswordAnswer" then
     perform dbo.aspnet_failed_attempt(id, true, "MaxInvalidPasswordAttempts", "PasswordAttemptWindow", "CurrentTimeUtc");
     return_value := 3; return;
   end if;
