@@ -47,8 +47,7 @@ create function dbo.part_name(p text) returns text language sql immutable as $$
     when 'wk' then 'week' when 'ww' then 'week' when 'qq' then 'quarter' when 'q' then 'quarter' else lower(p) end $$;
 create function dbo.datepart(p text, d timestamp) returns integer language sql immutable as $$
   select case dbo.part_name(p) when 'dow' then extract(dow from d)::int + 1
-    when 'milliseconds' then extract(milliseconds from d)::int % 1000 else extract(field from d)::int end
-  from (select dbo.part_name(p) as field) f $$;
+    when 'milliseconds' then extract(milliseconds from d)::int % 1000 else date_part(dbo.part_name(p), d)::int end $$;
 create function dbo.dateadd(p text, n double precision, d timestamp) returns timestamp language sql immutable as $$
   select d + n * ('1 ' || case dbo.part_name(p) when 'quarter' then 'month' else dbo.part_name(p) end)::interval
            * case dbo.part_name(p) when 'quarter' then 3 else 1 end $$;

@@ -96,8 +96,8 @@ class Executor : IDisposable
         TdsError t => (t.Number, t.Class, t.Message),
         PostgresException p => p.SqlState switch
         {
-            "23505" => (2627, (byte)14, $"Violation of UNIQUE KEY constraint '{p.ConstraintName}'. Cannot insert duplicate key in object 'dbo.{p.TableName}'. {p.Detail}"),
-            "23503" => (547, (byte)16, $"The statement conflicted with the FOREIGN KEY constraint \"{p.ConstraintName}\". The conflict occurred in table \"dbo.{p.TableName}\". {p.Detail}"),
+            "23505" => (2627, (byte)14, $"Violation of UNIQUE KEY constraint '{p.ConstraintName}'. Cannot insert duplicate key in object 'dbo.{p.TableName}'."),
+            "23503" => (547, (byte)16, $"The statement conflicted with the FOREIGN KEY constraint \"{p.ConstraintName}\". The conflict occurred in table \"dbo.{p.TableName}\"."),
             "23502" => (515, (byte)16, $"Cannot insert the value NULL into column '{p.ColumnName}', table 'dbo.{p.TableName}'; column does not allow nulls."),
             "42P01" => (208, (byte)16, "Invalid object name: " + p.MessageText),
             "42703" => (207, (byte)16, "Invalid column name: " + p.MessageText),
@@ -171,7 +171,7 @@ class Executor : IDisposable
 
     // ---------------------------------------------------------------- batches
 
-    class Var { public object Value; public NpgsqlDbType Type; }
+    class Var { public object Value; public NpgsqlDbType Type; public string PgType; }
 
     static (string pg, NpgsqlDbType type) DeclaredType(string tsql, string args)
     {
@@ -208,7 +208,7 @@ class Executor : IDisposable
                     string tname = sig[i].Text; i++; string args = "";
                     if (i < sig.Count && sig[i].Is("(")) { while (!sig[i].Is(")")) args += sig[i++].Text; args += ")"; i++; }
                     var (pgType, type) = DeclaredType(tname, args.Equals("(max)", StringComparison.OrdinalIgnoreCase) ? "" : args);
-                    var v = new Var { Value = DBNull.Value, Type = type };
+                    var v = new Var { Value = DBNull.Value, Type = type, PgType = pgType };
                     vars[name] = v;
                     if (i < sig.Count && sig[i].Is("="))
                     {
@@ -225,21 +225,28 @@ class Executor : IDisposable
                 if (sig.Count > 2 && sig[1].Kind == Tk.Var && sig[2].Is("="))
                 {
                     var v = vars.TryGetValue(sig[1].Text, out var vv) ? vv : throw new TdsError(137, $"Must declare the scalar variable \"{sig[1].Text}\".");
-                    v.Value = Scalar(sig.GetRange(3, sig.Count - 3), PgTypeOf(v.Type), vars, rowCount);
+                    v.Value = Scalar(sig.GetRange(3, sig.Count - 3), v.PgType ?? PgTypeOf(v.Type), vars, rowCount);
                 }
                 continue; // SET NOCOUNT, XACT_ABORT, ... have no meaning here
             }
             if (first == "select" && sig.Count > 2 && sig[1].Kind == Tk.Var && sig[2].Is("="))
             {
                 // SELECT @a = expr, @b = expr [FROM ...]
-                var targets = new List<string>(); var rewritten = new List<Token> { new(Tk.Ident, "SELECT"), new(Tk.Ws, " ") };
+                var targets = new List<string>(); var closed = new HashSet<int>(); var rewritten = new List<Token> { new(Tk.Ident, "SELECT"), new(Tk.Ws, " ") };
                 int d = 0;
                 for (int i = 1; i < sig.Count; i++)
                 {
                     if (sig[i].Is("(")) d++; else if (sig[i].Is(")")) d--;
                     bool itemStart = d == 0 && (i == 1 || sig[i - 1].Is(","));
-                    if (itemStart && sig[i].Kind == Tk.Var && i + 1 < sig.Count && sig[i + 1].Is("=")) { targets.Add(sig[i].Text); i++; continue; }
+                    if (itemStart && sig[i].Kind == Tk.Var && i + 1 < sig.Count && sig[i + 1].Is("=")) { targets.Add(sig[i].Text); i++; rewritten.Add(new(Tk.Op, "CAST(")); continue; }
+                    bool itemEnd = d == 0 && (i + 1 == sig.Count || sig[i + 1].Is(",") || sig[i + 1].Is("from"));
                     rewritten.Add(sig[i]); rewritten.Add(new(Tk.Ws, " "));
+                    if (itemEnd && targets.Count > 0 && !closed.Contains(targets.Count))
+                    {
+                        closed.Add(targets.Count);
+                        string pgt = vars.TryGetValue(targets[^1], out var tv) ? tv.PgType ?? PgTypeOf(tv.Type) : "citext";
+                        rewritten.Add(new(Tk.Op, " AS " + pgt + ")"));
+                    }
                 }
                 var row = Query(rewritten, vars, rowCount, out _);
                 if (row.Count > 0)
