@@ -285,12 +285,7 @@ class Executor : IDisposable
             }
             // An ordinary statement.
             {
-                var prm = new List<NpgsqlParameter>();
-                string sql = RewriteWithRetry(stmt, vars, rowCount, prm);
-                if (Trace) Console.Error.WriteLine("PG: " + sql);
-                using var cmd = new NpgsqlCommand(sql, Pg());
-                cmd.Parameters.AddRange(prm.ToArray());
-                using var rd = ExecuteReader(cmd);
+                using var rd = Execute(stmt, vars, rowCount);
                 int curCmd = first switch { "select" => 0xC1, "insert" => 0xC3, "delete" => 0xC4, "update" => 0xC5, _ => 0 };
                 if (rd.FieldCount > 0)
                 {
@@ -308,16 +303,18 @@ class Executor : IDisposable
         if (!inProc) w.Done(0xFD, 0, 0, 0);
     }
 
-    /// <summary>Rewrites a statement; if an unquoted name is unknown, reloads the catalog once.</summary>
-    string RewriteWithRetry(List<Token> stmt, Dictionary<string, Var> vars, long rowCount, List<NpgsqlParameter> prm)
-        => Rewriter.Rewrite(stmt, n => Ref(n, vars, prm), rowCount, Cat);
-
-    NpgsqlDataReader ExecuteReader(NpgsqlCommand cmd)
+    /// <summary>Rewrites and runs a statement; if a name is unknown, reloads the catalog and tries once more.</summary>
+    NpgsqlDataReader Execute(List<Token> stmt, Dictionary<string, Var> vars, long rowCount)
     {
-        try { return cmd.ExecuteReader(); }
-        catch (PostgresException e) when ((e.SqlState is "42P01" or "42703") && !inTx)
+        for (int attempt = 0; ; attempt++)
         {
-            Cat.Load(Pg()); throw;
+            var prm = new List<NpgsqlParameter>();
+            string sql = Rewriter.Rewrite(stmt, n => Ref(n, vars, prm), rowCount, Cat);
+            if (Trace) Console.Error.WriteLine("PG: " + sql);
+            var cmd = new NpgsqlCommand(sql, Pg());
+            cmd.Parameters.AddRange(prm.ToArray());
+            try { return cmd.ExecuteReader(); }
+            catch (PostgresException e) when (attempt == 0 && !inTx && e.SqlState is "42P01" or "42703") { Cat.Load(Pg()); }
         }
     }
 
@@ -349,12 +346,7 @@ class Executor : IDisposable
 
     List<object[]> Query(List<Token> tokens, Dictionary<string, Var> vars, long rowCount, out int fields)
     {
-        var prm = new List<NpgsqlParameter>();
-        string sql = Rewriter.Rewrite(tokens, n => Ref(n, vars, prm), rowCount, Cat);
-        if (Trace) Console.Error.WriteLine("PG: " + sql);
-        using var cmd = new NpgsqlCommand(sql, Pg());
-        cmd.Parameters.AddRange(prm.ToArray());
-        using var rd = ExecuteReader(cmd);
+        using var rd = Execute(tokens, vars, rowCount);
         fields = rd.FieldCount;
         var rows = new List<object[]>();
         while (rd.Read()) { var row = new object[rd.FieldCount]; rd.GetValues(row); rows.Add(row.Select(x => x is DBNull ? null : x).ToArray()); }

@@ -16,7 +16,7 @@ class TdsError : Exception
 /// <summary>A value read from an RPC parameter: CLR value (or DBNull) and the PostgreSQL type to send it as.</summary>
 record ParamValue(string Name, object Value, NpgsqlDbType Type, bool Output);
 
-enum ColKind { Bit, TinyInt, SmallInt, Int, BigInt, Decimal, Float, Real, DateTime, Guid, NVarChar, VarBinary }
+enum ColKind { Bit, TinyInt, SmallInt, Int, BigInt, Decimal, Float, Real, DateTime, Time, Guid, NVarChar, VarBinary }
 
 class Column
 {
@@ -70,6 +70,7 @@ class TdsWriter
             case ColKind.Real: B(0x6D); B(4); break;
             case ColKind.DateTime: B(0x6F); B(8); break;
             case ColKind.Guid: B(0x24); B(16); break;
+            case ColKind.Time: B(0x29); B(7); break;
             case ColKind.NVarChar: B(0xE7); U16(c.Plp ? 0xFFFF : c.MaxBytes); Bytes(Collation); break;
             case ColKind.VarBinary: B(0xA5); U16(c.Plp ? 0xFFFF : c.MaxBytes); break;
         }
@@ -94,6 +95,7 @@ class TdsWriter
             case ColKind.Float: if (isNull) B(0); else { B(8); I64(BitConverter.DoubleToInt64Bits(Convert.ToDouble(v))); } break;
             case ColKind.Real: if (isNull) B(0); else { B(4); I32(BitConverter.SingleToInt32Bits(Convert.ToSingle(v))); } break;
             case ColKind.Guid: if (isNull) B(0); else { B(16); Bytes(((Guid)v).ToByteArray()); } break;
+            case ColKind.Time: if (isNull) B(0); else { B(5); Bytes(BitConverter.GetBytes(v is TimeOnly to ? to.Ticks : ((TimeSpan)v).Ticks).AsSpan(0, 5)); } break;
             case ColKind.Decimal:
                 if (isNull) { B(0); break; }
                 {
@@ -156,6 +158,7 @@ class TdsWriter
         else if (clr == typeof(double)) c.Kind = ColKind.Float;
         else if (clr == typeof(float)) c.Kind = ColKind.Real;
         else if (clr == typeof(Guid)) c.Kind = ColKind.Guid;
+        else if (clr == typeof(TimeSpan) || clr == typeof(TimeOnly)) c.Kind = ColKind.Time;
         else if (clr == typeof(DateTime) || clr == typeof(DateTimeOffset) || clr == typeof(DateOnly)) c.Kind = ColKind.DateTime;
         else if (clr == typeof(decimal))
         {
@@ -173,8 +176,7 @@ class TdsWriter
         {
             c.Kind = ColKind.NVarChar;
             int max = values.Where(v => v != null && v is not DBNull).Select(v => (v as string ?? Text(v)).Length).DefaultIfEmpty(1).Max();
-            c.Plp = max > 4000; c.MaxBytes = c.Plp ? 0 : Math.Max(2, Math.Max(max, 1) * 2);
-            if (!c.Plp) c.MaxBytes = 8000;
+            c.Plp = max > 4000; c.MaxBytes = 8000;
         }
         return c;
     }
