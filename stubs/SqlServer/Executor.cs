@@ -17,6 +17,7 @@ class Catalog
     public string Exact(string word) => names.TryGetValue(word, out var e) ? e : null;
     public bool IsTinyInt(uint rel, short att) => tinyints.Contains((rel, att));
     public bool Knows(uint rel) => relations.Contains(rel);
+    public void MarkKnown(IEnumerable<uint> rels) { lock (this) relations = new HashSet<uint>(relations.Concat(rels)); }
 
     public void Load(NpgsqlConnection pg)
     {
@@ -359,7 +360,8 @@ class Executor : IDisposable
         var schema = rd.GetColumnSchema();
         var rows = new List<object[]>();
         while (rd.Read()) { var row = new object[rd.FieldCount]; rd.GetValues(row); rows.Add(row); }
-        if (schema.Any(c => c.TableOID is uint rel && rel != 0 && !Cat.Knows(rel))) { rd.Close(); Cat.Load(Pg()); }
+        var unknown = schema.Select(c => c.TableOID).Where(rel => rel != 0 && !Cat.Knows(rel)).ToList();
+        if (unknown.Count > 0) { rd.Close(); Cat.Load(Pg()); Cat.MarkKnown(unknown); }
         var cols = new List<Column>();
         for (int i = 0; i < schema.Count; i++)
         {
