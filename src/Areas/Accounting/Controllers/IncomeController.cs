@@ -10,6 +10,7 @@ using Gambling.Models.ViewModels.Accounting;
 using BrineRia.Core;
 using BrineRia.Core.Services.Accounting;
 using BrineRia.Model;
+using BrineRia.Model.Tracking;
 using BrineRia.Services.Accounting;
 using xVal.ServerSide;
 

@@ -10,6 +10,7 @@ using BrineRia.Core.Services.Accounting;
 using BrineRia.Services.Accounting;
 using xVal.ServerSide;
 using BrineRia.Model;
+using BrineRia.Model.Tracking;
 
 namespace Gambling.Areas.Accounting.Controllers
 {

@@ -16,6 +16,8 @@ namespace Gambling.Areas.Lottery.Controllers
     using BrineRia.Model.Lotto;
     using BrineRia.Model.Security;
     using xVal.ServerSide;
+    using IBetTypeService = BrineRia.Core.Services.Lotto.IBetTypeService;
+    using ILimitBetTypeService = BrineRia.Core.Services.Lotto.ILimitBetTypeService;
 
     [ElmahHandleError]
     [Authorize(Roles = "Administrador Loterias")]

@@ -20,6 +20,7 @@ using BrineRia.Model;
 using BrineRia.Model.Grid;
 using BrineRia.Model.Lotto.Extensions;
 using BrineRia.Model.Security;
+using IBetService = BrineRia.Core.Services.Lotto.IBetService;
 
 
 namespace Gambling.Areas.Lottery.Controllers

@@ -10,6 +10,7 @@ using Gambling.Models.Grid;
 using BrineRia.Model;
 using BrineRia.Core.Services.Lotto;
 using BrineRia.Model.Grid;
+using IBetTypeService = BrineRia.Core.Services.Lotto.IBetTypeService;
 using Unity;
 
 namespace Gambling.Areas.Lottery.Controllers
