@@ -18,6 +18,8 @@ namespace Gambling.Areas.Lottery.Controllers
     using xVal.ServerSide;
     using IBetTypeService = BrineRia.Core.Services.Lotto.IBetTypeService;
     using ILimitBetTypeService = BrineRia.Core.Services.Lotto.ILimitBetTypeService;
+    using BetType = BrineRia.Model.BetType;
+    using LimitBetTypeProfile = BrineRia.Model.LimitBetTypeProfile;
 
     [ElmahHandleError]
     [Authorize(Roles = "Administrador Loterias")]

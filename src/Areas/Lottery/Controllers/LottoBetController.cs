@@ -8,7 +8,6 @@ using System.Text;
 using System.Web;
 using System.Web.Mvc;
 using System.Web.Security;
-using Gambling.Common;
 using Gambling.Handlers;
 using Gambling.Models;
 using Gambling.Models.Grid;

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using BrineRia.Model;
 using BrineRia.Model.Lotto;
 using BrineRia.Model.Security;
 
@@ -44,9 +45,9 @@ namespace Gambling.Models.ViewModels.Lottery
     {
         public string ProfileName { get; set; }
         public IEnumerable<UserData> Users { get; set; }
-        public IEnumerable<Terminal> Terminals { get; set; }
-        public IEnumerable<SportBook> SportBooks { get; set; }
-        public IEnumerable<StoringCenter> StoringCenters { get; set; }
+        public IEnumerable<BanTerminal> Terminals { get; set; }
+        public IEnumerable<BanSportBook> SportBooks { get; set; }
+        public IEnumerable<BanStoringCenter> StoringCenters { get; set; }
     }
 
     /// <summary>

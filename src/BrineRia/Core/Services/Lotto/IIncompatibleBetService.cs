@@ -13,7 +13,7 @@ namespace BrineRia.Core.Services.Lotto
         /// <summary>
         /// The incompatibilities in which the bet type is either the base or the associated one.
         /// </summary>
-        IQueryable<IncompatibleBet> GetIncompatibleBetTypes(Int32 BetTypeId);
+        IQueryable<IncompatibleBetType> GetIncompatibleBetTypes(Int32 BetTypeId);
         /// <summary>
         /// Makes the bet type incompatible with exactly the given bet types.
         /// </summary>

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using BrineRia.Model.Lotto;
-using LimitBetTypeProfile = Gambling.Models.LimitBetTypeProfile;
+using BrineRia.Model;
 
 namespace BrineRia.Core.Services.Lotto
 {
