@@ -51,9 +51,9 @@ namespace Gambling.Models
             LimitBetTypeProvider = ServiceLocator.Current.GetInstance<ILimitBetTypeService>();
         }
 
-        public Terminal Map(ViewModels.TerminalViewModel ViewModel)
+        public Terminal Map(Gambling.ViewModels.TerminalViewModel ViewModel)
         {
-            var Terminal = Mapper.Map<ViewModels.TerminalViewModel, Terminal>(ViewModel);
+            var Terminal = Mapper.Map<Gambling.ViewModels.TerminalViewModel, Terminal>(ViewModel);
             SetNavigationProperties(Terminal, ViewModel);
             Terminal.SetTrackingData();
             return Terminal;
@@ -161,7 +161,7 @@ namespace Gambling.Models
                 .FirstOrDefault(S => S.Id == Id);
         }
 
-        public Terminal AddTerminal(Terminal TerminalToAdd, ViewModels.TerminalViewModel Model)
+        public Terminal AddTerminal(Terminal TerminalToAdd, Gambling.ViewModels.TerminalViewModel Model)
         {
             // Navigation links and tracking data must be set before validation, because the
             // validation rules check the fully populated entity.
@@ -176,7 +176,7 @@ namespace Gambling.Models
             return TerminalToAdd;
         }
 
-        public Boolean UpdateTerminal(Terminal TerminalToUpdate, ViewModels.TerminalViewModel Model)
+        public Boolean UpdateTerminal(Terminal TerminalToUpdate, Gambling.ViewModels.TerminalViewModel Model)
         {
             // Serial and TerminalId are copied from the stored row over the incoming values, so an
             // update can never change either of them.
@@ -249,7 +249,7 @@ namespace Gambling.Models
 
 
 
-        protected Terminal SetNavigationProperties(Terminal Target, ViewModels.TerminalViewModel Model)
+        protected Terminal SetNavigationProperties(Terminal Target, Gambling.ViewModels.TerminalViewModel Model)
         {
             Target.Company = CompanyProvider.GetCompany(Model.CompanyId);
             Target.SportBook = SportBookProvider.GetSportBook(Model.SportBookId);

@@ -1,0 +1,10 @@
+using System;
+using System.Collections.Generic;
+
+namespace Gambling.Models
+{
+    public interface ITerminalMakerService
+    {
+        List<TerminalMaker> GetTerminalMakers();
+    }
+}
