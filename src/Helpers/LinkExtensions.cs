@@ -6,7 +6,6 @@ using Gambling.Models;
 using static Gambling.Models.Constants;
 using Gambling.Models.EntitiesHelpers;
 using Gambling.Models.Security;
-using Gambling.Models.Repository;
 
 
 namespace Gambling.Helpers

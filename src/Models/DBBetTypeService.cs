@@ -5,7 +5,6 @@ using System.Text.RegularExpressions;
 using xVal.ServerSide;
 using System.Data.Objects;
 using Gambling.Models.Grid;
-using Gambling.Models.Utils;
 using BrineRia.Model.Tracking;
 using BrineRia.Lotto.Services;
 

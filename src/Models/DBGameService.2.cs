@@ -5,7 +5,6 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Data.Linq;
 using BrineRia.Model;
-using Gambling.ViewModels.Components;
 using Gambling.Models.ViewModels;
 using Gambling.Models.ViewData;
 

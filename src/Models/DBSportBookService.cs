@@ -12,7 +12,6 @@ using Gambling.Extensions;
 using Gambling.Models.ViewModels.General;
 using System.Collections.Specialized;
 using BrineRia.Model.Tracking;
-using Gambling.Models.Tracking;
 using xVal.ServerSide;
 using BrineRia.Model;
 

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using AutoMapper;
 using Gambling.Helpers;
-using Gambling.Models.Repositories;
 using CommonServiceLocator;
 using BrineRia.Model.Tracking;
 using xVal.ServerSide;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Web;
 using Gambling.Models;
-using Gambling.Services;
 using Gambling.Models.Extensions;
 using CommonServiceLocator;
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data.Linq;
 using System.Linq.Expressions;
-using Gambling.ViewModels.Components;
 using BrineRia.Model;
 using BrineRia.Model.Generics;
 using BrineRia.Core;

@@ -1,5 +1,4 @@
 using System;
-using Gambling.ViewModels.Components;
 using System.Collections.Generic;
 using System.Linq.Expressions;
 using System.Data.Linq;

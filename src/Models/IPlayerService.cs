@@ -8,7 +8,6 @@ using BrineRia.Core;
 using BrineRia.Model;
 using BrineRia.Model.Generics;
 
-using Gambling.ViewModels.Components;
 
 namespace Gambling.Models
 {

@@ -9,11 +9,8 @@ using System.Linq.Dynamic;
 using Unity;
 using System.Web.Security;
 using BrineRia.Model.Security;
-using Gambling.Models.ViewModels.Components;
 using BrineRia.Model.Generics;
 using System.Web;
-using Gambling.ViewModels.Components;
-using Gambling.ViewModels.WalletNomials;
 using Gambling.Models.ViewModels.General;
 
 

@@ -9,7 +9,6 @@ using Gambling.ViewModels;
 using Gambling.Handlers;
 using Gambling.Models.ViewModels.General;
 
-using SportBookValidation = Gambling.Models.Validations.SportBookValidation;
 using Gambling.Models;
 
 namespace Gambling.Models

@@ -1,7 +1,6 @@
 using System.ComponentModel.DataAnnotations;
 using System.Web;
 using System.Web.Mvc;
-using Gambling.Controllers.utilities;
 
 // Put your custom metadata, validation etc in this file
 

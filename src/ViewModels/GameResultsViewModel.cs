@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Web;
-using DBContext = Gambling.Models.BrineRiaEntities;
 using Gambling.Models;
 using Gambling.ViewModels;
 

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Web;
-using Gambling.Infrastructure.Localization;
 using System.ComponentModel.DataAnnotations;
 using BrineRia.Model;
 

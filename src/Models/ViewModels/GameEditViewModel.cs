@@ -1,5 +1,4 @@
 using System.Web;
-using Gambling.Infrastructure.Localization;
 using System.ComponentModel.DataAnnotations;
 using BrineRia.Model;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Web;
-using Gambling.Infrastructure.Localization;
 using System.ComponentModel.DataAnnotations;
 using Gambling.Helpers;
 using BrineRia.Model;

@@ -1,6 +1,5 @@
 using System;
 using System.Web;
-using Gambling.Infrastructure.Localization;
 using System.ComponentModel.DataAnnotations;
 using BrineRia.Model;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Web;
 using BrineRia.Model;
-using Gambling.Infrastructure.Localization;
 
 namespace Gambling.Models.ViewModels.Accounting
 {

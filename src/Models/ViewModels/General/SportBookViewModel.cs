@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Web;
 using BrineRia.Model;
-using Gambling.Infrastructure.Localization;
 
 namespace Gambling.Models.ViewModels.General
 {
