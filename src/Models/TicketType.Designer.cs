@@ -1,0 +1,98 @@
+namespace Gambling.Models
+{
+    using System;
+    using System.ComponentModel;
+    using System.Data.Objects.DataClasses;
+    using System.Runtime.Serialization;
+    using System.Xml.Serialization;
+    using BrineRia.Model.Tracking;
+
+    [Serializable()]
+    [DataContractAttribute(IsReference=true)]
+    [EdmEntityTypeAttribute(NamespaceName="Model", Name="TicketType")]
+    [System.ComponentModel.DataAnnotations.MetadataTypeAttribute(typeof(TicketTypeMetadata))]
+    public partial class TicketType : EntityObject, ITrackable
+    {
+        [EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [DataMemberAttribute()]
+        public int Id
+        {
+            get { return _Id; }
+            set { ReportPropertyChanging("Id"); _Id = StructuralObject.SetValidValue(value); ReportPropertyChanged("Id"); }
+        }
+        private int _Id;
+
+        [EdmScalarPropertyAttribute(IsNullable=false)]
+        [DataMemberAttribute()]
+        public string Name
+        {
+            get { return _Name; }
+            set { ReportPropertyChanging("Name"); _Name = StructuralObject.SetValidValue(value, false); ReportPropertyChanged("Name"); }
+        }
+        private string _Name;
+
+        [EdmScalarPropertyAttribute(IsNullable=false)]
+        [DataMemberAttribute()]
+        public decimal Maximum
+        {
+            get { return _Maximum; }
+            set { ReportPropertyChanging("Maximum"); _Maximum = StructuralObject.SetValidValue(value); ReportPropertyChanged("Maximum"); }
+        }
+        private decimal _Maximum;
+
+        [EdmScalarPropertyAttribute(IsNullable=false)]
+        [DataMemberAttribute()]
+        public byte Status
+        {
+            get { return _Status; }
+            set { ReportPropertyChanging("Status"); _Status = StructuralObject.SetValidValue(value); ReportPropertyChanged("Status"); }
+        }
+        private byte _Status;
+
+        [EdmScalarPropertyAttribute(IsNullable=false)]
+        [DataMemberAttribute()]
+        public DateTime CreationDate
+        {
+            get { return _CreationDate; }
+            set { ReportPropertyChanging("CreationDate"); _CreationDate = StructuralObject.SetValidValue(value); ReportPropertyChanged("CreationDate"); }
+        }
+        private DateTime _CreationDate;
+
+        [EdmScalarPropertyAttribute(IsNullable=false)]
+        [DataMemberAttribute()]
+        public string CreatedBy
+        {
+            get { return _CreatedBy; }
+            set { ReportPropertyChanging("CreatedBy"); _CreatedBy = StructuralObject.SetValidValue(value, false); ReportPropertyChanged("CreatedBy"); }
+        }
+        private string _CreatedBy;
+
+        [EdmScalarPropertyAttribute(IsNullable=false)]
+        [DataMemberAttribute()]
+        public DateTime ModifiedDate
+        {
+            get { return _ModifiedDate; }
+            set { ReportPropertyChanging("ModifiedDate"); _ModifiedDate = StructuralObject.SetValidValue(value); ReportPropertyChanged("ModifiedDate"); }
+        }
+        private DateTime _ModifiedDate;
+
+        [EdmScalarPropertyAttribute(IsNullable=false)]
+        [DataMemberAttribute()]
+        public string ModifiedBy
+        {
+            get { return _ModifiedBy; }
+            set { ReportPropertyChanging("ModifiedBy"); _ModifiedBy = StructuralObject.SetValidValue(value, false); ReportPropertyChanged("ModifiedBy"); }
+        }
+        private string _ModifiedBy;
+
+        [XmlIgnoreAttribute()]
+        [SoapIgnoreAttribute()]
+        [DataMemberAttribute()]
+        [EdmRelationshipNavigationPropertyAttribute("Model", "FKBanGamesBets_TicketsTypeItems", "Bet")]
+        public EntityCollection<Bet> GameBets
+        {
+            get { return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<Bet>("Model.FKBanGamesBets_TicketsTypeItems", "Bet"); }
+            set { if ((value != null)) { ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<Bet>("Model.FKBanGamesBets_TicketsTypeItems", "Bet", value); } }
+        }
+    }
+}
