@@ -10,11 +10,11 @@ namespace BrineRia.Model.Lotto
         public string LotteryName { get; set; }
         public int BetTypeId { get; set; }
         public string BetTypeName { get; set; }
-        public decimal UserCommission { get; set; }
-        public decimal TerminalCommission { get; set; }
-        public decimal SportBookCommission { get; set; }
-        public decimal StoringCenterCommission { get; set; }
-        public decimal OverUtilityCommission { get; set; }
+        public double UserCommission { get; set; }
+        public double TerminalCommission { get; set; }
+        public double SportBookCommission { get; set; }
+        public double StoringCenterCommission { get; set; }
+        public double OverUtilityCommission { get; set; }
     }
 
     /// <summary>
