@@ -5,6 +5,7 @@ using System.Web.Security;
 using Gambling.Models.ViewModels.General;
 using Gambling.ViewModels;
 using BrineRia.Model;
+using BrineRia.Model.Tracking;
 using xVal.ServerSide;
 using CommonServiceLocator;
 
