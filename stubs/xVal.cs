@@ -15,8 +15,15 @@ namespace xVal.ServerSide
             ErrorMessage = errorMessage;
         }
 
+        public ErrorInfo(string propertyName, string errorMessage, object onObject)
+            : this(propertyName, errorMessage)
+        {
+            Object = onObject;
+        }
+
         public string PropertyName { get; private set; }
         public string ErrorMessage { get; private set; }
+        public object Object { get; private set; }
     }
 
     public class RulesException : Exception
