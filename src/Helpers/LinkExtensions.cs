@@ -20,7 +20,7 @@ namespace Gambling.Helpers
                 return "Juego comenzado, no se puede editar";
             }
             // The route value is named "p", so the Edit action's parameter must use that name.
-            return html.ActionLink(linkText, "Edit", new { p = game.Id });
+            return html.ActionLink(linkText, "Edit", new { p = game.Id }).ToString();
         }
     }
 

@@ -42,7 +42,7 @@ namespace Gambling.Helpers
 					item.AddCssClass("selected");
 				}
 
-				item.InnerHtml = helper.ActionLink(linkText, actionName, controllerName, routeValues, htmlAttributes);
+				item.InnerHtml = helper.ActionLink(linkText, actionName, controllerName, routeValues, htmlAttributes).ToString();
 				return item.ToString(TagRenderMode.Normal);
 			}
 

@@ -32,7 +32,7 @@ namespace Gambling.Helpers
 				htmlAttributes = new { @class = "active" };
 			}
 			
-			item.InnerHtml = helper.ActionLink(linkText, actionName, controllerName, routeValues, htmlAttributes);
+			item.InnerHtml = helper.ActionLink(linkText, actionName, controllerName, routeValues, htmlAttributes).ToString();
 			return item.ToString(TagRenderMode.Normal);
 		}
 	}

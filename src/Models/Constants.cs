@@ -102,7 +102,10 @@ namespace Gambling.Models
             Period = PeriodPoints,
             Runs = GameRuns,
             PlayerPeriod = PlayerPoints,
-            PropositionResult = Proposition
+            PropositionResult = Proposition,
+            Hits = GameHits,
+            Errors = GameErrors,
+            Homeruns = GameHomeruns
         }
 
         /// <summary>
@@ -151,7 +154,11 @@ namespace Gambling.Models
             Pending = 1,
             Winner = 2,
             Loser = 3,
-            Paid = 4
+            Paid = 4,
+            /// <summary>
+            /// A ticket still being written, not yet sold; grading leaves it alone.
+            /// </summary>
+            New = 5
         }
 
         public enum BetDetailStatus : byte

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data.Objects.SqlClient;
 using System.Linq;
-using System.Linq.Dynamic;
+using System.Linq.Dynamic.Core;
 using System.Reflection;
 using CommonServiceLocator;
 using BrineRia.Model;

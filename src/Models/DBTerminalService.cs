@@ -206,7 +206,7 @@ namespace Gambling.Models
                 // This is a soft delete: the row is kept and only its status changes. Any failure,
                 // including an Id that is not found, returns false instead of throwing.
                 Terminal.SetTrackingData(Terminal);
-                Terminal.Status = EntityStatus.Deleted;
+                Terminal.Status = (byte)EntityStatus.Deleted;
                 DB.SaveChanges();
                 return true;
             }

@@ -29,7 +29,7 @@ namespace Gambling.Models
 			Int32 PageIndex,
 			Int32 PageSize,
 			out Int32 RecordsFound,
-			String SearchText);
+			String searchInput);
 		/// <summary>
 		/// Paged, sorted and searched. RecordsFound is the total before paging.
 		/// </summary>

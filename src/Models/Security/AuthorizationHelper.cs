@@ -175,7 +175,7 @@ namespace Gambling.Models.Security
             if (Parameter.Type != ParameterTypeEnum.Integer)
                 return true;
             IMembershipService MembershipService = ServiceLocator.Current.GetInstance<IMembershipService>();
-            MembershipUser MembershipUser = MembershipService.GetUser(MembershipService.CurrentUser.UserName, MembershipService.CurrentPrincipal);
+            MembershipUser MembershipUser = MembershipService.GetUser(MembershipService.CurrentUser.UserName, MembershipService.CurrentPrincipal).User;
 
             switch (Parameter.Name.ToUpper())
             {

@@ -6,7 +6,7 @@ using xVal.ServerSide;
 using Unity;
 using Gambling.Models;
 using Gambling.Handlers;
-using System.Linq.Dynamic;
+using System.Linq.Dynamic.Core;
 
 namespace Gambling.Areas.Sports.Controllers
 {

@@ -20,6 +20,7 @@ using BrineRia.Model;
 using BrineRia.Model.Grid;
 using BrineRia.Model.Sports.Enumerations;
 using Gambling.Extensions;
+using BetType = Gambling.Models.BetType;
 
 namespace Gambling.Areas.Sports.Controllers
 {

@@ -3,7 +3,7 @@ using System.Web.Mvc;
 using xVal.ServerSide;
 using Gambling.Handlers;
 using Gambling.Models;
-using System.Linq.Dynamic;
+using System.Linq.Dynamic.Core;
 using BrineRia.Core;
 using System.Collections.Generic;
 
