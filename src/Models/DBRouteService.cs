@@ -33,7 +33,7 @@ namespace Gambling.Models
         /// Either returns true or throws RulesException with every annotation error, so callers'
         /// false branches are never taken.
         /// </summary>
-        public bool ValidateRoute(BrineRia.Model.Route routeToValidate)
+        public bool ValidateRoute(Route routeToValidate)
         {
             var errors = DataAnnotationsValidation.GetErrors(routeToValidate).ToList();
 
@@ -45,12 +45,12 @@ namespace Gambling.Models
             return true;
         }
 
-        public List<BrineRia.Model.Route> GetRoutes()
+        public List<Route> GetRoutes()
         {
             return this._db.RouteSet.Where(route => route.Status != (int?)(byte)Status.Deleted).ToList();
         }
 
-        public List<BrineRia.Model.Route> GetRoutes(int companyId)
+        public List<Route> GetRoutes(int companyId)
         {
             return _db.RouteSet.Where(route => 
                 route.Company.Id == companyId
@@ -58,7 +58,7 @@ namespace Gambling.Models
                 ).ToList();
         }
 
-        public List<BrineRia.Model.Route> GetRoutes(int pageIndex, int pageSize, out int recordsFound)
+        public List<Route> GetRoutes(int pageIndex, int pageSize, out int recordsFound)
         {
             recordsFound = _db.RouteSet.Where(route => route.Status != (int?)(byte)Status.Deleted).Count();
 
@@ -73,7 +73,7 @@ namespace Gambling.Models
 
         }
 
-        public List<BrineRia.Model.Route> GetRoutes(int pageIndex, int pageSize, out int recordsFound, string searchText)
+        public List<Route> GetRoutes(int pageIndex, int pageSize, out int recordsFound, string searchText)
         {
             // Comparing upper-cased text makes the search case-insensitive whatever the database
             // collation is.
@@ -93,7 +93,7 @@ namespace Gambling.Models
                 .Take(pageSize).ToList();
         }
 
-        public List<BrineRia.Model.Route> GetRoutes(int pageIndex, int pageSize, string sortColumnName, string sortColumnOrder, string searchText, out int recordsFound)
+        public List<Route> GetRoutes(int pageIndex, int pageSize, string sortColumnName, string sortColumnOrder, string searchText, out int recordsFound)
         {
             // An unlisted name falls back to "Id"; only letters, digits, '_' and '.' pass, because
             // the name is spliced into the Entity SQL ORDER BY text rather than bound as a
@@ -114,18 +114,18 @@ namespace Gambling.Models
            return  _db.RouteSet.Include("Company").Where("( it.Name like @SearchText or it.Person1 like @SearchText or it.Person2 like @SearchText ) and it.Status != @DeletedStatus", new ObjectParameter("SearchText", "%" + searchText + "%"), new ObjectParameter("DeletedStatus", (byte)Status.Deleted)).OrderBy("it." + sortColumnName + " " + sortColumnOrder).Skip(pageIndex * pageSize).Take(pageSize).Select(c => c).ToList();
         }
 
-        public BrineRia.Model.Route GetRoute(int code)
+        public Route GetRoute(int code)
         {
 
             return _db.RouteSet.Include("Company").Include("SportBooks").Where(route => route.Id == code).FirstOrDefault();
         }
 
-        public bool AddRoute(BrineRia.Model.Route routeToAdd)
+        public bool AddRoute(Route routeToAdd)
         {
             return AddRoute(routeToAdd, null);
         }
 
-        public bool AddRoute(BrineRia.Model.Route routeToAdd, NameValueCollection form)
+        public bool AddRoute(Route routeToAdd, NameValueCollection form)
         {
 
             // New routes always start Active, whatever status the caller set.
@@ -148,12 +148,12 @@ namespace Gambling.Models
             return true;
         }
 
-        public bool UpdateRoute(BrineRia.Model.Route routeToEdit)
+        public bool UpdateRoute(Route routeToEdit)
         {
             return UpdateRoute(routeToEdit, null);
         }
 
-        public bool UpdateRoute(BrineRia.Model.Route routeToEdit, NameValueCollection form)
+        public bool UpdateRoute(Route routeToEdit, NameValueCollection form)
         {
             var foundRoute = GetRoute(routeToEdit.Id);
             // The tracking data is filled from the stored row before the values are copied over
