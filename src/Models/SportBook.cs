@@ -399,7 +399,6 @@ namespace Gambling.Models
 
         [BrowsableAttribute(false)]
         [DataMemberAttribute()]
-        [EdmRelationshipNavigationPropertyAttribute("Model", "FKBanSportBooks_PartnershipsId", "Company")]
         [GeneratedCode("System.Data.Entity.Design.EntityClassGenerator", "4.0.0.0")]
         public EntityReference<Company> CompanyReference
         {
@@ -435,7 +434,6 @@ namespace Gambling.Models
 
         [BrowsableAttribute(false)]
         [DataMemberAttribute()]
-        [EdmRelationshipNavigationPropertyAttribute("Model", "FKBanSportBooks_RoutesId", "Route")]
         [GeneratedCode("System.Data.Entity.Design.EntityClassGenerator", "4.0.0.0")]
         public EntityReference<Route> RouteReference
         {
@@ -551,7 +549,6 @@ namespace Gambling.Models
 
         [BrowsableAttribute(false)]
         [DataMemberAttribute()]
-        [EdmRelationshipNavigationPropertyAttribute("Model", "BanSportBooks_BanStoringCentersId", "StoringCenter")]
         [GeneratedCode("System.Data.Entity.Design.EntityClassGenerator", "4.0.0.0")]
         public EntityReference<StoringCenter> StoringCenterReference
         {
@@ -587,7 +584,6 @@ namespace Gambling.Models
 
         [BrowsableAttribute(false)]
         [DataMemberAttribute()]
-        [EdmRelationshipNavigationPropertyAttribute("Model", "FK_BanSportBooks_LotValuePaymentProfiles", "LotValuePaymentProfiles")]
         [GeneratedCode("System.Data.Entity.Design.EntityClassGenerator", "4.0.0.0")]
         public EntityReference<ValuePaymentProfile> ValuePaymentProfileReference
         {
@@ -623,7 +619,6 @@ namespace Gambling.Models
 
         [BrowsableAttribute(false)]
         [DataMemberAttribute()]
-        [EdmRelationshipNavigationPropertyAttribute("Model", "FKBanSportBooks_ConfCommissionProfileId", "CommissionProfile")]
         [GeneratedCode("System.Data.Entity.Design.EntityClassGenerator", "4.0.0.0")]
         public EntityReference<CommissionProfile> CommissionProfileReference
         {
@@ -659,7 +654,6 @@ namespace Gambling.Models
 
         [BrowsableAttribute(false)]
         [DataMemberAttribute()]
-        [EdmRelationshipNavigationPropertyAttribute("Model", "FKBanSportBooks_LotLimitBetTypeProfilesId", "LotLimitBetTypeProfile")]
         [GeneratedCode("System.Data.Entity.Design.EntityClassGenerator", "4.0.0.0")]
         public EntityReference<LimitBetTypeProfile> LimitBetTypeProfileReference
         {
