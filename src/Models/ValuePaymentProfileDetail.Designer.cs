@@ -20,68 +20,68 @@ namespace Gambling.Models
         }
         private int _Id;
 
-        [EdmScalarPropertyAttribute(IsNullable=true)]
+        [EdmScalarPropertyAttribute(IsNullable=false)]
         [DataMemberAttribute()]
-        public decimal? TWinAmount
+        public decimal TWinAmount
         {
             get { return _TWinAmount; }
             set { ReportPropertyChanging("TWinAmount"); _TWinAmount = StructuralObject.SetValidValue(value); ReportPropertyChanged("TWinAmount"); }
         }
-        private decimal? _TWinAmount;
+        private decimal _TWinAmount;
 
-        [EdmScalarPropertyAttribute(IsNullable=true)]
+        [EdmScalarPropertyAttribute(IsNullable=false)]
         [DataMemberAttribute()]
-        public decimal? TWinAlterAmount
+        public decimal TWinAlterAmount
         {
             get { return _TWinAlterAmount; }
             set { ReportPropertyChanging("TWinAlterAmount"); _TWinAlterAmount = StructuralObject.SetValidValue(value); ReportPropertyChanged("TWinAlterAmount"); }
         }
-        private decimal? _TWinAlterAmount;
+        private decimal _TWinAlterAmount;
 
-        [EdmScalarPropertyAttribute(IsNullable=true)]
+        [EdmScalarPropertyAttribute(IsNullable=false)]
         [DataMemberAttribute()]
-        public decimal? TWinAmountFirst
+        public decimal TWinAmountFirst
         {
             get { return _TWinAmountFirst; }
             set { ReportPropertyChanging("TWinAmountFirst"); _TWinAmountFirst = StructuralObject.SetValidValue(value); ReportPropertyChanged("TWinAmountFirst"); }
         }
-        private decimal? _TWinAmountFirst;
+        private decimal _TWinAmountFirst;
 
-        [EdmScalarPropertyAttribute(IsNullable=true)]
+        [EdmScalarPropertyAttribute(IsNullable=false)]
         [DataMemberAttribute()]
-        public decimal? TWinAmountSecond
+        public decimal TWinAmountSecond
         {
             get { return _TWinAmountSecond; }
             set { ReportPropertyChanging("TWinAmountSecond"); _TWinAmountSecond = StructuralObject.SetValidValue(value); ReportPropertyChanged("TWinAmountSecond"); }
         }
-        private decimal? _TWinAmountSecond;
+        private decimal _TWinAmountSecond;
 
-        [EdmScalarPropertyAttribute(IsNullable=true)]
+        [EdmScalarPropertyAttribute(IsNullable=false)]
         [DataMemberAttribute()]
-        public decimal? TWinAmountThird
+        public decimal TWinAmountThird
         {
             get { return _TWinAmountThird; }
             set { ReportPropertyChanging("TWinAmountThird"); _TWinAmountThird = StructuralObject.SetValidValue(value); ReportPropertyChanged("TWinAmountThird"); }
         }
-        private decimal? _TWinAmountThird;
+        private decimal _TWinAmountThird;
 
-        [EdmScalarPropertyAttribute(IsNullable=true)]
+        [EdmScalarPropertyAttribute(IsNullable=false)]
         [DataMemberAttribute()]
-        public decimal? TWinCombinedBets
+        public decimal TWinCombinedBets
         {
             get { return _TWinCombinedBets; }
             set { ReportPropertyChanging("TWinCombinedBets"); _TWinCombinedBets = StructuralObject.SetValidValue(value); ReportPropertyChanged("TWinCombinedBets"); }
         }
-        private decimal? _TWinCombinedBets;
+        private decimal _TWinCombinedBets;
 
-        [EdmScalarPropertyAttribute(IsNullable=true)]
+        [EdmScalarPropertyAttribute(IsNullable=false)]
         [DataMemberAttribute()]
-        public decimal? TWinDirectBets
+        public decimal TWinDirectBets
         {
             get { return _TWinDirectBets; }
             set { ReportPropertyChanging("TWinDirectBets"); _TWinDirectBets = StructuralObject.SetValidValue(value); ReportPropertyChanged("TWinDirectBets"); }
         }
-        private decimal? _TWinDirectBets;
+        private decimal _TWinDirectBets;
 
         [XmlIgnoreAttribute()]
         [SoapIgnoreAttribute()]
