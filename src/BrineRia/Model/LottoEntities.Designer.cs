@@ -22,27 +22,27 @@ using BrineRia.Model.Tracking;
 [assembly: EdmRelationshipAttribute("LottoModel", "FK_BanTerminals_LotLimitBetTypeProfiles", "LimitBetTypeProfile", System.Data.Metadata.Edm.RelationshipMultiplicity.ZeroOrOne, typeof(BrineRia.Model.LimitBetTypeProfile), "BanTerminal", System.Data.Metadata.Edm.RelationshipMultiplicity.Many, typeof(BrineRia.Model.BanTerminal), true)]
 [assembly: EdmRelationshipAttribute("LottoModel", "FK_BanStoringCenters_LotLimitBetTypeProfiles", "LimitBetTypeProfile", System.Data.Metadata.Edm.RelationshipMultiplicity.ZeroOrOne, typeof(BrineRia.Model.LimitBetTypeProfile), "BanStoringCenter", System.Data.Metadata.Edm.RelationshipMultiplicity.Many, typeof(BrineRia.Model.BanStoringCenter), true)]
 [assembly: EdmRelationshipAttribute("LottoModel", "FK_ConfCommissionProfileDetails_ConfCommissionProfiles", "CommissionProfile", System.Data.Metadata.Edm.RelationshipMultiplicity.One, typeof(BrineRia.Model.CommissionProfile), "CommissionProfileDetail", System.Data.Metadata.Edm.RelationshipMultiplicity.Many, typeof(BrineRia.Model.CommissionProfileDetail), true)]
-[assembly: EdmRelationshipAttribute("LottoModel", "FK_ConfCommissionProfileDetails_LotBetTypes", "BetType", System.Data.Metadata.Edm.RelationshipMultiplicity.One, typeof(BrineRia.Model.BetType), "CommissionProfileDetail", System.Data.Metadata.Edm.RelationshipMultiplicity.Many, typeof(BrineRia.Model.CommissionProfileDetail), true)]
+[assembly: EdmRelationshipAttribute("LottoModel", "FK_ConfCommissionProfileDetails_BanBetTypes", "BetType", System.Data.Metadata.Edm.RelationshipMultiplicity.One, typeof(BrineRia.Model.BetType), "CommissionProfileDetail", System.Data.Metadata.Edm.RelationshipMultiplicity.Many, typeof(BrineRia.Model.CommissionProfileDetail), true)]
 [assembly: EdmRelationshipAttribute("LottoModel", "FK_ConfCommissionProfileDetails_LotLottos", "Lottery", System.Data.Metadata.Edm.RelationshipMultiplicity.ZeroOrOne, typeof(BrineRia.Model.Lottery), "CommissionProfileDetail", System.Data.Metadata.Edm.RelationshipMultiplicity.Many, typeof(BrineRia.Model.CommissionProfileDetail), true)]
 [assembly: EdmRelationshipAttribute("LottoModel", "FK_LotValuePaymentProfileDetails_LotValuePaymentProfiles", "ValuePaymentProfile", System.Data.Metadata.Edm.RelationshipMultiplicity.One, typeof(BrineRia.Model.ValuePaymentProfile), "ValuePaymentProfileDetail", System.Data.Metadata.Edm.RelationshipMultiplicity.Many, typeof(BrineRia.Model.ValuePaymentProfileDetail), true)]
-[assembly: EdmRelationshipAttribute("LottoModel", "FK_LotValuePaymentProfileDetails_LotBetTypes", "BetType", System.Data.Metadata.Edm.RelationshipMultiplicity.One, typeof(BrineRia.Model.BetType), "ValuePaymentProfileDetail", System.Data.Metadata.Edm.RelationshipMultiplicity.Many, typeof(BrineRia.Model.ValuePaymentProfileDetail), true)]
+[assembly: EdmRelationshipAttribute("LottoModel", "FK_LotValuePaymentProfileDetails_BanBetTypes", "BetType", System.Data.Metadata.Edm.RelationshipMultiplicity.One, typeof(BrineRia.Model.BetType), "ValuePaymentProfileDetail", System.Data.Metadata.Edm.RelationshipMultiplicity.Many, typeof(BrineRia.Model.ValuePaymentProfileDetail), true)]
 [assembly: EdmRelationshipAttribute("LottoModel", "FK_LotValuePaymentProfileDetails_LotLottos", "Lottery", System.Data.Metadata.Edm.RelationshipMultiplicity.ZeroOrOne, typeof(BrineRia.Model.Lottery), "ValuePaymentProfileDetail", System.Data.Metadata.Edm.RelationshipMultiplicity.Many, typeof(BrineRia.Model.ValuePaymentProfileDetail), true)]
 [assembly: EdmRelationshipAttribute("LottoModel", "FK_LotLimitBetTypeProfileDetails_LotLimitBetTypeProfiles", "LimitBetTypeProfile", System.Data.Metadata.Edm.RelationshipMultiplicity.One, typeof(BrineRia.Model.LimitBetTypeProfile), "LimitBetTypeProfileDetail", System.Data.Metadata.Edm.RelationshipMultiplicity.Many, typeof(BrineRia.Model.LimitBetTypeProfileDetail), true)]
-[assembly: EdmRelationshipAttribute("LottoModel", "FK_LotLimitBetTypeProfileDetails_LotBetTypes", "BetType", System.Data.Metadata.Edm.RelationshipMultiplicity.One, typeof(BrineRia.Model.BetType), "LimitBetTypeProfileDetail", System.Data.Metadata.Edm.RelationshipMultiplicity.Many, typeof(BrineRia.Model.LimitBetTypeProfileDetail), true)]
+[assembly: EdmRelationshipAttribute("LottoModel", "FK_LotLimitBetTypeProfileDetails_BanBetTypes", "BetType", System.Data.Metadata.Edm.RelationshipMultiplicity.One, typeof(BrineRia.Model.BetType), "LimitBetTypeProfileDetail", System.Data.Metadata.Edm.RelationshipMultiplicity.Many, typeof(BrineRia.Model.LimitBetTypeProfileDetail), true)]
 [assembly: EdmRelationshipAttribute("LottoModel", "FK_LotResults_LotLottos", "Lottery", System.Data.Metadata.Edm.RelationshipMultiplicity.One, typeof(BrineRia.Model.Lottery), "Result", System.Data.Metadata.Edm.RelationshipMultiplicity.Many, typeof(BrineRia.Model.Result), true)]
-[assembly: EdmRelationshipAttribute("LottoModel", "FK_LotLotteryCompatibleBetTypes_LotBetTypes", "BetType", System.Data.Metadata.Edm.RelationshipMultiplicity.One, typeof(BrineRia.Model.BetType), "LotteryCompatibleBetType", System.Data.Metadata.Edm.RelationshipMultiplicity.Many, typeof(BrineRia.Model.LotteryCompatibleBetType), true)]
+[assembly: EdmRelationshipAttribute("LottoModel", "FK_LotLotteryCompatibleBetTypes_BanBetTypes", "BetType", System.Data.Metadata.Edm.RelationshipMultiplicity.One, typeof(BrineRia.Model.BetType), "LotteryCompatibleBetType", System.Data.Metadata.Edm.RelationshipMultiplicity.Many, typeof(BrineRia.Model.LotteryCompatibleBetType), true)]
 [assembly: EdmRelationshipAttribute("LottoModel", "FK_LotLotteryCompatibleBetTypes_LotLottos", "Lottery", System.Data.Metadata.Edm.RelationshipMultiplicity.One, typeof(BrineRia.Model.Lottery), "LotteryCompatibleBetType", System.Data.Metadata.Edm.RelationshipMultiplicity.Many, typeof(BrineRia.Model.LotteryCompatibleBetType), true)]
-[assembly: EdmRelationshipAttribute("LottoModel", "FK_LotIncompatibleBetTypes_LotBetTypes_Base", "BetType", System.Data.Metadata.Edm.RelationshipMultiplicity.One, typeof(BrineRia.Model.BetType), "IncompatibleBetType", System.Data.Metadata.Edm.RelationshipMultiplicity.Many, typeof(BrineRia.Model.IncompatibleBetType), true)]
-[assembly: EdmRelationshipAttribute("LottoModel", "FK_LotIncompatibleBetTypes_LotBetTypes_Associated", "BetType", System.Data.Metadata.Edm.RelationshipMultiplicity.One, typeof(BrineRia.Model.BetType), "IncompatibleBetType", System.Data.Metadata.Edm.RelationshipMultiplicity.Many, typeof(BrineRia.Model.IncompatibleBetType), true)]
-[assembly: EdmRelationshipAttribute("LottoModel", "FK_LotRestrictedNumbers_LotBetTypes", "BetType", System.Data.Metadata.Edm.RelationshipMultiplicity.One, typeof(BrineRia.Model.BetType), "RestrictedNumber", System.Data.Metadata.Edm.RelationshipMultiplicity.Many, typeof(BrineRia.Model.RestrictedNumber), true)]
+[assembly: EdmRelationshipAttribute("LottoModel", "FK_LotIncompatibleBetTypes_BanBetTypes_Base", "BetType", System.Data.Metadata.Edm.RelationshipMultiplicity.One, typeof(BrineRia.Model.BetType), "IncompatibleBetType", System.Data.Metadata.Edm.RelationshipMultiplicity.Many, typeof(BrineRia.Model.IncompatibleBetType), true)]
+[assembly: EdmRelationshipAttribute("LottoModel", "FK_LotIncompatibleBetTypes_BanBetTypes_Associated", "BetType", System.Data.Metadata.Edm.RelationshipMultiplicity.One, typeof(BrineRia.Model.BetType), "IncompatibleBetType", System.Data.Metadata.Edm.RelationshipMultiplicity.Many, typeof(BrineRia.Model.IncompatibleBetType), true)]
+[assembly: EdmRelationshipAttribute("LottoModel", "FK_LotRestrictedNumbers_BanBetTypes", "BetType", System.Data.Metadata.Edm.RelationshipMultiplicity.One, typeof(BrineRia.Model.BetType), "RestrictedNumber", System.Data.Metadata.Edm.RelationshipMultiplicity.Many, typeof(BrineRia.Model.RestrictedNumber), true)]
 [assembly: EdmRelationshipAttribute("LottoModel", "FK_LotRestrictedNumberEntities_LotRestrictedNumbers", "RestrictedNumber", System.Data.Metadata.Edm.RelationshipMultiplicity.One, typeof(BrineRia.Model.RestrictedNumber), "RestrictedNumberEntity", System.Data.Metadata.Edm.RelationshipMultiplicity.Many, typeof(BrineRia.Model.RestrictedNumberEntity), true)]
 [assembly: EdmRelationshipAttribute("LottoModel", "FK_LotRestrictedNumberEntities_BanStoringCenters", "BanStoringCenter", System.Data.Metadata.Edm.RelationshipMultiplicity.ZeroOrOne, typeof(BrineRia.Model.BanStoringCenter), "RestrictedNumberEntity", System.Data.Metadata.Edm.RelationshipMultiplicity.Many, typeof(BrineRia.Model.RestrictedNumberEntity), true)]
 [assembly: EdmRelationshipAttribute("LottoModel", "FK_LotRestrictedNumberEntities_BanSportBooks", "BanSportBook", System.Data.Metadata.Edm.RelationshipMultiplicity.ZeroOrOne, typeof(BrineRia.Model.BanSportBook), "RestrictedNumberEntity", System.Data.Metadata.Edm.RelationshipMultiplicity.Many, typeof(BrineRia.Model.RestrictedNumberEntity), true)]
 [assembly: EdmRelationshipAttribute("LottoModel", "FK_LotRestrictedNumberEntities_BanTerminals", "BanTerminal", System.Data.Metadata.Edm.RelationshipMultiplicity.ZeroOrOne, typeof(BrineRia.Model.BanTerminal), "RestrictedNumberEntity", System.Data.Metadata.Edm.RelationshipMultiplicity.Many, typeof(BrineRia.Model.RestrictedNumberEntity), true)]
 [assembly: EdmRelationshipAttribute("LottoModel", "FK_LotUserBetTypeRetentions_BanUsers", "Users", System.Data.Metadata.Edm.RelationshipMultiplicity.One, typeof(BrineRia.Model.Users), "UserBetTypeRetention", System.Data.Metadata.Edm.RelationshipMultiplicity.Many, typeof(BrineRia.Model.UserBetTypeRetention), true)]
-[assembly: EdmRelationshipAttribute("LottoModel", "FK_LotUserBetTypeRetentions_LotBetTypes", "BetType", System.Data.Metadata.Edm.RelationshipMultiplicity.One, typeof(BrineRia.Model.BetType), "UserBetTypeRetention", System.Data.Metadata.Edm.RelationshipMultiplicity.Many, typeof(BrineRia.Model.UserBetTypeRetention), true)]
+[assembly: EdmRelationshipAttribute("LottoModel", "FK_LotUserBetTypeRetentions_BanBetTypes", "BetType", System.Data.Metadata.Edm.RelationshipMultiplicity.One, typeof(BrineRia.Model.BetType), "UserBetTypeRetention", System.Data.Metadata.Edm.RelationshipMultiplicity.Many, typeof(BrineRia.Model.UserBetTypeRetention), true)]
 [assembly: EdmRelationshipAttribute("LottoModel", "FK_LotBetDetails_LotBets", "Bet", System.Data.Metadata.Edm.RelationshipMultiplicity.One, typeof(BrineRia.Model.Bet), "BetDetail", System.Data.Metadata.Edm.RelationshipMultiplicity.Many, typeof(BrineRia.Model.BetDetail), true)]
-[assembly: EdmRelationshipAttribute("LottoModel", "FK_LotBetDetails_LotBetTypes", "BetType", System.Data.Metadata.Edm.RelationshipMultiplicity.One, typeof(BrineRia.Model.BetType), "BetDetail", System.Data.Metadata.Edm.RelationshipMultiplicity.Many, typeof(BrineRia.Model.BetDetail), true)]
+[assembly: EdmRelationshipAttribute("LottoModel", "FK_LotBetDetails_BanBetTypes", "BetType", System.Data.Metadata.Edm.RelationshipMultiplicity.One, typeof(BrineRia.Model.BetType), "BetDetail", System.Data.Metadata.Edm.RelationshipMultiplicity.Many, typeof(BrineRia.Model.BetDetail), true)]
 [assembly: EdmRelationshipAttribute("LottoModel", "FK_LotBets_BanUsers", "Users", System.Data.Metadata.Edm.RelationshipMultiplicity.One, typeof(BrineRia.Model.Users), "Bet", System.Data.Metadata.Edm.RelationshipMultiplicity.Many, typeof(BrineRia.Model.Bet), true)]
 [assembly: EdmRelationshipAttribute("LottoModel", "FK_LotBets_BanSportBooks", "BanSportBook", System.Data.Metadata.Edm.RelationshipMultiplicity.One, typeof(BrineRia.Model.BanSportBook), "Bet", System.Data.Metadata.Edm.RelationshipMultiplicity.Many, typeof(BrineRia.Model.Bet), true)]
 [assembly: EdmRelationshipAttribute("LottoModel", "FK_LotBets_BanTerminals", "BanTerminal", System.Data.Metadata.Edm.RelationshipMultiplicity.One, typeof(BrineRia.Model.BanTerminal), "Bet", System.Data.Metadata.Edm.RelationshipMultiplicity.Many, typeof(BrineRia.Model.Bet), true)]
@@ -873,18 +873,18 @@ namespace BrineRia.Model
             set { if ((value != null)) ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<CommissionProfile>("LottoModel.FK_ConfCommissionProfileDetails_ConfCommissionProfiles", "CommissionProfile", value); }
         }
 
-        [XmlIgnoreAttribute(), SoapIgnoreAttribute(), DataMemberAttribute(), EdmRelationshipNavigationPropertyAttribute("LottoModel", "FK_ConfCommissionProfileDetails_LotBetTypes", "BetType")]
+        [XmlIgnoreAttribute(), SoapIgnoreAttribute(), DataMemberAttribute(), EdmRelationshipNavigationPropertyAttribute("LottoModel", "FK_ConfCommissionProfileDetails_BanBetTypes", "BetType")]
         public BetType BetType
         {
-            get { return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<BetType>("LottoModel.FK_ConfCommissionProfileDetails_LotBetTypes", "BetType").Value; }
-            set { ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<BetType>("LottoModel.FK_ConfCommissionProfileDetails_LotBetTypes", "BetType").Value = value; }
+            get { return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<BetType>("LottoModel.FK_ConfCommissionProfileDetails_BanBetTypes", "BetType").Value; }
+            set { ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<BetType>("LottoModel.FK_ConfCommissionProfileDetails_BanBetTypes", "BetType").Value = value; }
         }
 
         [BrowsableAttribute(false), DataMemberAttribute()]
         public EntityReference<BetType> BetTypeReference
         {
-            get { return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<BetType>("LottoModel.FK_ConfCommissionProfileDetails_LotBetTypes", "BetType"); }
-            set { if ((value != null)) ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<BetType>("LottoModel.FK_ConfCommissionProfileDetails_LotBetTypes", "BetType", value); }
+            get { return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<BetType>("LottoModel.FK_ConfCommissionProfileDetails_BanBetTypes", "BetType"); }
+            set { if ((value != null)) ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<BetType>("LottoModel.FK_ConfCommissionProfileDetails_BanBetTypes", "BetType", value); }
         }
 
         [XmlIgnoreAttribute(), SoapIgnoreAttribute(), DataMemberAttribute(), EdmRelationshipNavigationPropertyAttribute("LottoModel", "FK_ConfCommissionProfileDetails_LotLottos", "Lottery")]
@@ -1018,18 +1018,18 @@ namespace BrineRia.Model
             set { if ((value != null)) ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<ValuePaymentProfile>("LottoModel.FK_LotValuePaymentProfileDetails_LotValuePaymentProfiles", "ValuePaymentProfile", value); }
         }
 
-        [XmlIgnoreAttribute(), SoapIgnoreAttribute(), DataMemberAttribute(), EdmRelationshipNavigationPropertyAttribute("LottoModel", "FK_LotValuePaymentProfileDetails_LotBetTypes", "BetType")]
+        [XmlIgnoreAttribute(), SoapIgnoreAttribute(), DataMemberAttribute(), EdmRelationshipNavigationPropertyAttribute("LottoModel", "FK_LotValuePaymentProfileDetails_BanBetTypes", "BetType")]
         public BetType BetType
         {
-            get { return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<BetType>("LottoModel.FK_LotValuePaymentProfileDetails_LotBetTypes", "BetType").Value; }
-            set { ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<BetType>("LottoModel.FK_LotValuePaymentProfileDetails_LotBetTypes", "BetType").Value = value; }
+            get { return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<BetType>("LottoModel.FK_LotValuePaymentProfileDetails_BanBetTypes", "BetType").Value; }
+            set { ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<BetType>("LottoModel.FK_LotValuePaymentProfileDetails_BanBetTypes", "BetType").Value = value; }
         }
 
         [BrowsableAttribute(false), DataMemberAttribute()]
         public EntityReference<BetType> BetTypeReference
         {
-            get { return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<BetType>("LottoModel.FK_LotValuePaymentProfileDetails_LotBetTypes", "BetType"); }
-            set { if ((value != null)) ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<BetType>("LottoModel.FK_LotValuePaymentProfileDetails_LotBetTypes", "BetType", value); }
+            get { return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<BetType>("LottoModel.FK_LotValuePaymentProfileDetails_BanBetTypes", "BetType"); }
+            set { if ((value != null)) ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<BetType>("LottoModel.FK_LotValuePaymentProfileDetails_BanBetTypes", "BetType", value); }
         }
 
         [XmlIgnoreAttribute(), SoapIgnoreAttribute(), DataMemberAttribute(), EdmRelationshipNavigationPropertyAttribute("LottoModel", "FK_LotValuePaymentProfileDetails_LotLottos", "Lottery")]
@@ -1148,18 +1148,18 @@ namespace BrineRia.Model
             set { if ((value != null)) ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<LimitBetTypeProfile>("LottoModel.FK_LotLimitBetTypeProfileDetails_LotLimitBetTypeProfiles", "LimitBetTypeProfile", value); }
         }
 
-        [XmlIgnoreAttribute(), SoapIgnoreAttribute(), DataMemberAttribute(), EdmRelationshipNavigationPropertyAttribute("LottoModel", "FK_LotLimitBetTypeProfileDetails_LotBetTypes", "BetType")]
+        [XmlIgnoreAttribute(), SoapIgnoreAttribute(), DataMemberAttribute(), EdmRelationshipNavigationPropertyAttribute("LottoModel", "FK_LotLimitBetTypeProfileDetails_BanBetTypes", "BetType")]
         public BetType BetType
         {
-            get { return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<BetType>("LottoModel.FK_LotLimitBetTypeProfileDetails_LotBetTypes", "BetType").Value; }
-            set { ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<BetType>("LottoModel.FK_LotLimitBetTypeProfileDetails_LotBetTypes", "BetType").Value = value; }
+            get { return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<BetType>("LottoModel.FK_LotLimitBetTypeProfileDetails_BanBetTypes", "BetType").Value; }
+            set { ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<BetType>("LottoModel.FK_LotLimitBetTypeProfileDetails_BanBetTypes", "BetType").Value = value; }
         }
 
         [BrowsableAttribute(false), DataMemberAttribute()]
         public EntityReference<BetType> BetTypeReference
         {
-            get { return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<BetType>("LottoModel.FK_LotLimitBetTypeProfileDetails_LotBetTypes", "BetType"); }
-            set { if ((value != null)) ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<BetType>("LottoModel.FK_LotLimitBetTypeProfileDetails_LotBetTypes", "BetType", value); }
+            get { return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<BetType>("LottoModel.FK_LotLimitBetTypeProfileDetails_BanBetTypes", "BetType"); }
+            set { if ((value != null)) ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<BetType>("LottoModel.FK_LotLimitBetTypeProfileDetails_BanBetTypes", "BetType", value); }
         }
     }
 
@@ -1337,11 +1337,11 @@ namespace BrineRia.Model
         public string ModifiedBy { get { return _ModifiedBy; } set { ReportPropertyChanging("ModifiedBy"); _ModifiedBy = StructuralObject.SetValidValue(value, false); ReportPropertyChanged("ModifiedBy"); } }
         private string _ModifiedBy;
 
-        [XmlIgnoreAttribute(), SoapIgnoreAttribute(), DataMemberAttribute(), EdmRelationshipNavigationPropertyAttribute("LottoModel", "FK_LotLotteryCompatibleBetTypes_LotBetTypes", "LotteryCompatibleBetType")]
+        [XmlIgnoreAttribute(), SoapIgnoreAttribute(), DataMemberAttribute(), EdmRelationshipNavigationPropertyAttribute("LottoModel", "FK_LotLotteryCompatibleBetTypes_BanBetTypes", "LotteryCompatibleBetType")]
         public EntityCollection<LotteryCompatibleBetType> LotteryCompatibleBetTypes
         {
-            get { return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<LotteryCompatibleBetType>("LottoModel.FK_LotLotteryCompatibleBetTypes_LotBetTypes", "LotteryCompatibleBetType"); }
-            set { if ((value != null)) ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<LotteryCompatibleBetType>("LottoModel.FK_LotLotteryCompatibleBetTypes_LotBetTypes", "LotteryCompatibleBetType", value); }
+            get { return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<LotteryCompatibleBetType>("LottoModel.FK_LotLotteryCompatibleBetTypes_BanBetTypes", "LotteryCompatibleBetType"); }
+            set { if ((value != null)) ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<LotteryCompatibleBetType>("LottoModel.FK_LotLotteryCompatibleBetTypes_BanBetTypes", "LotteryCompatibleBetType", value); }
         }
     }
 
@@ -1363,18 +1363,18 @@ namespace BrineRia.Model
         public bool IsMandatory { get { return _IsMandatory; } set { ReportPropertyChanging("IsMandatory"); _IsMandatory = StructuralObject.SetValidValue(value); ReportPropertyChanged("IsMandatory"); } }
         private bool _IsMandatory;
 
-        [XmlIgnoreAttribute(), SoapIgnoreAttribute(), DataMemberAttribute(), EdmRelationshipNavigationPropertyAttribute("LottoModel", "FK_LotLotteryCompatibleBetTypes_LotBetTypes", "BetType")]
+        [XmlIgnoreAttribute(), SoapIgnoreAttribute(), DataMemberAttribute(), EdmRelationshipNavigationPropertyAttribute("LottoModel", "FK_LotLotteryCompatibleBetTypes_BanBetTypes", "BetType")]
         public BetType BetType
         {
-            get { return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<BetType>("LottoModel.FK_LotLotteryCompatibleBetTypes_LotBetTypes", "BetType").Value; }
-            set { ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<BetType>("LottoModel.FK_LotLotteryCompatibleBetTypes_LotBetTypes", "BetType").Value = value; }
+            get { return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<BetType>("LottoModel.FK_LotLotteryCompatibleBetTypes_BanBetTypes", "BetType").Value; }
+            set { ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<BetType>("LottoModel.FK_LotLotteryCompatibleBetTypes_BanBetTypes", "BetType").Value = value; }
         }
 
         [BrowsableAttribute(false), DataMemberAttribute()]
         public EntityReference<BetType> BetTypeReference
         {
-            get { return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<BetType>("LottoModel.FK_LotLotteryCompatibleBetTypes_LotBetTypes", "BetType"); }
-            set { if ((value != null)) ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<BetType>("LottoModel.FK_LotLotteryCompatibleBetTypes_LotBetTypes", "BetType", value); }
+            get { return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<BetType>("LottoModel.FK_LotLotteryCompatibleBetTypes_BanBetTypes", "BetType"); }
+            set { if ((value != null)) ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<BetType>("LottoModel.FK_LotLotteryCompatibleBetTypes_BanBetTypes", "BetType", value); }
         }
 
         [XmlIgnoreAttribute(), SoapIgnoreAttribute(), DataMemberAttribute(), EdmRelationshipNavigationPropertyAttribute("LottoModel", "FK_LotLotteryCompatibleBetTypes_LotLottos", "Lottery")]
@@ -1407,32 +1407,32 @@ namespace BrineRia.Model
         public int AssociatedBetTypeId { get { return _AssociatedBetTypeId; } set { ReportPropertyChanging("AssociatedBetTypeId"); _AssociatedBetTypeId = StructuralObject.SetValidValue(value); ReportPropertyChanged("AssociatedBetTypeId"); } }
         private int _AssociatedBetTypeId;
 
-        [XmlIgnoreAttribute(), SoapIgnoreAttribute(), DataMemberAttribute(), EdmRelationshipNavigationPropertyAttribute("LottoModel", "FK_LotIncompatibleBetTypes_LotBetTypes_Base", "BetType")]
+        [XmlIgnoreAttribute(), SoapIgnoreAttribute(), DataMemberAttribute(), EdmRelationshipNavigationPropertyAttribute("LottoModel", "FK_LotIncompatibleBetTypes_BanBetTypes_Base", "BetType")]
         public BetType BaseBetType
         {
-            get { return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<BetType>("LottoModel.FK_LotIncompatibleBetTypes_LotBetTypes_Base", "BetType").Value; }
-            set { ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<BetType>("LottoModel.FK_LotIncompatibleBetTypes_LotBetTypes_Base", "BetType").Value = value; }
+            get { return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<BetType>("LottoModel.FK_LotIncompatibleBetTypes_BanBetTypes_Base", "BetType").Value; }
+            set { ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<BetType>("LottoModel.FK_LotIncompatibleBetTypes_BanBetTypes_Base", "BetType").Value = value; }
         }
 
         [BrowsableAttribute(false), DataMemberAttribute()]
         public EntityReference<BetType> BaseBetTypeReference
         {
-            get { return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<BetType>("LottoModel.FK_LotIncompatibleBetTypes_LotBetTypes_Base", "BetType"); }
-            set { if ((value != null)) ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<BetType>("LottoModel.FK_LotIncompatibleBetTypes_LotBetTypes_Base", "BetType", value); }
+            get { return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<BetType>("LottoModel.FK_LotIncompatibleBetTypes_BanBetTypes_Base", "BetType"); }
+            set { if ((value != null)) ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<BetType>("LottoModel.FK_LotIncompatibleBetTypes_BanBetTypes_Base", "BetType", value); }
         }
 
-        [XmlIgnoreAttribute(), SoapIgnoreAttribute(), DataMemberAttribute(), EdmRelationshipNavigationPropertyAttribute("LottoModel", "FK_LotIncompatibleBetTypes_LotBetTypes_Associated", "BetType")]
+        [XmlIgnoreAttribute(), SoapIgnoreAttribute(), DataMemberAttribute(), EdmRelationshipNavigationPropertyAttribute("LottoModel", "FK_LotIncompatibleBetTypes_BanBetTypes_Associated", "BetType")]
         public BetType AssociatedBetType
         {
-            get { return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<BetType>("LottoModel.FK_LotIncompatibleBetTypes_LotBetTypes_Associated", "BetType").Value; }
-            set { ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<BetType>("LottoModel.FK_LotIncompatibleBetTypes_LotBetTypes_Associated", "BetType").Value = value; }
+            get { return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<BetType>("LottoModel.FK_LotIncompatibleBetTypes_BanBetTypes_Associated", "BetType").Value; }
+            set { ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<BetType>("LottoModel.FK_LotIncompatibleBetTypes_BanBetTypes_Associated", "BetType").Value = value; }
         }
 
         [BrowsableAttribute(false), DataMemberAttribute()]
         public EntityReference<BetType> AssociatedBetTypeReference
         {
-            get { return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<BetType>("LottoModel.FK_LotIncompatibleBetTypes_LotBetTypes_Associated", "BetType"); }
-            set { if ((value != null)) ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<BetType>("LottoModel.FK_LotIncompatibleBetTypes_LotBetTypes_Associated", "BetType", value); }
+            get { return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<BetType>("LottoModel.FK_LotIncompatibleBetTypes_BanBetTypes_Associated", "BetType"); }
+            set { if ((value != null)) ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<BetType>("LottoModel.FK_LotIncompatibleBetTypes_BanBetTypes_Associated", "BetType", value); }
         }
     }
 
@@ -1481,18 +1481,18 @@ namespace BrineRia.Model
         public string ModifiedBy { get { return _ModifiedBy; } set { ReportPropertyChanging("ModifiedBy"); _ModifiedBy = StructuralObject.SetValidValue(value, false); ReportPropertyChanged("ModifiedBy"); } }
         private string _ModifiedBy;
 
-        [XmlIgnoreAttribute(), SoapIgnoreAttribute(), DataMemberAttribute(), EdmRelationshipNavigationPropertyAttribute("LottoModel", "FK_LotRestrictedNumbers_LotBetTypes", "BetType")]
+        [XmlIgnoreAttribute(), SoapIgnoreAttribute(), DataMemberAttribute(), EdmRelationshipNavigationPropertyAttribute("LottoModel", "FK_LotRestrictedNumbers_BanBetTypes", "BetType")]
         public BetType BetType
         {
-            get { return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<BetType>("LottoModel.FK_LotRestrictedNumbers_LotBetTypes", "BetType").Value; }
-            set { ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<BetType>("LottoModel.FK_LotRestrictedNumbers_LotBetTypes", "BetType").Value = value; }
+            get { return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<BetType>("LottoModel.FK_LotRestrictedNumbers_BanBetTypes", "BetType").Value; }
+            set { ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<BetType>("LottoModel.FK_LotRestrictedNumbers_BanBetTypes", "BetType").Value = value; }
         }
 
         [BrowsableAttribute(false), DataMemberAttribute()]
         public EntityReference<BetType> BetTypeReference
         {
-            get { return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<BetType>("LottoModel.FK_LotRestrictedNumbers_LotBetTypes", "BetType"); }
-            set { if ((value != null)) ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<BetType>("LottoModel.FK_LotRestrictedNumbers_LotBetTypes", "BetType", value); }
+            get { return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<BetType>("LottoModel.FK_LotRestrictedNumbers_BanBetTypes", "BetType"); }
+            set { if ((value != null)) ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<BetType>("LottoModel.FK_LotRestrictedNumbers_BanBetTypes", "BetType", value); }
         }
 
         [XmlIgnoreAttribute(), SoapIgnoreAttribute(), DataMemberAttribute(), EdmRelationshipNavigationPropertyAttribute("LottoModel", "FK_LotRestrictedNumberEntities_LotRestrictedNumbers", "RestrictedNumberEntity")]
@@ -1662,18 +1662,18 @@ namespace BrineRia.Model
             set { if ((value != null)) ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<Users>("LottoModel.FK_LotUserBetTypeRetentions_BanUsers", "Users", value); }
         }
 
-        [XmlIgnoreAttribute(), SoapIgnoreAttribute(), DataMemberAttribute(), EdmRelationshipNavigationPropertyAttribute("LottoModel", "FK_LotUserBetTypeRetentions_LotBetTypes", "BetType")]
+        [XmlIgnoreAttribute(), SoapIgnoreAttribute(), DataMemberAttribute(), EdmRelationshipNavigationPropertyAttribute("LottoModel", "FK_LotUserBetTypeRetentions_BanBetTypes", "BetType")]
         public BetType BetType
         {
-            get { return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<BetType>("LottoModel.FK_LotUserBetTypeRetentions_LotBetTypes", "BetType").Value; }
-            set { ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<BetType>("LottoModel.FK_LotUserBetTypeRetentions_LotBetTypes", "BetType").Value = value; }
+            get { return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<BetType>("LottoModel.FK_LotUserBetTypeRetentions_BanBetTypes", "BetType").Value; }
+            set { ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<BetType>("LottoModel.FK_LotUserBetTypeRetentions_BanBetTypes", "BetType").Value = value; }
         }
 
         [BrowsableAttribute(false), DataMemberAttribute()]
         public EntityReference<BetType> BetTypeReference
         {
-            get { return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<BetType>("LottoModel.FK_LotUserBetTypeRetentions_LotBetTypes", "BetType"); }
-            set { if ((value != null)) ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<BetType>("LottoModel.FK_LotUserBetTypeRetentions_LotBetTypes", "BetType", value); }
+            get { return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<BetType>("LottoModel.FK_LotUserBetTypeRetentions_BanBetTypes", "BetType"); }
+            set { if ((value != null)) ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<BetType>("LottoModel.FK_LotUserBetTypeRetentions_BanBetTypes", "BetType", value); }
         }
     }
 
@@ -1926,18 +1926,18 @@ namespace BrineRia.Model
             set { if ((value != null)) ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<Bet>("LottoModel.FK_LotBetDetails_LotBets", "Bet", value); }
         }
 
-        [XmlIgnoreAttribute(), SoapIgnoreAttribute(), DataMemberAttribute(), EdmRelationshipNavigationPropertyAttribute("LottoModel", "FK_LotBetDetails_LotBetTypes", "BetType")]
+        [XmlIgnoreAttribute(), SoapIgnoreAttribute(), DataMemberAttribute(), EdmRelationshipNavigationPropertyAttribute("LottoModel", "FK_LotBetDetails_BanBetTypes", "BetType")]
         public BetType BetType
         {
-            get { return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<BetType>("LottoModel.FK_LotBetDetails_LotBetTypes", "BetType").Value; }
-            set { ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<BetType>("LottoModel.FK_LotBetDetails_LotBetTypes", "BetType").Value = value; }
+            get { return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<BetType>("LottoModel.FK_LotBetDetails_BanBetTypes", "BetType").Value; }
+            set { ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<BetType>("LottoModel.FK_LotBetDetails_BanBetTypes", "BetType").Value = value; }
         }
 
         [BrowsableAttribute(false), DataMemberAttribute()]
         public EntityReference<BetType> BetTypeReference
         {
-            get { return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<BetType>("LottoModel.FK_LotBetDetails_LotBetTypes", "BetType"); }
-            set { if ((value != null)) ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<BetType>("LottoModel.FK_LotBetDetails_LotBetTypes", "BetType", value); }
+            get { return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<BetType>("LottoModel.FK_LotBetDetails_BanBetTypes", "BetType"); }
+            set { if ((value != null)) ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<BetType>("LottoModel.FK_LotBetDetails_BanBetTypes", "BetType", value); }
         }
     }
 
