@@ -30,77 +30,77 @@ namespace Gambling.Models
         }
         private byte _Status;
 
-        [EdmScalarPropertyAttribute(IsNullable=true)]
+        [EdmScalarPropertyAttribute(IsNullable=false)]
         [DataMemberAttribute()]
-        public short? PriceLocal
+        public short PriceLocal
         {
             get { return _PriceLocal; }
             set { ReportPropertyChanging("PriceLocal"); _PriceLocal = StructuralObject.SetValidValue(value); ReportPropertyChanged("PriceLocal"); }
         }
-        private short? _PriceLocal;
+        private short _PriceLocal;
 
-        [EdmScalarPropertyAttribute(IsNullable=true)]
+        [EdmScalarPropertyAttribute(IsNullable=false)]
         [DataMemberAttribute()]
-        public short? PriceVisitor
+        public short PriceVisitor
         {
             get { return _PriceVisitor; }
             set { ReportPropertyChanging("PriceVisitor"); _PriceVisitor = StructuralObject.SetValidValue(value); ReportPropertyChanged("PriceVisitor"); }
         }
-        private short? _PriceVisitor;
+        private short _PriceVisitor;
 
-        [EdmScalarPropertyAttribute(IsNullable=true)]
+        [EdmScalarPropertyAttribute(IsNullable=false)]
         [DataMemberAttribute()]
-        public short? PriceOver
+        public short PriceOver
         {
             get { return _PriceOver; }
             set { ReportPropertyChanging("PriceOver"); _PriceOver = StructuralObject.SetValidValue(value); ReportPropertyChanged("PriceOver"); }
         }
-        private short? _PriceOver;
+        private short _PriceOver;
 
-        [EdmScalarPropertyAttribute(IsNullable=true)]
+        [EdmScalarPropertyAttribute(IsNullable=false)]
         [DataMemberAttribute()]
-        public short? PriceUnder
+        public short PriceUnder
         {
             get { return _PriceUnder; }
             set { ReportPropertyChanging("PriceUnder"); _PriceUnder = StructuralObject.SetValidValue(value); ReportPropertyChanged("PriceUnder"); }
         }
-        private short? _PriceUnder;
+        private short _PriceUnder;
 
-        [EdmScalarPropertyAttribute(IsNullable=true)]
+        [EdmScalarPropertyAttribute(IsNullable=false)]
         [DataMemberAttribute()]
-        public short? PriceLocalOver
+        public short PriceLocalOver
         {
             get { return _PriceLocalOver; }
             set { ReportPropertyChanging("PriceLocalOver"); _PriceLocalOver = StructuralObject.SetValidValue(value); ReportPropertyChanged("PriceLocalOver"); }
         }
-        private short? _PriceLocalOver;
+        private short _PriceLocalOver;
 
-        [EdmScalarPropertyAttribute(IsNullable=true)]
+        [EdmScalarPropertyAttribute(IsNullable=false)]
         [DataMemberAttribute()]
-        public short? PriceLocalUnder
+        public short PriceLocalUnder
         {
             get { return _PriceLocalUnder; }
             set { ReportPropertyChanging("PriceLocalUnder"); _PriceLocalUnder = StructuralObject.SetValidValue(value); ReportPropertyChanged("PriceLocalUnder"); }
         }
-        private short? _PriceLocalUnder;
+        private short _PriceLocalUnder;
 
-        [EdmScalarPropertyAttribute(IsNullable=true)]
+        [EdmScalarPropertyAttribute(IsNullable=false)]
         [DataMemberAttribute()]
-        public short? PriceVisitorOver
+        public short PriceVisitorOver
         {
             get { return _PriceVisitorOver; }
             set { ReportPropertyChanging("PriceVisitorOver"); _PriceVisitorOver = StructuralObject.SetValidValue(value); ReportPropertyChanged("PriceVisitorOver"); }
         }
-        private short? _PriceVisitorOver;
+        private short _PriceVisitorOver;
 
-        [EdmScalarPropertyAttribute(IsNullable=true)]
+        [EdmScalarPropertyAttribute(IsNullable=false)]
         [DataMemberAttribute()]
-        public short? PriceVisitorUnder
+        public short PriceVisitorUnder
         {
             get { return _PriceVisitorUnder; }
             set { ReportPropertyChanging("PriceVisitorUnder"); _PriceVisitorUnder = StructuralObject.SetValidValue(value); ReportPropertyChanged("PriceVisitorUnder"); }
         }
-        private short? _PriceVisitorUnder;
+        private short _PriceVisitorUnder;
 
         [EdmScalarPropertyAttribute(IsNullable=true)]
         [DataMemberAttribute()]
@@ -120,41 +120,50 @@ namespace Gambling.Models
         }
         private double? _Score;
 
-        [EdmScalarPropertyAttribute(IsNullable=true)]
+        [EdmScalarPropertyAttribute(IsNullable=false)]
         [DataMemberAttribute()]
-        public double? ScoreLocal
+        public double ScoreLocal
         {
             get { return _ScoreLocal; }
             set { ReportPropertyChanging("ScoreLocal"); _ScoreLocal = StructuralObject.SetValidValue(value); ReportPropertyChanged("ScoreLocal"); }
         }
-        private double? _ScoreLocal;
+        private double _ScoreLocal;
 
-        [EdmScalarPropertyAttribute(IsNullable=true)]
+        [EdmScalarPropertyAttribute(IsNullable=false)]
         [DataMemberAttribute()]
-        public double? ScoreVisitor
+        public double ScoreVisitor
         {
             get { return _ScoreVisitor; }
             set { ReportPropertyChanging("ScoreVisitor"); _ScoreVisitor = StructuralObject.SetValidValue(value); ReportPropertyChanged("ScoreVisitor"); }
         }
-        private double? _ScoreVisitor;
+        private double _ScoreVisitor;
 
-        [EdmScalarPropertyAttribute(IsNullable=true)]
+        [EdmScalarPropertyAttribute(IsNullable=false)]
         [DataMemberAttribute()]
-        public double? SpreadLocal
+        public double SpreadLocal
         {
             get { return _SpreadLocal; }
             set { ReportPropertyChanging("SpreadLocal"); _SpreadLocal = StructuralObject.SetValidValue(value); ReportPropertyChanged("SpreadLocal"); }
         }
-        private double? _SpreadLocal;
+        private double _SpreadLocal;
 
-        [EdmScalarPropertyAttribute(IsNullable=true)]
+        [EdmScalarPropertyAttribute(IsNullable=false)]
         [DataMemberAttribute()]
-        public double? SpreadVisitor
+        public double SpreadVisitor
         {
             get { return _SpreadVisitor; }
             set { ReportPropertyChanging("SpreadVisitor"); _SpreadVisitor = StructuralObject.SetValidValue(value); ReportPropertyChanged("SpreadVisitor"); }
         }
-        private double? _SpreadVisitor;
+        private double _SpreadVisitor;
+
+        [EdmScalarPropertyAttribute(IsNullable=false)]
+        [DataMemberAttribute()]
+        public bool IsCalculated
+        {
+            get { return _IsCalculated; }
+            set { ReportPropertyChanging("IsCalculated"); _IsCalculated = StructuralObject.SetValidValue(value); ReportPropertyChanged("IsCalculated"); }
+        }
+        private bool _IsCalculated;
 
         [EdmScalarPropertyAttribute(IsNullable=false)]
         [DataMemberAttribute()]
