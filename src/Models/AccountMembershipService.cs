@@ -33,7 +33,7 @@ namespace Gambling.Models
         private readonly ICommissionService CommissionProvider;
         private readonly IValuePaymentService ValuePaymentProvider;
         private readonly IStoringCenterService StoringCenterProvider;
-        private readonly IBetTypeService BetTypeProvider;
+        private readonly BrineRia.Core.Services.Lotto.IBetTypeService BetTypeProvider;
         private readonly ILimitBetTypeService LimitBetTypeProvider;
         private readonly GamblingEntities DB;
         private readonly BrineRia.Model.LottoEntities LottoDB;
@@ -52,7 +52,7 @@ namespace Gambling.Models
             LimitBetTypeProvider = ServiceLocator.Current.GetInstance<ILimitBetTypeService>();
             ValuePaymentProvider = ServiceLocator.Current.GetInstance<IValuePaymentService>();
             StoringCenterProvider = ServiceLocator.Current.GetInstance<IStoringCenterService>();
-            BetTypeProvider = ServiceLocator.Current.GetInstance<IBetTypeService>();
+            BetTypeProvider = ServiceLocator.Current.GetInstance<BrineRia.Core.Services.Lotto.IBetTypeService>();
         }
 
         public MembershipUser CurrentUser
@@ -540,7 +540,7 @@ namespace Gambling.Models
             var BetTypes = BetTypeProvider.GetBetTypes();
             var Retentions = new List<UserBetTypeRetention>();
 
-            foreach (BetType Type in BetTypes)
+            foreach (BrineRia.Model.BetType Type in BetTypes)
             {
                 Retentions.Add(new UserBetTypeRetention
                 {
