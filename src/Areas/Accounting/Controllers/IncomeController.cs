@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Linq.Dynamic;
+using System.Linq.Dynamic.Core;
 using System.Web.Mvc;
 using Gambling.Handlers;
 using Gambling.Helpers;
@@ -10,6 +10,7 @@ using Gambling.Models.ViewModels.Accounting;
 using BrineRia.Core;
 using BrineRia.Core.Services.Accounting;
 using BrineRia.Model;
+using BrineRia.Model.Tracking;
 using BrineRia.Services.Accounting;
 using xVal.ServerSide;
 

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Linq.Dynamic;
+using System.Linq.Dynamic.Core;
 using System.Web.Mvc;
 using Gambling.Handlers;
 using Gambling.Models.Security;
@@ -10,6 +10,7 @@ using BrineRia.Core.Services.Accounting;
 using BrineRia.Services.Accounting;
 using xVal.ServerSide;
 using BrineRia.Model;
+using BrineRia.Model.Tracking;
 
 namespace Gambling.Areas.Accounting.Controllers
 {

@@ -3,12 +3,11 @@ using System.Collections.Generic;
 using System.Configuration;
 using System.Data.Linq;
 using System.Linq;
-using System.Linq.Dynamic;
+using System.Linq.Dynamic.Core;
 using System.Text;
 using System.Web;
 using System.Web.Mvc;
 using System.Web.Security;
-using Gambling.Common;
 using Gambling.Handlers;
 using Gambling.Models;
 using Gambling.Models.Grid;
@@ -20,6 +19,9 @@ using BrineRia.Model;
 using BrineRia.Model.Grid;
 using BrineRia.Model.Lotto.Extensions;
 using BrineRia.Model.Security;
+using IBetService = BrineRia.Core.Services.Lotto.IBetService;
+using Bet = BrineRia.Model.Bet;
+using BetDetail = BrineRia.Model.BetDetail;
 
 
 namespace Gambling.Areas.Lottery.Controllers

@@ -1,6 +1,6 @@
 using System;
 using System.Linq;
-using System.Linq.Dynamic;
+using System.Linq.Dynamic.Core;
 using System.Text;
 using System.Web;
 using System.Web.Mvc;
@@ -10,6 +10,8 @@ using Gambling.Models.Grid;
 using BrineRia.Model;
 using BrineRia.Core.Services.Lotto;
 using BrineRia.Model.Grid;
+using IBetTypeService = BrineRia.Core.Services.Lotto.IBetTypeService;
+using BetType = BrineRia.Model.BetType;
 using Unity;
 
 namespace Gambling.Areas.Lottery.Controllers
