@@ -29,14 +29,14 @@ namespace Gambling.Models
         }
         private decimal _Amount;
 
-        [EdmScalarPropertyAttribute(IsNullable=true)]
+        [EdmScalarPropertyAttribute(IsNullable=false)]
         [DataMemberAttribute()]
-        public int? EntityId
+        public int EntityId
         {
             get { return _EntityId; }
             set { ReportPropertyChanging("EntityId"); _EntityId = StructuralObject.SetValidValue(value); ReportPropertyChanged("EntityId"); }
         }
-        private int? _EntityId;
+        private int _EntityId;
 
         [EdmScalarPropertyAttribute(IsNullable=true)]
         [DataMemberAttribute()]

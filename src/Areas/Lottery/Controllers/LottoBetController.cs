@@ -8,7 +8,6 @@ using System.Text;
 using System.Web;
 using System.Web.Mvc;
 using System.Web.Security;
-using Gambling.Common;
 using Gambling.Handlers;
 using Gambling.Models;
 using Gambling.Models.Grid;
@@ -20,6 +19,7 @@ using BrineRia.Model;
 using BrineRia.Model.Grid;
 using BrineRia.Model.Lotto.Extensions;
 using BrineRia.Model.Security;
+using IBetService = BrineRia.Core.Services.Lotto.IBetService;
 
 
 namespace Gambling.Areas.Lottery.Controllers
