@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Configuration;
 using System.Data.Linq;
 using System.Linq;
-using System.Linq.Dynamic;
+using System.Linq.Dynamic.Core;
 using System.Text;
 using System.Web;
 using System.Web.Mvc;
@@ -20,6 +20,8 @@ using BrineRia.Model.Grid;
 using BrineRia.Model.Lotto.Extensions;
 using BrineRia.Model.Security;
 using IBetService = BrineRia.Core.Services.Lotto.IBetService;
+using Bet = BrineRia.Model.Bet;
+using BetDetail = BrineRia.Model.BetDetail;
 
 
 namespace Gambling.Areas.Lottery.Controllers
