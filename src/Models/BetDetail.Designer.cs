@@ -65,14 +65,14 @@ namespace Gambling.Models
         }
         private int? _LottoId;
 
-        [EdmScalarPropertyAttribute(IsNullable=true)]
+        [EdmScalarPropertyAttribute(IsNullable=false)]
         [DataMemberAttribute()]
-        public byte? Mode
+        public byte Mode
         {
             get { return _Mode; }
             set { ReportPropertyChanging("Mode"); _Mode = StructuralObject.SetValidValue(value); ReportPropertyChanged("Mode"); }
         }
-        private byte? _Mode;
+        private byte _Mode;
 
         [EdmScalarPropertyAttribute(IsNullable=true)]
         [DataMemberAttribute()]
