@@ -5,11 +5,12 @@ namespace Gambling.Models
     using System.Data.Objects.DataClasses;
     using System.Runtime.Serialization;
     using System.Xml.Serialization;
+    using BrineRia.Model.Tracking;
 
     [Serializable()]
     [DataContractAttribute(IsReference=true)]
     [EdmEntityTypeAttribute(NamespaceName="Model", Name="GameDetail")]
-    public partial class GameDetail : EntityObject
+    public partial class GameDetail : EntityObject, ITrackable
     {
         [EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [DataMemberAttribute()]
@@ -28,6 +29,24 @@ namespace Gambling.Models
             set { ReportPropertyChanging("GameDetailType"); _GameDetailType = StructuralObject.SetValidValue(value); ReportPropertyChanged("GameDetailType"); }
         }
         private byte _GameDetailType;
+
+        [EdmScalarPropertyAttribute(IsNullable=false)]
+        [DataMemberAttribute()]
+        public byte Period
+        {
+            get { return _Period; }
+            set { ReportPropertyChanging("Period"); _Period = StructuralObject.SetValidValue(value); ReportPropertyChanged("Period"); }
+        }
+        private byte _Period;
+
+        [EdmScalarPropertyAttribute(IsNullable=false)]
+        [DataMemberAttribute()]
+        public byte Status
+        {
+            get { return _Status; }
+            set { ReportPropertyChanging("Status"); _Status = StructuralObject.SetValidValue(value); ReportPropertyChanged("Status"); }
+        }
+        private byte _Status;
 
         [EdmScalarPropertyAttribute(IsNullable=true)]
         [DataMemberAttribute()]
@@ -74,6 +93,42 @@ namespace Gambling.Models
         }
         private double? _PropositionScore;
 
+        [EdmScalarPropertyAttribute(IsNullable=false)]
+        [DataMemberAttribute()]
+        public DateTime CreationDate
+        {
+            get { return _CreationDate; }
+            set { ReportPropertyChanging("CreationDate"); _CreationDate = StructuralObject.SetValidValue(value); ReportPropertyChanged("CreationDate"); }
+        }
+        private DateTime _CreationDate;
+
+        [EdmScalarPropertyAttribute(IsNullable=false)]
+        [DataMemberAttribute()]
+        public string CreatedBy
+        {
+            get { return _CreatedBy; }
+            set { ReportPropertyChanging("CreatedBy"); _CreatedBy = StructuralObject.SetValidValue(value, false); ReportPropertyChanged("CreatedBy"); }
+        }
+        private string _CreatedBy;
+
+        [EdmScalarPropertyAttribute(IsNullable=false)]
+        [DataMemberAttribute()]
+        public DateTime ModifiedDate
+        {
+            get { return _ModifiedDate; }
+            set { ReportPropertyChanging("ModifiedDate"); _ModifiedDate = StructuralObject.SetValidValue(value); ReportPropertyChanged("ModifiedDate"); }
+        }
+        private DateTime _ModifiedDate;
+
+        [EdmScalarPropertyAttribute(IsNullable=false)]
+        [DataMemberAttribute()]
+        public string ModifiedBy
+        {
+            get { return _ModifiedBy; }
+            set { ReportPropertyChanging("ModifiedBy"); _ModifiedBy = StructuralObject.SetValidValue(value, false); ReportPropertyChanged("ModifiedBy"); }
+        }
+        private string _ModifiedBy;
+
         [XmlIgnoreAttribute()]
         [SoapIgnoreAttribute()]
         [DataMemberAttribute()]
@@ -108,24 +163,6 @@ namespace Gambling.Models
         {
             get { return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<GamePlayer>("Model.FKBanGameDetails_GamePlayersId", "GamePlayer"); }
             set { if ((value != null)) { ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<GamePlayer>("Model.FKBanGameDetails_GamePlayersId", "GamePlayer", value); } }
-        }
-
-        [XmlIgnoreAttribute()]
-        [SoapIgnoreAttribute()]
-        [DataMemberAttribute()]
-        [EdmRelationshipNavigationPropertyAttribute("Model", "FKBanGameDetails_BetTypePeriodsId", "BetTypePeriod")]
-        public BetTypePeriod Period
-        {
-            get { return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<BetTypePeriod>("Model.FKBanGameDetails_BetTypePeriodsId", "BetTypePeriod").Value; }
-            set { ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<BetTypePeriod>("Model.FKBanGameDetails_BetTypePeriodsId", "BetTypePeriod").Value = value; }
-        }
-
-        [BrowsableAttribute(false)]
-        [DataMemberAttribute()]
-        public EntityReference<BetTypePeriod> PeriodReference
-        {
-            get { return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<BetTypePeriod>("Model.FKBanGameDetails_BetTypePeriodsId", "BetTypePeriod"); }
-            set { if ((value != null)) { ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<BetTypePeriod>("Model.FKBanGameDetails_BetTypePeriodsId", "BetTypePeriod", value); } }
         }
 
         [XmlIgnoreAttribute()]
