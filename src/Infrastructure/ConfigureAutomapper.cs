@@ -14,6 +14,14 @@ namespace Gambling.Infrastructure
     using Gambling.Models.ViewModels.General;
     using Gambling.Models.ViewData;
     using Gambling.Models.ViewModels.Sports;
+    using BetType = Gambling.Models.BetType;
+    using EntityType = Gambling.Models.Enumerations.EntityType;
+    using CommissionProfile = BrineRia.Model.CommissionProfile;
+    using CommissionProfileDetail = BrineRia.Model.CommissionProfileDetail;
+    using ValuePaymentProfile = BrineRia.Model.ValuePaymentProfile;
+    using ValuePaymentProfileDetail = BrineRia.Model.ValuePaymentProfileDetail;
+    using LimitBetTypeProfile = BrineRia.Model.LimitBetTypeProfile;
+    using LimitBetTypeProfileDetail = BrineRia.Model.LimitBetTypeProfileDetail;
 
 
     public class ConfigureAutomapper : IBootstrapperTask
