@@ -20,6 +20,8 @@ using BrineRia.Model.Grid;
 using BrineRia.Model.Lotto.Extensions;
 using BrineRia.Model.Security;
 using IBetService = BrineRia.Core.Services.Lotto.IBetService;
+using Bet = BrineRia.Model.Bet;
+using BetDetail = BrineRia.Model.BetDetail;
 
 
 namespace Gambling.Areas.Lottery.Controllers

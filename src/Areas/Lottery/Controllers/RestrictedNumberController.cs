@@ -11,6 +11,7 @@ using BrineRia.Model;
 using BrineRia.Core.Services.Lotto;
 using BrineRia.Model.Grid;
 using IBetTypeService = BrineRia.Core.Services.Lotto.IBetTypeService;
+using BetType = BrineRia.Model.BetType;
 using Unity;
 
 namespace Gambling.Areas.Lottery.Controllers
