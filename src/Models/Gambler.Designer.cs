@@ -66,14 +66,14 @@ namespace Gambling.Models
         }
         private string _DocumentId;
 
-        [EdmScalarPropertyAttribute(IsNullable=false)]
+        [EdmScalarPropertyAttribute(IsNullable=true)]
         [DataMemberAttribute()]
-        public DateTime BirthDay
+        public DateTime? BirthDay
         {
             get { return _BirthDay; }
             set { ReportPropertyChanging("BirthDay"); _BirthDay = StructuralObject.SetValidValue(value); ReportPropertyChanged("BirthDay"); }
         }
-        private DateTime _BirthDay;
+        private DateTime? _BirthDay;
 
         [EdmScalarPropertyAttribute(IsNullable=false)]
         [DataMemberAttribute()]
