@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using BrineRia.Model;
 using BrineRia.Model.Lotto.Extensions;
 
 namespace Gambling.Models
@@ -16,26 +17,21 @@ namespace Gambling.Models
         }
 
         /// <summary>
-        /// The lottery bet statuses as Spanish name and status value, for a filter list. With
-        /// IncludeAll the list starts with "Todos" and an empty value, which filters nothing.
+        /// Lottery bet statuses by Spanish name; the voided status only when IncludeVoided.
         /// </summary>
-        public static Dictionary<string, string> GetBetItemStatus(bool IncludeAll)
+        public static Dictionary<string, int> GetBetItemStatus(bool IncludeVoided)
         {
-            var Statuses = new Dictionary<string, string>();
-            if (IncludeAll)
-                Statuses.Add("Todos", string.Empty);
-            foreach (var Status in LottoExtensions.BetItemStatusNames.OrderBy(Pair => (int)Pair.Key))
-                Statuses.Add(Status.Value, ((int)Status.Key).ToString());
-            return Statuses;
+            return LottoExtensions.BetItemStatusNames
+                .Where(Status => IncludeVoided || Status.Key != EBetItemStatus.Void)
+                .ToDictionary(Status => Status.Value, Status => (int)Status.Key);
         }
 
         /// <summary>
-        /// The additional information a lottery ticket can carry, as Spanish name and id.
+        /// Additional informations of lottery tickets by Spanish name.
         /// </summary>
-        public static Dictionary<string, string> GetLotteryBetAdditionalInfos()
+        public static Dictionary<string, int> GetLotteryBetAdditionalInfos()
         {
-            return LottoExtensions.BetAdditionalInfoNames.OrderBy(Pair => Pair.Key)
-                .ToDictionary(Pair => Pair.Value, Pair => Pair.Key.ToString());
+            return LottoExtensions.BetAdditionalInfoNames.ToDictionary(Info => Info.Value, Info => Info.Key);
         }
     }
 }
