@@ -25,11 +25,11 @@ fi
 [ -f "$ROOT/db/start-db.sh" ] && bash "$ROOT/db/start-db.sh"
 
 stop_web
-# Mono caches compiled views and Web.config; start from a clean cache.
-rm -rf /tmp/$(id -un)-temp-aspnet-0 /tmp/.wapi 2>/dev/null || true
+# Mono caches compiled views under $TMPDIR; give this run its own, and start it clean.
+rm -rf "$RUN/tmp"; mkdir -p "$RUN/tmp"
 export MONO_GAC_PREFIX="$ROOT/src/bin/efgac"
 export MONO_IOMAP=all
-nohup fastcgi-mono-server4 /applications=/:"$ROOT/src" /socket=tcp:127.0.0.1:9000 \
+TMPDIR="$RUN/tmp" nohup fastcgi-mono-server4 /applications=/:"$ROOT/src" /socket=tcp:127.0.0.1:9000 \
     /logfile="$RUN/fastcgi.log" /loglevels=Standard >"$RUN/fastcgi.out" 2>&1 &
 echo $! > "$RUN/fastcgi.pid"
 sed -e "s|@SRC@|$ROOT/src|g" -e "s|@RUN@|$RUN|g" "$ROOT/conf/nginx.conf" > "$RUN/nginx.conf"
