@@ -1,0 +1,17 @@
+<%@ Page Title="" Language="C#" MasterPageFile="~/Views/Shared/Site.Master" Inherits="System.Web.Mvc.ViewPage<BrineRia.Model.MachineType>" %>
+
+<asp:Content ContentPlaceHolderID="TitleContent" runat="server">Editar tipo de máquina</asp:Content>
+
+<asp:Content ContentPlaceHolderID="MainContent" runat="server">
+    <h2>Editar tipo de máquina</h2>
+    <%= Html.ValidationSummary("Corrija los errores e inténtelo de nuevo.") %>
+    <% using (Html.BeginForm()) { %>
+        <fieldset>
+            <legend>Tipo de máquina</legend>
+            <p><label for="machineTypeToEdit_Name">Nombre:</label> <%= Html.TextBox("machineTypeToEdit.Name", Model.Name) %>
+               <%= Html.ValidationMessage("machineTypeToEdit.Name") %></p>
+            <p><label for="machineTypeToEdit_JackPot">Jackpot:</label> <%= Html.CheckBox("machineTypeToEdit.JackPot", Model.JackPot) %></p>
+        </fieldset>
+        <p><input type="submit" value="Guardar" /> <%= Html.ActionLink("Volver a la lista", "Index") %></p>
+    <% } %>
+</asp:Content>
