@@ -266,7 +266,7 @@ create table if not exists dbo."LotBetDetails" (
   "WinnerAmount" numeric(19,4) not null,
   "TicketOrder" smallint,
   "LottoId" citext not null,
-  "Status" integer,
+  "Status" dbo.tinyint,
   "CreationDate" timestamp,
   "CreatedBy" citext,
   "ModifiedDate" timestamp,

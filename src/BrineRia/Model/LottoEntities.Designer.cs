@@ -1849,8 +1849,8 @@ namespace BrineRia.Model
         public string LottoId { get { return _LottoId; } set { ReportPropertyChanging("LottoId"); _LottoId = StructuralObject.SetValidValue(value, false); ReportPropertyChanged("LottoId"); } }
         private string _LottoId;
         [EdmScalarPropertyAttribute(IsNullable=true), DataMemberAttribute()]
-        public int? Status { get { return _Status; } set { ReportPropertyChanging("Status"); _Status = StructuralObject.SetValidValue(value); ReportPropertyChanged("Status"); } }
-        private int? _Status;
+        public byte? Status { get { return _Status; } set { ReportPropertyChanging("Status"); _Status = StructuralObject.SetValidValue(value); ReportPropertyChanged("Status"); } }
+        private byte? _Status;
         [EdmScalarPropertyAttribute(IsNullable=true), DataMemberAttribute()]
         public DateTime? CreationDate { get { return _CreationDate; } set { ReportPropertyChanging("CreationDate"); _CreationDate = StructuralObject.SetValidValue(value); ReportPropertyChanged("CreationDate"); } }
         private DateTime? _CreationDate;
