@@ -31,21 +31,21 @@ namespace Gambling.Models
         }
         private string _Name;
 
-        [EdmScalarPropertyAttribute(IsNullable=false)]
+        [EdmScalarPropertyAttribute(IsNullable=true)]
         [DataMemberAttribute()]
         public string DisplayName
         {
             get { return _DisplayName; }
-            set { ReportPropertyChanging("DisplayName"); _DisplayName = StructuralObject.SetValidValue(value, false); ReportPropertyChanged("DisplayName"); }
+            set { ReportPropertyChanging("DisplayName"); _DisplayName = StructuralObject.SetValidValue(value, true); ReportPropertyChanged("DisplayName"); }
         }
         private string _DisplayName;
 
-        [EdmScalarPropertyAttribute(IsNullable=false)]
+        [EdmScalarPropertyAttribute(IsNullable=true)]
         [DataMemberAttribute()]
         public string Shortcut
         {
             get { return _Shortcut; }
-            set { ReportPropertyChanging("Shortcut"); _Shortcut = StructuralObject.SetValidValue(value, false); ReportPropertyChanged("Shortcut"); }
+            set { ReportPropertyChanging("Shortcut"); _Shortcut = StructuralObject.SetValidValue(value, true); ReportPropertyChanged("Shortcut"); }
         }
         private string _Shortcut;
 

@@ -31,21 +31,21 @@ namespace Gambling.Models
         }
         private string _Name;
 
-        [EdmScalarPropertyAttribute(IsNullable=false)]
+        [EdmScalarPropertyAttribute(IsNullable=true)]
         [DataMemberAttribute()]
         public string Address
         {
             get { return _Address; }
-            set { ReportPropertyChanging("Address"); _Address = StructuralObject.SetValidValue(value, false); ReportPropertyChanged("Address"); }
+            set { ReportPropertyChanging("Address"); _Address = StructuralObject.SetValidValue(value, true); ReportPropertyChanged("Address"); }
         }
         private string _Address;
 
-        [EdmScalarPropertyAttribute(IsNullable=false)]
+        [EdmScalarPropertyAttribute(IsNullable=true)]
         [DataMemberAttribute()]
         public string Phone
         {
             get { return _Phone; }
-            set { ReportPropertyChanging("Phone"); _Phone = StructuralObject.SetValidValue(value, false); ReportPropertyChanged("Phone"); }
+            set { ReportPropertyChanging("Phone"); _Phone = StructuralObject.SetValidValue(value, true); ReportPropertyChanged("Phone"); }
         }
         private string _Phone;
 

@@ -30,39 +30,39 @@ namespace Gambling.Models
         }
         private string _Name;
 
-        [EdmScalarPropertyAttribute(IsNullable=false)]
+        [EdmScalarPropertyAttribute(IsNullable=true)]
         [DataMemberAttribute()]
         public string Address
         {
             get { return _Address; }
-            set { ReportPropertyChanging("Address"); _Address = StructuralObject.SetValidValue(value, false); ReportPropertyChanged("Address"); }
+            set { ReportPropertyChanging("Address"); _Address = StructuralObject.SetValidValue(value, true); ReportPropertyChanged("Address"); }
         }
         private string _Address;
 
-        [EdmScalarPropertyAttribute(IsNullable=false)]
+        [EdmScalarPropertyAttribute(IsNullable=true)]
         [DataMemberAttribute()]
         public string Phone
         {
             get { return _Phone; }
-            set { ReportPropertyChanging("Phone"); _Phone = StructuralObject.SetValidValue(value, false); ReportPropertyChanged("Phone"); }
+            set { ReportPropertyChanging("Phone"); _Phone = StructuralObject.SetValidValue(value, true); ReportPropertyChanged("Phone"); }
         }
         private string _Phone;
 
-        [EdmScalarPropertyAttribute(IsNullable=false)]
+        [EdmScalarPropertyAttribute(IsNullable=true)]
         [DataMemberAttribute()]
         public string Email
         {
             get { return _Email; }
-            set { ReportPropertyChanging("Email"); _Email = StructuralObject.SetValidValue(value, false); ReportPropertyChanged("Email"); }
+            set { ReportPropertyChanging("Email"); _Email = StructuralObject.SetValidValue(value, true); ReportPropertyChanged("Email"); }
         }
         private string _Email;
 
-        [EdmScalarPropertyAttribute(IsNullable=false)]
+        [EdmScalarPropertyAttribute(IsNullable=true)]
         [DataMemberAttribute()]
         public string DocumentId
         {
             get { return _DocumentId; }
-            set { ReportPropertyChanging("DocumentId"); _DocumentId = StructuralObject.SetValidValue(value, false); ReportPropertyChanged("DocumentId"); }
+            set { ReportPropertyChanging("DocumentId"); _DocumentId = StructuralObject.SetValidValue(value, true); ReportPropertyChanged("DocumentId"); }
         }
         private string _DocumentId;
 
