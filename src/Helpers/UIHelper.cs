@@ -16,6 +16,7 @@ using BrineRia.Model.Security;
 using BrineRia.Services.Accounting;
 using BrineRia.Services.Lotto;
 using BrineRia.Core;
+using BetType = BrineRia.Model.BetType;
 
 namespace Gambling.Helpers
 {
@@ -59,7 +60,7 @@ namespace Gambling.Helpers
                         {
                             TagBuilder ReportAnchor = new TagBuilder("li")
                             {
-                                InnerHtml = Helper.ActionLink(Report.Description ?? Report.Name, ActionName, ControllerName, new { ReportName = Report.Name, Folder = Folder.Name, Hidden = !Report.HiddenSpecified }, null)
+                                InnerHtml = Helper.ActionLink(Report.Description ?? Report.Name, ActionName, ControllerName, new { ReportName = Report.Name, Folder = Folder.Name, Hidden = !Report.HiddenSpecified }, null).ToString()
                             };
 
                             InnerHtml.Append(ReportAnchor.ToString());
@@ -387,14 +388,14 @@ namespace Gambling.Helpers
         }
         private static string RenderTextbox(this HtmlHelper Helper, string Name)
         {
-            return Helper.TextBox(Name);
+            return Helper.TextBox(Name).ToString();
         }
 
         private static string RenderDatePicker(this HtmlHelper Helper, string Name)
         {
             // The box starts with today's date in the server's current culture short format, so
             // the date parsing must use the same culture.
-            return Helper.TextBox(Name, DateTime.Now.ToShortDateString(), new { @class = "datePicker parameter" });
+            return Helper.TextBox(Name, DateTime.Now.ToShortDateString(), new { @class = "datePicker parameter" }).ToString();
         }
 
         private static string RenderYearPicker(string Name)
