@@ -13,7 +13,7 @@ namespace Gambling.Models.ViewModels.Sports
         public Int16 PriceVisitor { get; set; }
         public double SpreadLocal { get; set; }
         public double SpreadVisitor { get; set; }
-        public double Score { get; set; }
+        public double? Score { get; set; }
         public double ScoreLocal { get; set; }
         public double ScoreVisitor { get; set; }
         public Int16 PriceOver { get; set; }
@@ -22,6 +22,6 @@ namespace Gambling.Models.ViewModels.Sports
         public Int16 PriceLocalUnder { get; set; }
         public Int16 PriceVisitorOver { get; set; }
         public Int16 PriceVisitorUnder { get; set; }
-        public Int16 PropositionPrice { get; set; }
+        public Int16? PropositionPrice { get; set; }
     }
 }
