@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Web.Mvc;
 using Gambling.Models;
-using Gambling.Util;
 using AutoMapper;
 using Gambling.ViewModels;
 using xVal.ServerSide;

@@ -28,53 +28,51 @@ namespace Gambling.Infrastructure
     {
         public void Execute()
         {
-            // Initialize runs before every CreateMap call in this method so that the CreateMap
-            // registrations below are the ones in place afterwards. With
-            // AllowNullDestinationValues set, null members of GameDetailViewModel are written to
-            // the destination as null rather than replaced with default objects.
+            // Every map is registered inside Initialize, which replaces any earlier configuration.
+            // With AllowNullDestinationValues set, null members of GameDetailViewModel are written
+            // to the destination as null rather than replaced with default objects.
             Mapper.Initialize(conf =>
             {
-                conf.ForSourceType<GameDetailViewModel>().AllowNullDestinationValues = true;
-            });
-            Mapper.CreateMap<GameDetailViewModel, GameDetail>();
-            Mapper.CreateMap<GameDetail, GameDetailViewModel>();
+                conf.AllowNullDestinationValues = true;
+            conf.CreateMap<GameDetailViewModel, GameDetail>();
+            conf.CreateMap<GameDetail, GameDetailViewModel>();
 
             //-- DefinedGamePoint Automapper Profiles
-            Mapper.CreateMap<DefinedGamePointViewModel, DefinedGamePoint>();
-            Mapper.CreateMap<DefinedGamePoint, DefinedGamePointViewModel>();
+            conf.CreateMap<DefinedGamePointViewModel, DefinedGamePoint>();
+            conf.CreateMap<DefinedGamePoint, DefinedGamePointViewModel>();
             //-- BetTemplate Automapper Profiles
-            Mapper.CreateMap<BetTemplateViewModel, BetTemplate>();
+            conf.CreateMap<BetTemplateViewModel, BetTemplate>();
 
-            Mapper.CreateMap<BetTemplate, BetTemplateViewModel>();
+            conf.CreateMap<BetTemplate, BetTemplateViewModel>();
 
             //-- BetType Automapper Profiles
-            Mapper.CreateMap<BetType, BetTypeViewModel>()
+            conf.CreateMap<BetType, BetTypeViewModel>()
                 .ForMember(Destination => Destination.EntityType, Map => Map.MapFrom(Source => Source.Player ? EntityType.Player : EntityType.Team));
             // Player and Team are both derived from the single EntityType value, so exactly one of
             // them is true after mapping. In the reverse map a BetType with Player false maps to
             // EntityType.Team whatever Team holds.
-            Mapper.CreateMap<BetTypeViewModel, BetType>()
+            conf.CreateMap<BetTypeViewModel, BetType>()
                 .ForMember(Destination => Destination.Player, Map => Map.MapFrom(Source => Source.EntityType == EntityType.Player))
                 .ForMember(Destination => Destination.Team, Map => Map.MapFrom(Source => Source.EntityType == EntityType.Team));
             //-- Terminal Automapper Profiles
 
             //-- Terminal ViewModel -> Terminal Model
-            Mapper.CreateMap<TerminalViewModel, Terminal>();
-            Mapper.CreateMap<Terminal, TerminalViewModel>();
+            conf.CreateMap<TerminalViewModel, Terminal>();
+            conf.CreateMap<Terminal, TerminalViewModel>();
             //-- Customer Automapper Profiles
-            Mapper.CreateMap<AccountViewModel, User>();
+            conf.CreateMap<AccountViewModel, User>();
 
-            Mapper.CreateMap<User, AccountViewModel>();
+            conf.CreateMap<User, AccountViewModel>();
 
             // Fills the account screen from the membership user by matching member names, such as
             // UserName and Email.
-            Mapper.CreateMap<MembershipUser, AccountViewModel>();
+            conf.CreateMap<MembershipUser, AccountViewModel>();
 
             // UserData carries the membership user in User and the stored account in Data.
             // Required links (Company, StoringCenter, SportBook, Terminal) map to 0 when absent,
             // while the profile links map to a null int?. Data itself must not be null, because
             // every member reads through it.
-            Mapper.CreateMap<UserData, AccountViewModel>()
+            conf.CreateMap<UserData, AccountViewModel>()
                 .ForMember(Destination => Destination.CompanyId, Map => Map.MapFrom(Source => Source.Data.Company != null ? Source.Data.Company.Id : 0))
                 .ForMember(Destination => Destination.StoringCenterId, Map => Map.MapFrom(Source => Source.Data.StoringCenter != null ? Source.Data.StoringCenter.Id : 0))
                 .ForMember(Destination => Destination.SportBookId, Map => Map.MapFrom(Source => Source.Data.SportBook != null ? Source.Data.SportBook.Id : 0))
@@ -94,7 +92,7 @@ namespace Gambling.Infrastructure
                 .ForMember(Destination => Destination.Id, Map => Map.MapFrom(Source => Source.Data.Id));
 
             //Bet
-            Mapper.CreateMap<BetLineViewModel, GameAvailableBet>()
+            conf.CreateMap<BetLineViewModel, GameAvailableBet>()
                 .ForMember(Field => Field.Status, Map => Map.MapFrom(Model => Model.IsActive ? (byte) 1 : (byte)2))
                 .ForMember(Model => Model.PriceLocalOver, Map => Map.MapFrom(Model => Model.OverLocal))
                 .ForMember(Model => Model.PriceLocal, Map => Map.MapFrom(Model => Model.Local))
@@ -106,51 +104,51 @@ namespace Gambling.Infrastructure
 
             //Company
 
-            Mapper.CreateMap<CompanyViewModel, Company>();
-            Mapper.CreateMap<Company, CompanyViewModel>();
+            conf.CreateMap<CompanyViewModel, Company>();
+            conf.CreateMap<Company, CompanyViewModel>();
 
             //Commission Profiles
 
-            Mapper.CreateMap<CommissionProfileCreateViewModel, CommissionProfile>();
-            Mapper.CreateMap<CommissionProfile, CommissionProfileCreateViewModel>();
+            conf.CreateMap<CommissionProfileCreateViewModel, CommissionProfile>();
+            conf.CreateMap<CommissionProfile, CommissionProfileCreateViewModel>();
 
             // Lottery commission details are moved through a DTO in both directions.
-            Mapper.CreateMap<LotteryCommissionDetailDTO, CommissionProfileDetail>();
-            Mapper.CreateMap<CommissionProfileDetail, LotteryCommissionDetailDTO>();
+            conf.CreateMap<LotteryCommissionDetailDTO, CommissionProfileDetail>();
+            conf.CreateMap<CommissionProfileDetail, LotteryCommissionDetailDTO>();
 
             //VALUE PAYMENT PROFILE
 
-            Mapper.CreateMap<ValuePaymentProfileCreateViewModel, ValuePaymentProfile>();
-            Mapper.CreateMap<ValuePaymentProfile, ValuePaymentProfileCreateViewModel>();
+            conf.CreateMap<ValuePaymentProfileCreateViewModel, ValuePaymentProfile>();
+            conf.CreateMap<ValuePaymentProfile, ValuePaymentProfileCreateViewModel>();
 
-            Mapper.CreateMap<ValuePaymentProfileDetailDTO, ValuePaymentProfileDetail>();
-            Mapper.CreateMap<ValuePaymentProfileDetail, ValuePaymentProfileDetailDTO>();
+            conf.CreateMap<ValuePaymentProfileDetailDTO, ValuePaymentProfileDetail>();
+            conf.CreateMap<ValuePaymentProfileDetail, ValuePaymentProfileDetailDTO>();
 
             //Limit Bet Type
 
-            Mapper.CreateMap<LimitBetTypeProfileCreateViewModel, LimitBetTypeProfile>();
+            conf.CreateMap<LimitBetTypeProfileCreateViewModel, LimitBetTypeProfile>();
 
-             Mapper.CreateMap<LimitBetTypeProfileDetailDTO, LimitBetTypeProfileDetail>();
+             conf.CreateMap<LimitBetTypeProfileDetailDTO, LimitBetTypeProfileDetail>();
 
-            Mapper.CreateMap<LimitBetTypeProfile, LimitBetTypeProfileCreateViewModel>();
+            conf.CreateMap<LimitBetTypeProfile, LimitBetTypeProfileCreateViewModel>();
 
             //SportBook
 
-            Mapper.CreateMap<SportBookViewModel, SportBook>();
+            conf.CreateMap<SportBookViewModel, SportBook>();
 
             // One registration screen fills three view models: sportbook, terminal and account.
             // Each is built from the same RegisterSportbookViewModel by matching member names.
-            Mapper.CreateMap<RegisterSportbookViewModel, SportBookViewModel>();
-            Mapper.CreateMap<RegisterSportbookViewModel, TerminalViewModel>();
-            Mapper.CreateMap<RegisterSportbookViewModel, AccountViewModel>();
+            conf.CreateMap<RegisterSportbookViewModel, SportBookViewModel>();
+            conf.CreateMap<RegisterSportbookViewModel, TerminalViewModel>();
+            conf.CreateMap<RegisterSportbookViewModel, AccountViewModel>();
 
 
-            Mapper.CreateMap<SettingsViewModel, Settings>();
+            conf.CreateMap<SettingsViewModel, Settings>();
 
-            Mapper.CreateMap<Settings, SettingsViewModel>();
+            conf.CreateMap<Settings, SettingsViewModel>();
             //BetTemplateField
 
-            Mapper.CreateMap<BetTemplatesField, BetTemplatesField>()
+            conf.CreateMap<BetTemplatesField, BetTemplatesField>()
                 .ForMember(Model => Model.BetTemplate, Map => Map.Ignore())
                 .ForMember(Model => Model.BetTemplateReference, Map => Map.Ignore())
                 .ForMember(Model => Model.BetType, Map => Map.Ignore())
@@ -158,28 +156,28 @@ namespace Gambling.Infrastructure
                 .ForMember(Model => Model.EntityKey, Map => Map.Ignore())
                 .ForMember(Model => Model.EntityState, Map => Map.Ignore());
 
-            Mapper.CreateMap<BetTemplatesField, BetTemplatesFieldViewModel>();
-            Mapper.CreateMap<TemplatePeriod, TemplatePeriodViewModel>();
-            Mapper.CreateMap<BetTemplatesFieldViewModel, BetTemplatesField>();
-            Mapper.CreateMap<TemplatePeriodViewModel, TemplatePeriod>();
+            conf.CreateMap<BetTemplatesField, BetTemplatesFieldViewModel>();
+            conf.CreateMap<TemplatePeriod, TemplatePeriodViewModel>();
+            conf.CreateMap<BetTemplatesFieldViewModel, BetTemplatesField>();
+            conf.CreateMap<TemplatePeriodViewModel, TemplatePeriod>();
 
             // Id is ignored so that inline edits never overwrite the key of the GameAvailableBet
             // being updated.
-            Mapper.CreateMap<GameAvailableBetInlineEditViewModel , GameAvailableBet >()
+            conf.CreateMap<GameAvailableBetInlineEditViewModel , GameAvailableBet >()
                 .ForMember(Model => Model.Id, Map => Map.Ignore());
 
-            Mapper.CreateMap<UserBetTypeRetention, UserBetTypeRetentionViewModel>();
+            conf.CreateMap<UserBetTypeRetention, UserBetTypeRetentionViewModel>();
 
             // Id is ignored so mapping a retention row from the screen keeps the key of the stored
             // record.
-            Mapper.CreateMap<UserBetTypeRetentionViewModel, UserBetTypeRetention>()
+            conf.CreateMap<UserBetTypeRetentionViewModel, UserBetTypeRetention>()
                 .ForMember(Model => Model.Id, Map => Map.Ignore());
 
             // Copies a bet line into its authorized counterpart while keeping the target's own Id,
             // entity key and state, references and audit columns (created and modified by and
             // date). Re-mapping onto an existing authorized row therefore changes only the bet
             // values.
-            Mapper.CreateMap<GameAvailableBet, AuthorizedGameAvailableBet>()
+            conf.CreateMap<GameAvailableBet, AuthorizedGameAvailableBet>()
                 .ForMember(Model => Model.Id, Map => Map.Ignore())
                 .ForMember(Model => Model.EntityKey, Map => Map.Ignore())
                 .ForMember(Model => Model.EntityState, Map => Map.Ignore())
@@ -197,7 +195,7 @@ namespace Gambling.Infrastructure
             // LocalFemale and ForeignFemale get 120. The Local/Foreign and Local/Visitor pairs
             // always receive the same value. BetType and its reference are ignored so the mapping
             // never assigns a navigation entity from screen data.
-            Mapper.CreateMap<BetLineViewModel, BetTemplatesField>()
+            conf.CreateMap<BetLineViewModel, BetTemplatesField>()
                 .ForMember(Field => Field.BetType, Map => Map.Ignore())
                 .ForMember(Field => Field.BetTypeReference, Map => Map.Ignore())
                 .ForMember(Field => Field.LocalMale, Map => Map.MapFrom(Model => Model.LocalIsMale ? Model.Local : Model.Visitor))
@@ -221,6 +219,7 @@ namespace Gambling.Infrastructure
                 .ForMember(Field => Field.ForeignValueMale, Map => Map.MapFrom(Model => Model.LocalIsMale ? Model.SpreadLocal : Model.SpreadVisitor))
                 .ForMember(Field => Field.LocalValueFemale, Map => Map.MapFrom(Model => Model.LocalIsMale ? Model.SpreadVisitor : Model.SpreadLocal))
                 .ForMember(Field => Field.ForeignValueFemale, Map => Map.MapFrom(Model => Model.LocalIsMale ? Model.SpreadVisitor : Model.SpreadLocal));
+            });
         }
     }
 }
