@@ -19,7 +19,7 @@ create table dbo."TopUpProviderBalances" (
 create table dbo."TopUpProviderRecharges" (
   "RechargeId" integer primary key,
   "UserName" citext not null references dbo."TopUpProviderAccounts"("UserName"),
-  "TerminalId" citext not null,
+  "TerminalId" integer not null,
   "ProductId" dbo.tinyint not null,
   "PhoneNumber" citext,
   "Amount" numeric(19,4) not null,

@@ -62,7 +62,7 @@ namespace TopUp
 
         /// <summary>Voids a recharge the provider processed for that terminal. False when refused,
         /// unknown or already void.</summary>
-        public bool VoidRecharge(string user, string password, int rechargeId, string terminalId)
+        public bool VoidRecharge(string user, string password, int rechargeId, int terminalId)
         {
             using (var connection = Open())
             {
@@ -71,7 +71,7 @@ namespace TopUp
                 using (var command = Command(connection, "UPDATE [dbo].[TopUpProviderRecharges] SET [Voided] = 1, [VoidDate] = GETDATE() WHERE [UserName] = @user AND [RechargeId] = @recharge AND [TerminalId] = @terminal AND [Voided] = 0", user))
                 {
                     command.Parameters.AddWithValue("@recharge", rechargeId);
-                    command.Parameters.AddWithValue("@terminal", terminalId ?? string.Empty);
+                    command.Parameters.AddWithValue("@terminal", terminalId);
                     return command.ExecuteNonQuery() == 1;
                 }
             }

@@ -9,11 +9,11 @@ namespace BrineRia.Core.Services.Recharge
     /// </summary>
     public interface IRechargeService
     {
-        Recharge GetRecharge(Int32 Id);
+        BrineRia.Model.Recharge GetRecharge(Int32 Id);
         /// <summary>
         /// A page of top-ups; a StoringCenterId or RechargeAccountId of 0 does not filter.
         /// </summary>
-        IEnumerable<Recharge> GetRecharges(Int32 PageIndex, Int32 PageSize, String SortColumn, String SortOrder, String SearchText, Int32 StoringCenterId, Int32 RechargeAccountId, out Int32 TotalRecords);
+        IEnumerable<BrineRia.Model.Recharge> GetRecharges(Int32 PageIndex, Int32 PageSize, String SortColumn, String SortOrder, String SearchText, Int32 StoringCenterId, Int32 RechargeAccountId, out Int32 TotalRecords);
         /// <summary>
         /// Voids the top-up with the provider, as sold by the terminal TerminalId.
         /// </summary>
