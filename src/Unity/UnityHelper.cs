@@ -36,7 +36,7 @@ namespace Gambling.Unity {
         string Key = "SingletonPerCallContext";
 
         public override object GetValue(ILifetimeContainer Container = null) {
-            return CallContext.GetData(this.Key);
+            return CallContext.GetData(this.Key) ?? NoValue;
         }
 
         public override void SetValue(object NewValue, ILifetimeContainer Container = null) {
