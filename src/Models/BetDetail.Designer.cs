@@ -29,14 +29,14 @@ namespace Gambling.Models
         }
         private decimal _Amount;
 
-        [EdmScalarPropertyAttribute(IsNullable=true)]
+        [EdmScalarPropertyAttribute(IsNullable=false)]
         [DataMemberAttribute()]
-        public int? EntityId
+        public int EntityId
         {
             get { return _EntityId; }
             set { ReportPropertyChanging("EntityId"); _EntityId = StructuralObject.SetValidValue(value); ReportPropertyChanged("EntityId"); }
         }
-        private int? _EntityId;
+        private int _EntityId;
 
         [EdmScalarPropertyAttribute(IsNullable=true)]
         [DataMemberAttribute()]
@@ -65,14 +65,14 @@ namespace Gambling.Models
         }
         private int? _LottoId;
 
-        [EdmScalarPropertyAttribute(IsNullable=true)]
+        [EdmScalarPropertyAttribute(IsNullable=false)]
         [DataMemberAttribute()]
-        public byte? Mode
+        public byte Mode
         {
             get { return _Mode; }
             set { ReportPropertyChanging("Mode"); _Mode = StructuralObject.SetValidValue(value); ReportPropertyChanged("Mode"); }
         }
-        private byte? _Mode;
+        private byte _Mode;
 
         [EdmScalarPropertyAttribute(IsNullable=true)]
         [DataMemberAttribute()]

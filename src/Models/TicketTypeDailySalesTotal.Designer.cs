@@ -13,38 +13,47 @@ namespace Gambling.Models
     {
         [EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [DataMemberAttribute()]
-        public int Id
+        public int BetsQuantity
         {
-            get { return _Id; }
-            set { ReportPropertyChanging("Id"); _Id = StructuralObject.SetValidValue(value); ReportPropertyChanged("Id"); }
+            get { return _BetsQuantity; }
+            set { ReportPropertyChanging("BetsQuantity"); _BetsQuantity = StructuralObject.SetValidValue(value); ReportPropertyChanged("BetsQuantity"); }
         }
-        private int _Id;
+        private int _BetsQuantity;
 
         [EdmScalarPropertyAttribute(IsNullable=false)]
         [DataMemberAttribute()]
-        public int TicketTypeId
+        public string Name
         {
-            get { return _TicketTypeId; }
-            set { ReportPropertyChanging("TicketTypeId"); _TicketTypeId = StructuralObject.SetValidValue(value); ReportPropertyChanged("TicketTypeId"); }
+            get { return _Name; }
+            set { ReportPropertyChanging("Name"); _Name = StructuralObject.SetValidValue(value, false); ReportPropertyChanged("Name"); }
         }
-        private int _TicketTypeId;
+        private string _Name;
 
         [EdmScalarPropertyAttribute(IsNullable=false)]
         [DataMemberAttribute()]
-        public DateTime Date
+        public decimal Maximum
         {
-            get { return _Date; }
-            set { ReportPropertyChanging("Date"); _Date = StructuralObject.SetValidValue(value); ReportPropertyChanged("Date"); }
+            get { return _Maximum; }
+            set { ReportPropertyChanging("Maximum"); _Maximum = StructuralObject.SetValidValue(value); ReportPropertyChanged("Maximum"); }
         }
-        private DateTime _Date;
+        private decimal _Maximum;
 
         [EdmScalarPropertyAttribute(IsNullable=false)]
         [DataMemberAttribute()]
-        public decimal Total
+        public decimal BetTotal
         {
-            get { return _Total; }
-            set { ReportPropertyChanging("Total"); _Total = StructuralObject.SetValidValue(value); ReportPropertyChanged("Total"); }
+            get { return _BetTotal; }
+            set { ReportPropertyChanging("BetTotal"); _BetTotal = StructuralObject.SetValidValue(value); ReportPropertyChanged("BetTotal"); }
         }
-        private decimal _Total;
+        private decimal _BetTotal;
+
+        [EdmScalarPropertyAttribute(IsNullable=true)]
+        [DataMemberAttribute()]
+        public decimal? LeftTotal
+        {
+            get { return _LeftTotal; }
+            set { ReportPropertyChanging("LeftTotal"); _LeftTotal = StructuralObject.SetValidValue(value); ReportPropertyChanged("LeftTotal"); }
+        }
+        private decimal? _LeftTotal;
     }
 }
