@@ -396,6 +396,7 @@ create table if not exists dbo."AccMachines" (
   "SportBookId" integer not null,
   "MachineTypeId" integer not null,
   "ValueCoins" numeric(19,4) not null,
+  "StartControlNumber" integer not null default 0,
   "Status" dbo.tinyint not null,
   "CreationDate" timestamp not null,
   "CreatedBy" citext not null,

@@ -2345,6 +2345,9 @@ namespace BrineRia.Model
         public decimal ValueCoins { get { return _ValueCoins; } set { ReportPropertyChanging("ValueCoins"); _ValueCoins = StructuralObject.SetValidValue(value); ReportPropertyChanged("ValueCoins"); } }
         private decimal _ValueCoins;
         [EdmScalarPropertyAttribute(IsNullable=false), DataMemberAttribute()]
+        public int StartControlNumber { get { return _StartControlNumber; } set { ReportPropertyChanging("StartControlNumber"); _StartControlNumber = StructuralObject.SetValidValue(value); ReportPropertyChanged("StartControlNumber"); } }
+        private int _StartControlNumber;
+        [EdmScalarPropertyAttribute(IsNullable=false), DataMemberAttribute()]
         public byte Status { get { return _Status; } set { ReportPropertyChanging("Status"); _Status = StructuralObject.SetValidValue(value); ReportPropertyChanged("Status"); } }
         private byte _Status;
         [EdmScalarPropertyAttribute(IsNullable=false), DataMemberAttribute()]

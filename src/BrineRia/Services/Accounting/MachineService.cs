@@ -64,6 +64,7 @@ namespace BrineRia.Services.Accounting
             original.MachineCode = MachineToEdit.MachineCode;
             original.SportBookId = MachineToEdit.SportBookId;
             original.ValueCoins = MachineToEdit.ValueCoins;
+            original.StartControlNumber = MachineToEdit.StartControlNumber;
             original.MachineTypeId = MachineTypeIdOf(MachineToEdit);
             original.ModifiedBy = MachineToEdit.ModifiedBy;
             original.ModifiedDate = MachineToEdit.ModifiedDate;
