@@ -226,13 +226,15 @@ namespace BrineRia.Services.Recharge
         private String GetAccountName(String AccountType, Int32 AccountId)
         {
             string name = null;
-            if (AccountType == StoringCenterAccount)
+            if (AccountType == PartnershipAccount)
+                name = ServiceLocator.Current.GetInstance<Gambling.Models.GamblingEntities>().CompanySet.Where(company => company.Id == AccountId).Select(company => company.Name).FirstOrDefault();
+            else if (AccountType == StoringCenterAccount)
                 name = _lottoDb.BanStoringCenters.Where(storingCenter => storingCenter.Id == AccountId).Select(storingCenter => storingCenter.Name).FirstOrDefault();
             else if (AccountType == SportBookAccount)
                 name = _lottoDb.BanSportBooks.Where(sportBook => sportBook.Id == AccountId).Select(sportBook => sportBook.Name).FirstOrDefault();
             else if (AccountType == BanSportBookGroupAccount)
                 name = _db.RechargeBanSportBookGroups.Where(group => group.Id == AccountId).Select(group => group.Name).FirstOrDefault();
-            return name ?? (AccountType == PartnershipAccount ? string.Format("Consorcio {0}", AccountId) : AccountId.ToString());
+            return name ?? AccountId.ToString();
         }
 
         private static void ChangeBalance(RechargeAccount Account, Decimal Amount)
