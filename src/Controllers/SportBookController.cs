@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Web.Mvc;
 using Gambling.Models;
 using BrineRia.Model;
+using BrineRia.Core;
 using System.Web.Services;
 using Gambling.ViewModels;
 using Gambling.Handlers;

@@ -2481,6 +2481,15 @@ namespace BrineRia.Model
         [EdmScalarPropertyAttribute(IsNullable=true), DataMemberAttribute()]
         public DateTime? LogoutDate { get { return _LogoutDate; } set { ReportPropertyChanging("LogoutDate"); _LogoutDate = StructuralObject.SetValidValue(value); ReportPropertyChanged("LogoutDate"); } }
         private DateTime? _LogoutDate;
+        [EdmScalarPropertyAttribute(IsNullable=true), DataMemberAttribute()]
+        public string SecretCode { get { return _SecretCode; } set { ReportPropertyChanging("SecretCode"); _SecretCode = StructuralObject.SetValidValue(value, true); ReportPropertyChanged("SecretCode"); } }
+        private string _SecretCode;
+        [EdmScalarPropertyAttribute(IsNullable=true), DataMemberAttribute()]
+        public string TerminalSerial { get { return _TerminalSerial; } set { ReportPropertyChanging("TerminalSerial"); _TerminalSerial = StructuralObject.SetValidValue(value, true); ReportPropertyChanged("TerminalSerial"); } }
+        private string _TerminalSerial;
+        [EdmScalarPropertyAttribute(IsNullable=true), DataMemberAttribute()]
+        public int? TerminalId { get { return _TerminalId; } set { ReportPropertyChanging("TerminalId"); _TerminalId = StructuralObject.SetValidValue(value); ReportPropertyChanged("TerminalId"); } }
+        private int? _TerminalId;
         [EdmScalarPropertyAttribute(IsNullable=false), DataMemberAttribute()]
         public DateTime CreationDate { get { return _CreationDate; } set { ReportPropertyChanging("CreationDate"); _CreationDate = StructuralObject.SetValidValue(value); ReportPropertyChanged("CreationDate"); } }
         private DateTime _CreationDate;
