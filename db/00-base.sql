@@ -8,8 +8,9 @@ create schema if not exists dbo;
 do $$ begin execute format('alter database %I set search_path = dbo, pg_catalog, public', current_database()); end $$;
 set search_path = dbo, pg_catalog, public;
 
--- tinyint: a smallint the stand-in sends back as TDS tinyint (System.Byte).
-create domain dbo.tinyint as smallint check (value between 0 and 255);
+-- tinyint: numeric(3,0), which the stand-in sends back as TDS tinyint (System.Byte); its type
+-- modifier survives UNION ALL and CASE, so EF's Include queries keep the type too.
+create domain dbo.tinyint as numeric(3,0) check (value between 0 and 255);
 
 -- bit compared with and assigned from 0/1.
 create function dbo.bool_eq_int(boolean, integer) returns boolean language sql immutable as 'select $1 = ($2 <> 0)';

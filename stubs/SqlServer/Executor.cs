@@ -366,7 +366,8 @@ class Executor : IDisposable
         for (int i = 0; i < schema.Count; i++)
         {
             var s = schema[i];
-            bool tiny = s.TableOID is uint rel && s.ColumnAttributeNumber is short att && Cat.IsTinyInt(rel, att);
+            bool tiny = s.TableOID is uint rel && s.ColumnAttributeNumber is short att && Cat.IsTinyInt(rel, att)
+                || s.DataTypeName == "numeric(3,0)";
             int? scale = s.DataTypeName != null && s.DataTypeName.StartsWith("numeric(") ? s.NumericScale : null;
             int k = i;
             cols.Add(TdsWriter.Describe(s.ColumnName ?? "", s.DataType ?? typeof(string), tiny, scale, rows.Select(r => r[k])));

@@ -161,7 +161,8 @@ static class Rewriter
         {
             case "int": case "integer": return "integer";
             case "bigint": return "bigint";
-            case "smallint": case "tinyint": return "smallint";
+            case "smallint": return "smallint";
+            case "tinyint": return "dbo.tinyint";
             case "bit": return "boolean";
             case "decimal": case "numeric": return "numeric" + args;
             case "money": case "smallmoney": return "numeric(19,4)";

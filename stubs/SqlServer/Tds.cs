@@ -160,6 +160,7 @@ class TdsWriter
         else if (clr == typeof(Guid)) c.Kind = ColKind.Guid;
         else if (clr == typeof(TimeSpan) || clr == typeof(TimeOnly)) c.Kind = ColKind.Time;
         else if (clr == typeof(DateTime) || clr == typeof(DateTimeOffset) || clr == typeof(DateOnly)) c.Kind = ColKind.DateTime;
+        else if (tinyint) c.Kind = ColKind.TinyInt;
         else if (clr == typeof(decimal))
         {
             c.Kind = ColKind.Decimal;
