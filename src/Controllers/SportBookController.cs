@@ -1,11 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Linq.Dynamic;
+using System.Linq.Dynamic.Core;
 using System.Reflection;
 using System.Web.Mvc;
 using Gambling.Models;
 using BrineRia.Model;
+using BrineRia.Core;
 using System.Web.Services;
 using Gambling.ViewModels;
 using Gambling.Handlers;
