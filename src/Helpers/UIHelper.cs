@@ -60,7 +60,7 @@ namespace Gambling.Helpers
                         {
                             TagBuilder ReportAnchor = new TagBuilder("li")
                             {
-                                InnerHtml = Helper.ActionLink(Report.Description ?? Report.Name, ActionName, ControllerName, new { ReportName = Report.Name, Folder = Folder.Name, Hidden = !Report.HiddenSpecified }, null).ToString()
+                                InnerHtml = Helper.ActionLink(Report.Description ?? Report.Name, ActionName, ControllerName, new { reportName = Report.Name, reportFolder = Folder.Name, rendersHtml = !Report.HiddenSpecified }, null).ToString()
                             };
 
                             InnerHtml.Append(ReportAnchor.ToString());
