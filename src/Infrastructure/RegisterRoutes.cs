@@ -57,7 +57,8 @@ namespace Gambling.Infrastructure
 			routes.MapRoute(
 			    "Catch All",
 			    "{*path}",
-			    new { controller = "Error", action = "NotFound" }
+			    new { controller = "Error", action = "NotFound" },
+			    new[] { "Gambling.Controllers" }
 			    );
 		}
 	}
