@@ -29,7 +29,7 @@ stop_web
 rm -rf "$RUN/tmp"; mkdir -p "$RUN/tmp"
 export MONO_GAC_PREFIX="$ROOT/src/bin/efgac"
 export MONO_IOMAP=all
-TMPDIR="$RUN/tmp" nohup fastcgi-mono-server4 /applications=/:"$ROOT/src" /socket=tcp:127.0.0.1:9000 \
+TMPDIR="$RUN/tmp" MONO_ASPNET_INHIBIT_SETTINGSMAP=1 nohup fastcgi-mono-server4 /applications=/:"$ROOT/src" /socket=tcp:127.0.0.1:9000 \
     /logfile="$RUN/fastcgi.log" /loglevels=Standard >"$RUN/fastcgi.out" 2>&1 &
 echo $! > "$RUN/fastcgi.pid"
 sed -e "s|@SRC@|$ROOT/src|g" -e "s|@RUN@|$RUN|g" "$ROOT/conf/nginx.conf" > "$RUN/nginx.conf"

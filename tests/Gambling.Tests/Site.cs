@@ -21,6 +21,11 @@ namespace Gambling.Tests
         public const string AdminUser = "admin";
         public const string AdminPassword = "admin123";
 
+        /// <summary>
+        /// The program's database (src/Web.config), for tests that prepare rows no job of the program creates.
+        /// </summary>
+        public const string Database = "Data Source=127.0.0.1,14330;Initial Catalog=gambling;User ID=sa;Password=sa;MultipleActiveResultSets=True";
+
         private readonly CookieContainer cookies = new CookieContainer();
 
         public class Response
@@ -42,7 +47,7 @@ namespace Gambling.Tests
             {
                 { "userName", user }, { "password", password }, { "rememberMe", "false" }, { "returnUrl", "" }
             });
-            Assert.True(response.Status == 302, "LogOn failed for " + user + ": " + response.Status);
+            Assert.True(response.Status == 302, "LogOn failed for " + user + ": " + response.Status + " " + Regex.Match(response.Body, "validation-summary-errors.*?</ul>", RegexOptions.Singleline).Value);
             return site;
         }
 
@@ -109,7 +114,7 @@ namespace Gambling.Tests
                     Location = response.Headers["Location"],
                     ContentType = response.ContentType,
                     Bytes = bytes,
-                    Body = Encoding.UTF8.GetString(bytes)
+                    Body = HttpUtility.HtmlDecode(Encoding.UTF8.GetString(bytes))
                 };
             }
         }
