@@ -13,9 +13,6 @@ namespace Gambling.Tests
     /// </summary>
     public class AccountingRecargasSetup
     {
-        /// <summary>The program's database (src/Web.config), to check effects no page shows.</summary>
-        public const string Database = "Data Source=127.0.0.1,14330;Initial Catalog=gambling;User ID=sa;Password=sa";
-
         public readonly Site Admin = Site.LogOn();
         public string CompanyName, CenterName;
         public int CompanyId, CenterId, SportBookA, SportBookB;
@@ -33,7 +30,7 @@ namespace Gambling.Tests
         {
             CompanyName = Site.Unique("Consorcio ");
             Ok(Admin.Post("/Company/Create", Form("Name", CompanyName, "Rnc", "101", "Address", "Calle 1", "Phone", "809-555-0000",
-                "Email", "consorcio@localhost", "Manager", "Gerente", "Ceo", "Presidente", "Maximum", "1000", "Percentage", "1",
+                "Email", "consorcio@example.com", "Manager", "Gerente", "Ceo", "Presidente", "Maximum", "1000", "Percentage", "1",
                 "Surplus", "1", "LottoMaximum", "1000", "LogoURL", "")));
             CompanyId = IdIn(Admin.Ajax("/Company/JsonSearch", Grid(CompanyName)));
 
@@ -46,7 +43,7 @@ namespace Gambling.Tests
 
             CenterName = Site.Unique("Centro ");
             var center = Form("StoringCenterId", Code(), "Name", CenterName, "Address", "Calle 2", "Phone", "809-555-0001", "Contact", "Juan",
-                "Email", "centro@localhost", "OpenTime_Hours", "08", "OpenTime_Minutes", "00", "OpenTime_Meridian", "AM",
+                "Email", "centro@example.com", "OpenTime_Hours", "08", "OpenTime_Minutes", "00", "OpenTime_Meridian", "AM",
                 "CloseTime_Hours", "10", "CloseTime_Minutes", "00", "CloseTime_Meridian", "PM", "CompanyId", CompanyId.ToString(),
                 "CommissionProfileId", commission, "ValuePaymentProfileId", payment, "LimitBetTypeProfileId", limits);
             Ok(Admin.Post("/StoringCenter/Create", center));
@@ -69,7 +66,7 @@ namespace Gambling.Tests
         private int SportBook(string name, string routeId, string commission, string payment, string limits)
         {
             Ok(Admin.Post("/SportBook/Create", Form("SportBookId", Code(), "Name", name, "Address", "Calle 3", "Phone", "809-555-0002",
-                "Contact", "Ana", "Email", "banca@localhost", "StatusId", "1", "CompanyId", CompanyId.ToString(), "StoringCenterId", CenterId.ToString(),
+                "Contact", "Ana", "Email", "banca@example.com", "StatusId", "1", "CompanyId", CompanyId.ToString(), "StoringCenterId", CenterId.ToString(),
                 "RouteId", routeId, "CommissionProfileId", commission, "ValuePaymentProfileId", payment, "LimitBetTypeProfileId", limits,
                 "Maximum", "1000", "LottoMaximum", "1000", "SportPercent", "1", "LottoPercent", "1", "ProfitPercent", "1",
                 "LottoExchangeUnit", "1", "TicketTypes", "")));
@@ -84,7 +81,7 @@ namespace Gambling.Tests
         {
             string name = Site.Unique("usr");
             var form = Form("Id", "0", "UserName", name, "Password", "secreto123", "ConfirmPassword", "secreto123", "TokenPin", "4321",
-                "ConfirmTokenPin", "4321", "Name", "Usuario de prueba", "Email", name + "@localhost", "ForceOTP", "false",
+                "ConfirmTokenPin", "4321", "Name", "Usuario de prueba", "Email", name + "@example.com", "ForceOTP", "false",
                 "CompanyId", withCompany ? CompanyId.ToString() : "0", "StoringCenterId", withCenter ? CenterId.ToString() : "0",
                 "SportBookId", "0", "TerminalId", "0", "ForeignSaler", "false", "MaximumSales", "0", "LottoMaximum", "0",
                 "LottoHoldbackPercentage", "0", "CommissionProfileId", "", "ValuePaymentProfileId", "", "LimitBetTypeProfileId", "");
@@ -133,7 +130,7 @@ namespace Gambling.Tests
 
         public static object Scalar(string sql, params object[] parameters)
         {
-            using (var connection = new SqlConnection(Database))
+            using (var connection = new SqlConnection(Site.Database))
             using (var command = new SqlCommand(sql, connection))
             {
                 connection.Open();
