@@ -92,6 +92,25 @@ namespace Gambling.Tests
             return name;
         }
 
+        /// <summary>
+        /// Puts Claro balance at the top-up provider (what buying it there does) and has the company's
+        /// recharge administrator include the provider's pending balance.
+        /// </summary>
+        public void Fund(Site rechargeAdmin, decimal claro)
+        {
+            Scalar("UPDATE dbo.TopUpProviderBalances SET Balance = Balance + @p0 WHERE UserName = 'recargas' AND ProductId = 1", claro);
+            Site.Response included = rechargeAdmin.Post("/Recargas/Recarga/IncluirBalancePendiente");
+            Assert.EndsWith("/Recargas/Recarga", included.Location);
+        }
+
+        /// <summary>The Claro balance of the holder's recharge account (Cuenta grid), 0 when it has none.</summary>
+        public decimal Claro(Site site, string holder, string type)
+        {
+            string grid = site.Ajax("/Recargas/Cuenta/JsonSearch", Grid(holder, "RechargeAccountId")).Body;
+            Match row = Regex.Match(grid, "\\[\"\\d+\",\"" + Regex.Escape(holder) + "\",\"" + type + "\",\"\\d+\",\"Claro\",\"([\\d,.]+)\"");
+            return row.Success ? decimal.Parse(row.Groups[1].Value, CultureInfo.InvariantCulture) : 0m;
+        }
+
         public static Site LogOn(string user)
         {
             return Site.LogOn(user, "secreto123");
