@@ -159,7 +159,8 @@ namespace BrineRia.Services.Recharge
         /// <summary>
         /// Returns the whole balance of the account to the account above it: with Option true to the
         /// storing center's account for a sportbook or sportbook group account, with Option false
-        /// (and always for a storing center account) to the partnership's account of the product.
+        /// (and always for a storing center account) to the account of the product of the storing
+        /// center's company (the partnership).
         /// A partnership account has nothing above it.
         /// </summary>
         public Boolean RevertBalance(Int32 RechargeAccountId, Boolean Option)
@@ -175,14 +176,20 @@ namespace BrineRia.Services.Recharge
                 storingCenterId = _lottoDb.BanSportBooks.Where(sportBook => sportBook.Id == account.AccountId).Select(sportBook => sportBook.StoringCenterId).FirstOrDefault();
             else if (account.AccountType == BanSportBookGroupAccount)
                 storingCenterId = _db.RechargeBanSportBookGroups.Where(group => group.Id == account.AccountId).Select(group => (int?)group.StoringCenterId).FirstOrDefault();
+            else
+                storingCenterId = account.AccountId;
 
-            if (Option && storingCenterId.HasValue)
+            if (Option && account.AccountType != StoringCenterAccount && storingCenterId.HasValue)
                 parent = GetAccount(StoringCenterAccount, storingCenterId.Value, product) ?? CreateAccount(StoringCenterAccount, storingCenterId.Value, product);
             else
-                parent = _db.RechargeAccounts.Where(a => a.AccountType == PartnershipAccount && a.ProductId == account.ProductId && a.Status != (byte)Status.Deleted)
-                            .OrderBy(a => a.RechargeAccountId).FirstOrDefault();
-            if (parent == null)
-                return false;
+            {
+                // The partnership is the storing center's company.
+                var companyId = ServiceLocator.Current.GetInstance<Gambling.Models.GamblingEntities>().StoringCenterSet
+                                              .Where(storingCenter => storingCenter.Id == storingCenterId).Select(storingCenter => (int?)storingCenter.Company.Id).FirstOrDefault();
+                if (!companyId.HasValue)
+                    return false;
+                parent = GetAccount(PartnershipAccount, companyId.Value, product) ?? CreateAccount(PartnershipAccount, companyId.Value, product);
+            }
 
             ChangeBalance(parent, account.Balance);
             ChangeBalance(account, -account.Balance);
