@@ -37,14 +37,14 @@ namespace Gambling.Tests
             Ok(Add(setup.SportBookA, "2026-03-10", code, "125.50"));
             Site.Response grid = setup.Admin.Ajax("/Accounting/Expense/GetDynamicExpenseData", Grid());
             int id = IdIn(grid, setup.SportBookAName);
-            Assert.Contains("\"" + setup.SportBookAName + "\",\"3/10/2026\",\"RD$125.50\"", grid.Body);
+            Assert.Contains("\"" + setup.SportBookAName + "\",\"03/10/2026\",\"RD$125.50\"", grid.Body);
 
             string edit = setup.Admin.Get("/Accounting/Expense/Edit/" + id).Body;
             Assert.Contains("value=\"2026-03-10\"", edit);
             Assert.Contains("value=\"125.50\"", edit);
             Ok(setup.Admin.Post("/Accounting/Expense/Edit/" + id, Form("expenseToEdit.SportBookId", setup.SportBookB.ToString(),
                 "expenseToEdit.Date", "2026-03-11", "expenseToEdit.ExpenseCode", code, "expenseToEdit.Expense.Amount", "90")));
-            Assert.Contains("\"" + setup.SportBookBName + "\",\"3/11/2026\",\"RD$90.00\"", setup.Admin.Ajax("/Accounting/Expense/GetDynamicExpenseData", Grid()).Body);
+            Assert.Contains("\"" + setup.SportBookBName + "\",\"03/11/2026\",\"RD$90.00\"", setup.Admin.Ajax("/Accounting/Expense/GetDynamicExpenseData", Grid()).Body);
 
             Assert.Equal("True", setup.Admin.Post("/Accounting/Expense/Delete", Form("id", id.ToString())).Body);
             Assert.DoesNotContain(setup.SportBookBName, setup.Admin.Ajax("/Accounting/Expense/GetDynamicExpenseData", Grid()).Body);

@@ -31,12 +31,12 @@ namespace Gambling.Tests
             Ok(Add(setup.SportBookA, "2026-06-10", code, "300"));
             Site.Response grid = setup.Admin.Ajax("/Accounting/Income/GetDynamicIncomeData", Grid());
             int id = IdIn(grid, setup.SportBookAName);
-            Assert.Contains("\"" + setup.SportBookAName + "\",\"6/10/2026\",\"RD$300.00\"", grid.Body);
+            Assert.Contains("\"" + setup.SportBookAName + "\",\"06/10/2026\",\"RD$300.00\"", grid.Body);
             Assert.Contains("value=\"2026-06-10\"", setup.Admin.Get("/Accounting/Income/Edit/" + id).Body);
 
             Ok(setup.Admin.Post("/Accounting/Income/Edit/" + id, Form("incomeToEdit.SportBookId", setup.SportBookA.ToString(),
                 "incomeToEdit.Date", "2026-06-11", "incomeToEdit.IncomeCode", code, "incomeToEdit.Income.Amount", "310")));
-            Assert.Contains("\"" + setup.SportBookAName + "\",\"6/11/2026\",\"RD$310.00\"", setup.Admin.Ajax("/Accounting/Income/GetDynamicIncomeData", Grid()).Body);
+            Assert.Contains("\"" + setup.SportBookAName + "\",\"06/11/2026\",\"RD$310.00\"", setup.Admin.Ajax("/Accounting/Income/GetDynamicIncomeData", Grid()).Body);
 
             Assert.Equal("True", setup.Admin.Post("/Accounting/Income/Delete", Form("id", id.ToString())).Body);
             Assert.DoesNotContain(setup.SportBookAName, setup.Admin.Ajax("/Accounting/Income/GetDynamicIncomeData", Grid()).Body);

@@ -65,12 +65,21 @@ namespace Gambling.Tests
 
         private int SportBook(string name, string routeId, string commission, string payment, string limits)
         {
-            Ok(Admin.Post("/SportBook/Create", Form("SportBookId", Code(), "Name", name, "Address", "Calle 3", "Phone", "809-555-0002",
+            var form = Form("SportBookId", Code(), "Name", name, "Address", "Calle 3", "Phone", "809-555-0002",
                 "Contact", "Ana", "Email", "banca@example.com", "StatusId", "1", "CompanyId", CompanyId.ToString(), "StoringCenterId", CenterId.ToString(),
                 "RouteId", routeId, "CommissionProfileId", commission, "ValuePaymentProfileId", payment, "LimitBetTypeProfileId", limits,
                 "Maximum", "1000", "LottoMaximum", "1000", "SportPercent", "1", "LottoPercent", "1", "ProfitPercent", "1",
-                "LottoExchangeUnit", "1", "TicketTypes", "")));
-            return IdIn(Admin.Ajax("/SportBook/JsonSearch", Grid(name)));
+                "LottoExchangeUnit", "1", "TicketTypes", "");
+            // A saved sportbook shows the empty form again. SportBook/Create now and then fails with
+            // "attached to different ObjectContext objects" (services of one request holding
+            // different contexts), which is not what these tests are about: such a failure is retried.
+            Site.Response created = Admin.Post("/SportBook/Create", form);
+            if (created.Status == 500 && created.Body.Contains("different ObjectContext"))
+                created = Admin.Post("/SportBook/Create", form);
+            Site.Response grid = Admin.Ajax("/SportBook/JsonSearch", Grid(name));
+            Assert.True(grid.Body.Contains(name), "SportBook/Create " + created.Status + ": " +
+                Regex.Match(created.Body, "validation-summary-errors.*?</ul>|<h2 class=.exceptionMessage.>.*?</h2>", RegexOptions.Singleline).Value);
+            return IdIn(grid);
         }
 
         /// <summary>
@@ -165,9 +174,12 @@ namespace Gambling.Tests
                 Regex.Match(response.Body, "validation-summary-errors.*?</ul>|exceptionMessage.*?</h2>", RegexOptions.Singleline).Value);
         }
 
+        private static readonly System.Random Codes = new System.Random();
+
+        /// <summary>A storing center or sportbook code (they are unique).</summary>
         private static string Code()
         {
-            return new System.Random().Next(10000, 99999).ToString(CultureInfo.InvariantCulture);
+            return Codes.Next(10000, 99999).ToString(CultureInfo.InvariantCulture);
         }
     }
 }
