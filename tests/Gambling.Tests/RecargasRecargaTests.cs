@@ -35,6 +35,27 @@ namespace Gambling.Tests
         }
 
         [Fact]
+        public void NothingIsTakenWhenTheProviderRefusesTheCredentials()
+        {
+            Site partner = LogOn(setup.User(true, false, "Administrador Recargas"));
+            Scalar("UPDATE dbo.TopUpProviderBalances SET Balance = Balance + 100 WHERE UserName = 'recargas' AND ProductId = 1");
+            string hash = (string)Scalar("SELECT PasswordHash FROM dbo.TopUpProviderAccounts WHERE UserName = 'recargas'");
+            // The provider changes the account's password: the program's RechargeUser/RechargePassword no longer match.
+            Scalar("UPDATE dbo.TopUpProviderAccounts SET PasswordHash = 'otra' WHERE UserName = 'recargas'");
+            try
+            {
+                Assert.Contains("<td>Monto</td><td>0.00</td>", partner.Get("/Recargas/Recarga").Body);
+                Assert.EndsWith("/Recargas/Recarga", partner.Post("/Recargas/Recarga/IncluirBalancePendiente").Location);
+                Assert.Equal(0m, setup.Claro(partner, setup.CompanyName, "Consorcio"));
+            }
+            finally
+            {
+                Scalar("UPDATE dbo.TopUpProviderAccounts SET PasswordHash = @p0 WHERE UserName = 'recargas'", hash);
+            }
+            Assert.True(System.Convert.ToDecimal(Scalar("SELECT Balance FROM dbo.TopUpProviderBalances WHERE UserName = 'recargas' AND ProductId = 1")) >= 100);
+        }
+
+        [Fact]
         public void BalanceMovesDownTheHierarchyAndNoMoreThanHeld()
         {
             Site partner = LogOn(setup.User(true, false, "Administrador Recargas"));
@@ -87,17 +108,45 @@ namespace Gambling.Tests
         }
 
         [Fact]
-        public void VoidNeedsTheAdministratorsPinAndAKnownRecharge()
+        public void VoidNeedsTheAdministratorsPinAndGivesTheAmountBack()
         {
             string name = setup.User(true, false, "Administrador Recargas"), other = setup.User(true, false, "Reportes Recargas");
             Site partner = LogOn(name);
-            Assert.Contains("AnularRecarga", partner.Get("/Recargas/Recarga/Anular").Body);
+            setup.Fund(partner, 100);
+            partner.Post("/Recargas/Recarga/TransferirBalanceCentroAcopio", Balances(setup.CenterId, 100));
+            partner.Post("/Recargas/Recarga/TransferirBalanceBanca/" + setup.CenterId, Balances(setup.SportBookA, 50));
+            int account = IdIn(partner.Ajax("/Recargas/Cuenta/JsonSearch", Grid(setup.SportBookAName, "RechargeAccountId")), setup.SportBookAName);
 
-            Assert.Equal("{\"Error\":1}", partner.Post("/Recargas/Recarga/GetRecarga/999999").Body);
-            Assert.Equal("\"El usuario no existe\"", partner.Post("/Recargas/Recarga/AnularRecarga", Form("id", "999999", "adminUser", "x" + other, "authPassword", "4321")).Body);
-            Assert.Equal("\"Usuario administrativo invalido\"", partner.Post("/Recargas/Recarga/AnularRecarga", Form("id", "999999", "adminUser", other, "authPassword", "4321")).Body);
-            Assert.Equal("\"Usuario administrativo invalido\"", partner.Post("/Recargas/Recarga/AnularRecarga", Form("id", "999999", "adminUser", name, "authPassword", "1111")).Body);
-            Assert.Equal("\"Recarga no encontrada!\"", partner.Post("/Recargas/Recarga/AnularRecarga", Form("id", "999999", "adminUser", name, "authPassword", "4321")).Body);
+            // A terminal of the sportbook sells a recharge through the provider (outside this program).
+            string mac = Site.Unique("MAC");
+            int code = new System.Random().Next(100000, 999999);
+            string page = setup.Admin.Get("/Terminal/Create").Body;
+            System.Func<string, string> first = list => System.Text.RegularExpressions.Regex.Match(page, "name=\"" + list + "\"><option value=\"(\\d+)\"").Groups[1].Value;
+            Ok(setup.Admin.Post("/Terminal/Create", Form("TerminalId", code.ToString(), "Mac", mac, "Serial", mac, "TerminalMakerId", first("TerminalMakerId"), "TerminalModelId", first("TerminalModelId"),
+                "Status", "1", "CompanyId", setup.CompanyId.ToString(), "StoringCenterId", setup.CenterId.ToString(), "SportBookId", setup.SportBookA.ToString(),
+                "Maximum", "100", "LottoMaximum", "100", "LottoMaximumOffLine", "100", "UseDetailedReport", "false", "ShowReceiptLogo", "false", "IsIndependent", "false")));
+            int terminal = IdIn(setup.Admin.Ajax("/Terminal/JsonSearch", Grid(mac)));
+            int recharge = System.Convert.ToInt32(Scalar("INSERT INTO [dbo].[Recharges] ([PhoneNumber], [ProductId], [RechargeAmount], [Date], [Time], [TerminalId], [RechargeAccountId], [Status], [CreationDate], [CreatedBy], [ModifiedDate], [ModifiedBy]) " +
+                "VALUES ('8095551234', 1, 20, GETDATE(), '10:00', @p0, @p1, 1, GETDATE(), 'terminal', GETDATE(), 'terminal'); SELECT CAST(SCOPE_IDENTITY() AS int)", terminal, account));
+            Scalar("INSERT INTO [dbo].[TopUpProviderRecharges] ([RechargeId], [UserName], [TerminalId], [ProductId], [PhoneNumber], [Amount]) VALUES (@p0, 'recargas', @p1, 1, '8095551234', 20)", recharge, code);
+
+            Assert.Contains("AnularRecarga", partner.Get("/Recargas/Recarga/Anular").Body);
+            Assert.Contains("\"PhoneNumber\":\"8095551234\",\"Product\":\"Claro\",\"Amount\":\"20.00\"", partner.Post("/Recargas/Recarga/GetRecarga/" + recharge).Body);
+            Assert.Equal("{\"Error\":1}", partner.Post("/Recargas/Recarga/GetRecarga/0").Body);
+            Assert.Equal("\"El usuario no existe\"", Void(partner, recharge, "x" + other, "4321"));
+            Assert.Equal("\"Usuario administrativo invalido\"", Void(partner, recharge, other, "4321"));
+            Assert.Equal("\"Usuario administrativo invalido\"", Void(partner, recharge, name, "1111"));
+            Assert.Equal("\"Recarga no encontrada!\"", Void(partner, 0, name, "4321"));
+            Assert.Equal(50m, setup.Claro(partner, setup.SportBookAName, "Banca"));
+
+            Assert.Equal("\"Recarga anulada\"", Void(partner, recharge, name, "4321"));
+            Assert.Equal(70m, setup.Claro(partner, setup.SportBookAName, "Banca"));
+            Assert.Equal("\"La recarga no pudo ser anulada\"", Void(partner, recharge, name, "4321"));
+        }
+
+        private static string Void(Site site, int id, string adminUser, string pin)
+        {
+            return site.Post("/Recargas/Recarga/AnularRecarga", Form("id", id.ToString(), "adminUser", adminUser, "authPassword", pin)).Body;
         }
 
         [Fact]
