@@ -12,3 +12,7 @@ select dbo."aspnet_Membership_CreateUser"('/', 'admin', 'WHKYb+gKXPn4YPhk1I49XHE
 select dbo."aspnet_UsersInRoles_AddUsersToRoles"('/', 'admin',
   'Administrador Deportivas,Administrador Loterias,Administrador Recargas,Reportes Deportivas,Reportes Loterias,Reportes Recargas',
   (now() at time zone 'utc')::timestamp);
+-- The administrator's own user record (BanUsers), as Account/Create makes for every user: the jobs that
+-- look the signed-in user up there (lottery tickets for a report role, the admin PIN checks) need it.
+insert into dbo."BanUsers" ("UserId", "Name", "Status", "ForeignSaler", "MaximumSales", "CreationDate", "CreatedBy", "ModifiedDate", "ModifiedBy", "ForceOTP")
+select u."UserId", 'admin', 1, false, 0, now(), 'admin', now(), 'admin', false from dbo."aspnet_Users" u where u."UserName" = 'admin';

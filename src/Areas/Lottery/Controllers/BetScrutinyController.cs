@@ -35,7 +35,7 @@ namespace Gambling.Areas.Lottery.Controllers
             // parses back the same way.
             string scrutinyDate = ScrutinyDate.ToString("yyyy-MM-dd");
 
-            return RedirectToAction("Scrutiny", "Scrutiny", new { id = scrutinyDate });
+            return RedirectToAction("Scrutiny", "Scrutiny", new { date = scrutinyDate });
         }
 
         [AcceptVerbs(HttpVerbs.Get)]

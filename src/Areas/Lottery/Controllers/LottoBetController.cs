@@ -316,7 +316,7 @@ namespace Gambling.Areas.Lottery.Controllers
                 !MembershipService.GetRolesForUser(adminUser).Contains("Administrador Loterias"))
                 return Json("Usuario administrativo invalido");
 
-            var currentIsAuthorized = adminUserData.Data.TokenPin.Equals(authPassword) && (!adminUserData.Data.ForceOTP);
+            var currentIsAuthorized = (adminUserData.Data.TokenPin ?? string.Empty).Equals(authPassword) && (!adminUserData.Data.ForceOTP);
 
             string message = BuildPayBetReturnMessage(BetService.PayBet(betId, Membership.GetUser().UserName, (Guid)adminUserData.User.ProviderUserKey, authPassword, currentIsAuthorized));
 

@@ -5,7 +5,7 @@
 <asp:Content ContentPlaceHolderID="MainContent" runat="server">
     <h2>Nuevo número restringido</h2>
     <% using (Html.BeginForm()) { %>
-        <% Html.RenderPartial("RestrictedNumberForm", Model); %>
+        <% Html.RenderPartial("RestrictedNumberForm", Model, new ViewDataDictionary(ViewData) { { "Prefix", "RestrictedNumberToCreate" } }); %>
         <p><input type="submit" value="Guardar" /> <%= Html.ActionLink("Volver a la lista", "Index") %></p>
     <% } %>
 </asp:Content>

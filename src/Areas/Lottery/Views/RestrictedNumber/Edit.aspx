@@ -5,8 +5,7 @@
 <asp:Content ContentPlaceHolderID="MainContent" runat="server">
     <h2>Editar número restringido</h2>
     <% using (Html.BeginForm()) { %>
-        <%= Html.Hidden("Id") %>
-        <% Html.RenderPartial("RestrictedNumberForm", Model); %>
+        <% Html.RenderPartial("RestrictedNumberForm", Model, new ViewDataDictionary(ViewData) { { "Prefix", "RestrictedNumberToEdit" } }); %>
         <p><input type="submit" value="Guardar" /> <%= Html.ActionLink("Volver a la lista", "Index") %></p>
     <% } %>
 </asp:Content>

@@ -1,16 +1,19 @@
 <%@ Control Language="C#" Inherits="System.Web.Mvc.ViewUserControl<BrineRia.Model.RestrictedNumber>" %>
-<%-- The fields of a restricted number, shared by Create and Edit. The chosen lotteries go back in
-     the hidden field "numbers" ("id,name;id,name") and the storing center / sportbook / terminal
-     triples in "associations" ("center,book,terminal[,names];", 0 = all). --%>
+<%-- The fields of a restricted number, shared by Create and Edit, named after the action's
+     parameter (ViewData["Prefix"]) so they stay apart from the hidden field "numbers", which carries
+     the chosen lotteries ("id,name;id,name"); "associations" carries the storing center / sportbook /
+     terminal triples ("center,book,terminal[,names];", 0 = all). --%>
+<% string prefix = (string)ViewData["Prefix"] + "."; %>
 <%= Html.ValidationSummary("Corrija los errores e inténtelo de nuevo.") %>
 <fieldset>
     <legend>Número restringido</legend>
     <p><label for="BetTypeId">Jugada:</label> <%= Html.DropDownList("BetTypeId") %></p>
-    <p><label for="Numbers">Números:</label> <%= Html.TextBox("Numbers") %></p>
-    <p><label for="Date">Desde:</label> <%= Html.TextBox("Date", Model != null && Model.Date != DateTime.MinValue ? Model.Date.ToString("yyyy-MM-dd") : "", new { @class = "datePicker" }) %>
-       <label for="FinalDate">Hasta:</label> <%= Html.TextBox("FinalDate", Model != null && Model.FinalDate != DateTime.MinValue ? Model.FinalDate.ToString("yyyy-MM-dd") : "", new { @class = "datePicker" }) %></p>
-    <p><label><%= Html.CheckBox("ActionToTake") %> Bloquear el número (si no, se limita al monto máximo)</label></p>
-    <p><label for="MaxAmount">Monto máximo:</label> <%= Html.TextBox("MaxAmount") %></p>
+    <% if (Model != null && Model.Id > 0) { %><%= Html.Hidden(prefix + "Id", Model.Id) %><% } %>
+    <p><label>Números:</label> <%= Html.TextBox(prefix + "Numbers", Model != null ? Model.Numbers : "") %></p>
+    <p><label>Desde:</label> <%= Html.TextBox(prefix + "Date", Model != null && Model.Date != DateTime.MinValue ? Model.Date.ToString("yyyy-MM-dd") : "", new { @class = "datePicker" }) %>
+       <label>Hasta:</label> <%= Html.TextBox(prefix + "FinalDate", Model != null && Model.FinalDate != DateTime.MinValue ? Model.FinalDate.ToString("yyyy-MM-dd") : "", new { @class = "datePicker" }) %></p>
+    <p><label><%= Html.CheckBox(prefix + "ActionToTake", Model != null && Model.ActionToTake) %> Bloquear el número (si no, se limita al monto máximo)</label></p>
+    <p><label>Monto máximo:</label> <%= Html.TextBox(prefix + "MaxAmount", Model != null ? (object)Model.MaxAmount : null) %></p>
 </fieldset>
 <fieldset>
     <legend>Loterías</legend>
