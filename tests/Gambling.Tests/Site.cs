@@ -56,7 +56,7 @@ namespace Gambling.Tests
             return Send(path, "GET", null);
         }
 
-        public Response Post(string path, IDictionary<string, string> form = null)
+        public Response Post(string path, IEnumerable<KeyValuePair<string, string>> form = null)
         {
             string body = string.Join("&", (form ?? new Dictionary<string, string>())
                 .Select(p => HttpUtility.UrlEncode(p.Key) + "=" + HttpUtility.UrlEncode(p.Value ?? "")));
