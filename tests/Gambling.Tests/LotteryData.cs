@@ -228,14 +228,6 @@ namespace Gambling.Tests
             return Regex.Matches(grid.Body, "\\{\"id\":\"?(\\d+)\"?,\"cell\"").Cast<Match>().Select(match => match.Groups[1].Value).ToList();
         }
 
-        /// <summary>
-        /// A page's text with its HTML entities decoded.
-        /// </summary>
-        public static string Text(Site.Response page)
-        {
-            return System.Net.WebUtility.HtmlDecode(page.Body);
-        }
-
         public static Dictionary<string, string> Grid(string sidx = "Id", string sord = "desc", int rows = 1000)
         {
             return new Dictionary<string, string> { { "page", "1" }, { "rows", rows.ToString() }, { "sidx", sidx }, { "sord", sord }, { "_search", "false" }, { "SearchText", "" } };

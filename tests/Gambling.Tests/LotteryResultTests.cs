@@ -53,11 +53,11 @@ namespace Gambling.Tests
             Site.Response again = PostResult(site, lottery, day, "04", "05", "06");
             Site.Response noLottery = PostResult(site, 0, day, "04", "05", "06");
 
-            Assert.Contains("Debe ingresar 3 premios.", Text(tooFew));
-            Assert.Contains("Cada premio debe tener 2 dígitos.", Text(badDigits));
-            Assert.Contains("Debe ingresar los premios", Text(none));
-            Assert.Contains("Ya existe un resultado de esta lotería para esta fecha.", Text(again));
-            Assert.Contains("Debe seleccionar una lotería.", Text(noLottery));
+            Assert.Contains("Debe ingresar 3 premios.", tooFew.Body);
+            Assert.Contains("Cada premio debe tener 2 dígitos.", badDigits.Body);
+            Assert.Contains("Debe ingresar los premios", none.Body);
+            Assert.Contains("Ya existe un resultado de esta lotería para esta fecha.", again.Body);
+            Assert.Contains("Debe seleccionar una lotería.", noLottery.Body);
             Assert.Equal(0, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM LotResults WHERE LottoId = @p0 AND Date = @p1", lottery, day.AddDays(1).Date)));
         }
 
