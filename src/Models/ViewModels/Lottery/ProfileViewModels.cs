@@ -1,10 +1,14 @@
 using System.Collections.Generic;
+using System.ComponentModel.DataAnnotations;
 using BrineRia.Model.Lotto;
 
 namespace Gambling.Models.ViewModels.Lottery
 {
     public class CommissionProfileCreateViewModel
     {
+        // An empty name reaches the service as "", which refuses it with its message; as null the
+        // entity's non-nullable Profile would throw while being mapped.
+        [DisplayFormat(ConvertEmptyStringToNull = false)]
         public string Profile { get; set; }
     }
 
@@ -16,6 +20,7 @@ namespace Gambling.Models.ViewModels.Lottery
 
     public class ValuePaymentProfileCreateViewModel
     {
+        [DisplayFormat(ConvertEmptyStringToNull = false)]
         public string Profile { get; set; }
     }
 
@@ -27,6 +32,7 @@ namespace Gambling.Models.ViewModels.Lottery
 
     public class LimitBetTypeProfileCreateViewModel
     {
+        [DisplayFormat(ConvertEmptyStringToNull = false)]
         public string Profile { get; set; }
     }
 
