@@ -45,6 +45,7 @@ namespace Gambling.Tests
         {
             int lottery = NewLottery(site);
             string lotteryName = Convert.ToString(Scalar("SELECT Name FROM LotLottos WHERE Id = @p0", lottery));
+            Assert.Contains("/Lottery/Commission/JsonSearch", site.Get("/Lottery/Commission").Body);
             int profile = NewProfile(site, "Commission", Site.Unique("Com"));
 
             Assert.Contains(lotteryName, site.Get("/Lottery/Commission/LotteryEdit/" + profile).Body);

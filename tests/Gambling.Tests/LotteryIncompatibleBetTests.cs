@@ -19,6 +19,7 @@ namespace Gambling.Tests
         [Fact]
         public void AnIncompatibilityIsSeenFromBothPlayTypesAndCanBeCleared()
         {
+            Assert.Contains("/Lottery/IncompatibleBet/GetDynamicBetTypeData", site.Get("/Lottery/IncompatibleBet").Body);
             int first = NewBetType(site), second = NewBetType(site), third = NewBetType(site);
 
             Assert.Contains(first.ToString(), RowIds(site.Ajax("/Lottery/IncompatibleBet/GetDynamicBetTypeData", Grid("Id", "desc"))));

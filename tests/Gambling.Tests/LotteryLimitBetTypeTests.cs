@@ -31,6 +31,7 @@ namespace Gambling.Tests
         public void AProfileIsCreatedItsLimitsSetAndDeleted()
         {
             int lottery = NewLottery(site);
+            Assert.Contains("/Lottery/LimitBetType/JsonSearch", site.Get("/Lottery/LimitBetType").Body);
             int profile = LotteryCommissionTests.NewProfile(site, "LimitBetType", Site.Unique("Lim"));
 
             Assert.Contains("Details[0].MaxValueOnLine", site.Get("/Lottery/LimitBetType/Edit/" + profile).Body);

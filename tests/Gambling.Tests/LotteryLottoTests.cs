@@ -29,6 +29,7 @@ namespace Gambling.Tests
         [Fact]
         public void ALotteryIsCreatedEditedAndDeleted()
         {
+            Assert.Contains("/Lottery/Lotto/GetDynamicLottoData", site.Get("/Lottery/Lotto").Body);
             Assert.Contains("Monday_Meridian", site.Get("/Lottery/Lotto/Create").Body);
             int lottery = NewLottery(site, prizes: 3, digits: 2);
             string renamed = Site.Unique("Lot");

@@ -33,6 +33,7 @@ namespace Gambling.Tests
         [Fact]
         public void APlayTypeIsCreatedEditedAndDeleted()
         {
+            Assert.Contains("/Lottery/PlayType/GetDynamicBetTypeData", site.Get("/Lottery/PlayType").Body);
             int betType = NewBetType(site);
             string renamed = Site.Unique("Jug");
 

@@ -30,6 +30,7 @@ namespace Gambling.Tests
             Seller seller = NewSeller();
             string numbers = new Random().Next(10, 99).ToString() + new Random().Next(10, 99);
             string association = seller.StoringCenterId + "," + seller.SportBookId + "," + seller.TerminalId;
+            Assert.Contains("/Lottery/RestrictedNumber/GetDynamicRestrictedNumberData", site.Get("/Lottery/RestrictedNumber").Body);
             Assert.Contains("id=\"associations\"", site.Get("/Lottery/RestrictedNumber/Create").Body);
 
             Assert.Equal(302, site.Post("/Lottery/RestrictedNumber/Create", Form("RestrictedNumberToCreate", numbers, DateTime.Today, DateTime.Today.AddDays(3),

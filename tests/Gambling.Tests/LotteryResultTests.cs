@@ -30,6 +30,7 @@ namespace Gambling.Tests
             DateTime day = UnusedDay();
             int lottery = NewLottery(site);
 
+            Assert.Contains("/Lottery/Result/Search", site.Get("/Lottery/Result").Body);
             Assert.Contains("name=\"Prizes\"", site.Get("/Lottery/Result/Create").Body);
             Site.Response created = PostResult(site, lottery, day, "07", "21", "93");
             int result = ResultId(lottery, day);

@@ -36,6 +36,7 @@ namespace Gambling.Tests
         {
             string companyName = Site.Unique("Consorcio");
             int company = NewCompany(companyName);
+            Assert.Contains("/Lottery/Surplus/GetDynamicSurplusData", site.Get("/Lottery/Surplus").Body);
             Assert.Contains(companyName, site.Get("/Lottery/Surplus/Create").Body);
 
             Assert.Equal(302, site.Post("/Lottery/Surplus/Create", Form("surplusToCreate", company, "2030-05-06", "1", "5000")).Status);

@@ -32,6 +32,7 @@ namespace Gambling.Tests
         public void AProfileStartsFromThePlayTypesPrizesAndIsEditedAndDeleted()
         {
             int lottery = NewLottery(site);
+            Assert.Contains("/Lottery/ValuePayment/JsonSearch", site.Get("/Lottery/ValuePayment").Body);
             int profile = LotteryCommissionTests.NewProfile(site, "ValuePayment", Site.Unique("Vp"));
 
             // Quiniela pays 60 for the first prize unless the profile says otherwise.

@@ -40,10 +40,12 @@ var jqGridUtils = {
         if (!confirm('¿Desea eliminar el registro seleccionado?')) return;
         var data = {};
         data[name] = id;
-        $.post(url, data, function (answer) {
+        $.post(url, data, function (text) {
+            // Actions returning bool answer True/False, not JSON.
+            var answer = /^(true|false)$/i.test($.trim(text)) ? $.trim(text).toLowerCase() === 'true' : $.parseJSON(text);
             if (answer === false) alert('El registro no pudo ser eliminado.');
             else if (typeof answer === 'string') alert(answer);
             $(table).trigger('reloadGrid');
-        }, 'json');
+        }, 'text');
     }
 };
