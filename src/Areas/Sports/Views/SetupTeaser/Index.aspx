@@ -1,0 +1,42 @@
+<%@ Page Title="" Language="C#" MasterPageFile="~/Views/Shared/Site.Master" Inherits="System.Web.Mvc.ViewPage" %>
+
+<asp:Content ContentPlaceHolderID="TitleContent" runat="server">Teasers</asp:Content>
+
+<asp:Content ContentPlaceHolderID="MainContent" runat="server">
+    <h2>Teasers</h2>
+    <p><%= Html.ActionLink("Nuevo teaser", "Create") %></p>
+    <p>
+        <label for="SearchText">Buscar:</label> <input type="text" id="SearchText" />
+        <input type="button" id="SearchButton" value="Buscar" />
+    </p>
+    <table id="grid"></table>
+    <div id="pager"></div>
+    <h3>Copiar a otra liga</h3>
+    <p>De: <select id="divisionFrom"></select> A: <select id="divisionTo"></select> <input type="button" id="CopyButton" value="Copiar" /></p>
+    <script type="text/javascript">
+        $(function () {
+            jqGridUtils.searchGrid('#grid', '#pager', '<%= Url.Action("JsonSearch") %>',
+                ['Deporte', 'Liga', 'Periodo', 'Tipo de apuesta', 'Selecciones', 'Puntos', ''],
+                [{ name: 'Division.Sport.Name' }, { name: 'Division.Name' }, { name: 'BetType.Period.Name' }, { name: 'BetType.Name' }, { name: 'PickItems' }, { name: 'Points' },
+                 { name: 'Actions', sortable: false, formatter: function (value, options) {
+                     return '<a href="<%= Url.Action("Edit") %>/' + options.rowId + '">Editar</a> | ' +
+                            '<a href="#" onclick="deleteRow(' + options.rowId + '); return false;">Eliminar</a>';
+                 } }],
+                { sortname: 'Division.Name' });
+            $.post('<%= Url.Action("GetDivisions", "Division") %>', {}, function (items) {
+                $.each(items, function (i, item) { $('#divisionFrom, #divisionTo').append($('<option/>').val(item.Code).text(item.Name)); });
+            }, 'json');
+            $('#CopyButton').click(function () {
+                $.post('<%= Url.Action("CopySetupTeasersToDivision") %>', { divisionFrom: $('#divisionFrom').val(), divisionTo: $('#divisionTo').val() },
+                    function (answer) { alert(answer.message); $('#grid').trigger('reloadGrid'); }, 'json');
+            });
+        });
+        function deleteRow(id) {
+            if (!confirm('¿Desea eliminar el registro seleccionado?')) return;
+            $.post('<%= Url.Action("Delete") %>', { id: id }, function (answer) {
+                if (answer != 'True') alert('El registro no pudo ser eliminado.');
+                $('#grid').trigger('reloadGrid');
+            }, 'text');
+        }
+    </script>
+</asp:Content>
