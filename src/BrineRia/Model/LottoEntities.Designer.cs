@@ -1849,8 +1849,8 @@ namespace BrineRia.Model
         public string LottoId { get { return _LottoId; } set { ReportPropertyChanging("LottoId"); _LottoId = StructuralObject.SetValidValue(value, false); ReportPropertyChanged("LottoId"); } }
         private string _LottoId;
         [EdmScalarPropertyAttribute(IsNullable=true), DataMemberAttribute()]
-        public int? Status { get { return _Status; } set { ReportPropertyChanging("Status"); _Status = StructuralObject.SetValidValue(value); ReportPropertyChanged("Status"); } }
-        private int? _Status;
+        public byte? Status { get { return _Status; } set { ReportPropertyChanging("Status"); _Status = StructuralObject.SetValidValue(value); ReportPropertyChanged("Status"); } }
+        private byte? _Status;
         [EdmScalarPropertyAttribute(IsNullable=true), DataMemberAttribute()]
         public DateTime? CreationDate { get { return _CreationDate; } set { ReportPropertyChanging("CreationDate"); _CreationDate = StructuralObject.SetValidValue(value); ReportPropertyChanged("CreationDate"); } }
         private DateTime? _CreationDate;
@@ -2345,6 +2345,9 @@ namespace BrineRia.Model
         public decimal ValueCoins { get { return _ValueCoins; } set { ReportPropertyChanging("ValueCoins"); _ValueCoins = StructuralObject.SetValidValue(value); ReportPropertyChanged("ValueCoins"); } }
         private decimal _ValueCoins;
         [EdmScalarPropertyAttribute(IsNullable=false), DataMemberAttribute()]
+        public int StartControlNumber { get { return _StartControlNumber; } set { ReportPropertyChanging("StartControlNumber"); _StartControlNumber = StructuralObject.SetValidValue(value); ReportPropertyChanged("StartControlNumber"); } }
+        private int _StartControlNumber;
+        [EdmScalarPropertyAttribute(IsNullable=false), DataMemberAttribute()]
         public byte Status { get { return _Status; } set { ReportPropertyChanging("Status"); _Status = StructuralObject.SetValidValue(value); ReportPropertyChanged("Status"); } }
         private byte _Status;
         [EdmScalarPropertyAttribute(IsNullable=false), DataMemberAttribute()]
@@ -2478,6 +2481,15 @@ namespace BrineRia.Model
         [EdmScalarPropertyAttribute(IsNullable=true), DataMemberAttribute()]
         public DateTime? LogoutDate { get { return _LogoutDate; } set { ReportPropertyChanging("LogoutDate"); _LogoutDate = StructuralObject.SetValidValue(value); ReportPropertyChanged("LogoutDate"); } }
         private DateTime? _LogoutDate;
+        [EdmScalarPropertyAttribute(IsNullable=true), DataMemberAttribute()]
+        public string SecretCode { get { return _SecretCode; } set { ReportPropertyChanging("SecretCode"); _SecretCode = StructuralObject.SetValidValue(value, true); ReportPropertyChanged("SecretCode"); } }
+        private string _SecretCode;
+        [EdmScalarPropertyAttribute(IsNullable=true), DataMemberAttribute()]
+        public string TerminalSerial { get { return _TerminalSerial; } set { ReportPropertyChanging("TerminalSerial"); _TerminalSerial = StructuralObject.SetValidValue(value, true); ReportPropertyChanged("TerminalSerial"); } }
+        private string _TerminalSerial;
+        [EdmScalarPropertyAttribute(IsNullable=true), DataMemberAttribute()]
+        public int? TerminalId { get { return _TerminalId; } set { ReportPropertyChanging("TerminalId"); _TerminalId = StructuralObject.SetValidValue(value); ReportPropertyChanged("TerminalId"); } }
+        private int? _TerminalId;
         [EdmScalarPropertyAttribute(IsNullable=false), DataMemberAttribute()]
         public DateTime CreationDate { get { return _CreationDate; } set { ReportPropertyChanging("CreationDate"); _CreationDate = StructuralObject.SetValidValue(value); ReportPropertyChanged("CreationDate"); } }
         private DateTime _CreationDate;
