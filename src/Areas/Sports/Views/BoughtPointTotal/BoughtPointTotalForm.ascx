@@ -3,7 +3,7 @@
 <%= Html.ValidationSummary("Corrija los errores e inténtelo de nuevo.") %>
 <fieldset>
     <legend>Compra de puntos (totales)</legend>
-    <p><label for="SportCode">Deporte:</label> <%= Html.DropDownList("SportCode", new SelectList((Dictionary<string, string>)ViewData["Sports"], "Key", "Value")) %>
+    <p><label for="SportCode">Deporte:</label> <%= Html.DropDownList("SportCode", new SelectList((Dictionary<string, string>)ViewData["Sports"], "Key", "Value"), "Seleccione un deporte") %>
        <label for="DivisionCode">Liga:</label> <%= Html.DropDownList("DivisionCode", new SelectList((Dictionary<string, string>)ViewData["Divisions"], "Key", "Value")) %></p>
     <p><label for="UnderTop">Tope inferior:</label> <%= Html.TextBox("UnderTop") %></p>
     <p><label for="UpperTop">Tope superior:</label> <%= Html.TextBox("UpperTop") %></p>

@@ -6,6 +6,8 @@
     <h2>Editar tipo de ticket <%= Model.Id %></h2>
     <% using (Html.BeginForm()) { %>
         <%= Html.ValidationSummary("Corrija los errores e inténtelo de nuevo.") %>
+        <%-- The action takes the id from the route; it is posted too so the model's id rule validates it. --%>
+        <%= Html.Hidden("ticketTypeToEdit.Id", Model.Id) %>
         <fieldset>
             <legend>Tipo de ticket</legend>
             <p><label for="ticketTypeToEdit_Name">Nombre:</label> <%= Html.TextBox("ticketTypeToEdit.Name", Model.Name) %></p>
