@@ -27,8 +27,13 @@
                 $.post('<%= Url.Action("GetDivisionsBySport", "Division") %>', { SportCode: sport }, function (items) {
                     $.each(items, function (i, item) { $('#DivisionCode').append($('<option/>').val(item.Code).text(item.Name)); });
                 }, 'json');
-                $('#defaultField').load('<%= Url.Action("ShowDefaultBetTemplateField") %>', { SportCode: sport });
-                $('#fields').load('<%= Url.Action("ShowBetTemplateFields") %>', { SportCode: sport, AppliesToTotals: <%= totals ? "true" : "false" %> });
+                // The other fields list the base bet type too: its entry is dropped, the base field stands for it.
+                $('#defaultField').load('<%= Url.Action("ShowDefaultBetTemplateField") %>', { SportCode: sport }, function () {
+                    var baseType = $('#defaultField input[name$=".BetTypeId"]').val();
+                    $('#fields').load('<%= Url.Action("ShowBetTemplateFields") %>', { SportCode: sport, AppliesToTotals: <%= totals ? "true" : "false" %> }, function () {
+                        $('#fields input[name$=".BetTypeId"][value="' + baseType + '"]').closest('fieldset').remove();
+                    });
+                });
                 $('#periods').load('<%= Url.Action("ShowTemplatePeriod") %>', { SportId: sport });
             });
         });
