@@ -1,0 +1,104 @@
+using System;
+using System.Collections.Generic;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Gambling.Tests
+{
+    /// <summary>
+    /// A sport of its own for a sports test, made through the program's pages: a spread bet type
+    /// (game period), a totals bet type and a teaser bet type, the sport (default bet types, enabled
+    /// bet types, points from the period table) and two leagues.
+    /// </summary>
+    public class SportsLine
+    {
+        public int Spread, Total, Teaser, Sport, Division, OtherDivision;
+        public string SportName, DivisionName, OtherDivisionName, SpreadName, TotalName;
+    }
+
+    public static class SportsFixture
+    {
+        // Seeded bet type periods (db/91-sports-seed.sql).
+        public const int Game = 1, FirstHalf = 2, SecondHalf = 3, ThirdQuarter = 6, FourthQuarter = 7;
+
+        private static readonly Random random = new Random();
+
+        public static Dictionary<string, string> Form(params object[] pairs)
+        {
+            var form = new Dictionary<string, string>();
+            for (int i = 0; i < pairs.Length; i += 2)
+            {
+                form[(string)pairs[i]] = Convert.ToString(pairs[i + 1], System.Globalization.CultureInfo.InvariantCulture);
+            }
+            return form;
+        }
+
+        public static string Code(int length)
+        {
+            return Guid.NewGuid().ToString("N").Substring(0, length);
+        }
+
+        /// <summary>
+        /// The first capture of pattern in text, failing the test when it is not there.
+        /// </summary>
+        public static string Find(string text, string pattern)
+        {
+            Match match = Regex.Match(text, pattern);
+            Assert.True(match.Success, "Not found: " + pattern + " in " + text);
+            return match.Groups[1].Value;
+        }
+
+        /// <summary>
+        /// A new bet type (team); returns its id. Its name is returned through name.
+        /// </summary>
+        public static int NewBetType(Site site, int period, bool totals, bool teasers, out string name, string flags = "UseIndividualPrice,UseIndividualSpread")
+        {
+            name = Site.Unique("bt");
+            var form = Form("Name", name, "DisplayName", Code(6), "Shortcut", Code(5), "POSCode", Code(6), "DisplayOrder", 1,
+                "Maximum", 1000, "PeriodCode", period, "ParentBetTypeId", "", "EntityType", "Team", "AppliesToTotals", totals,
+                "Teasers", teasers, "CalcBaseScore", 1, "CalcTargetScore", 2, "CalcOperator", 1);
+            foreach (string flag in flags.Split(','))
+            {
+                form[flag] = "true";
+            }
+            Site.Response created = site.Post("/Sports/BetType/Create", form);
+            Assert.True(created.Status == 302, "Bet type not created: " + created.Body);
+            string grid = site.Ajax("/Sports/BetType/JsonSearch", Form("page", 1, "rows", 10, "sidx", "Name", "sord", "asc", "SearchText", name)).Body;
+            return int.Parse(Find(grid, "\"id\":(\\d+)"));
+        }
+
+        public static int NewSport(Site site, bool pointsFromTable, int defaultBetType, int totalsBetType, out string name, params int[] enabled)
+        {
+            name = Site.Unique("dep");
+            int code = random.Next(0, 100001);
+            var form = Form("Name", name, "Maximum", 1000, "Periods", 4, "StartCode", code, "FinalCode", code, "SubstituteForPicking", 0,
+                "CalcPointsFromTable", pointsFromTable, "GoalTypeId", 1, "DefaultBetTypeId", defaultBetType, "DefaultBetTypeForTotalsId", totalsBetType);
+            string body = string.Join("&", Array.ConvertAll(enabled, id => "EnabledBetTypes=" + id));
+            Site.Response created = site.Post("/Sports/Sport/Create?" + body, form);
+            Assert.True(created.Status == 302, "Sport not created: " + created.Body);
+            return int.Parse(Find(site.Ajax("/Sports/Sport/GetSports").Body, "\"Name\":\"" + name + "\",\"Code\":(\\d+)"));
+        }
+
+        public static int NewDivision(Site site, int sport, out string name)
+        {
+            name = Site.Unique("liga");
+            Site.Response created = site.Post("/Sports/Division/Create", Form("Name", name, "ShortName", "LG", "MonthStartSeason", 1,
+                "MonthEndSeason", 12, "TopScore", 100, "MinimumScore", 1, "MinBoughtPoints", 0, "MaxBoughtPoints", 10, "DefaultPicking", 0, "SportId", sport));
+            Assert.True(created.Status == 302, "Division not created: " + created.Body);
+            return int.Parse(Find(site.Ajax("/Sports/Division/GetDivisionsBySport", Form("SportCode", sport)).Body, "\"Name\":\"" + name + "\",\"Code\":(\\d+)"));
+        }
+
+        public static SportsLine NewLine(Site site, bool pointsFromTable = true)
+        {
+            var line = new SportsLine();
+            string name;
+            line.Spread = NewBetType(site, Game, false, false, out line.SpreadName);
+            line.Total = NewBetType(site, Game, true, false, out line.TotalName, "UseGlobalScore,UseGlobalPriceOver,UseGlobalPriceUnder");
+            line.Teaser = NewBetType(site, FirstHalf, false, true, out name, "UseIndividualSpread");
+            line.Sport = NewSport(site, pointsFromTable, line.Spread, line.Total, out line.SportName, line.Spread, line.Total, line.Teaser);
+            line.Division = NewDivision(site, line.Sport, out line.DivisionName);
+            line.OtherDivision = NewDivision(site, line.Sport, out line.OtherDivisionName);
+            return line;
+        }
+    }
+}
