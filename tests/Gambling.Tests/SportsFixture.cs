@@ -70,12 +70,21 @@ namespace Gambling.Tests
         public static int NewSport(Site site, bool pointsFromTable, int defaultBetType, int totalsBetType, out string name, params int[] enabled)
         {
             name = Site.Unique("dep");
-            int code = random.Next(0, 100001);
-            var form = Form("Name", name, "Maximum", 1000, "Periods", 4, "StartCode", code, "FinalCode", code, "SubstituteForPicking", 0,
-                "CalcPointsFromTable", pointsFromTable, "GoalTypeId", 1, "DefaultBetTypeId", defaultBetType, "DefaultBetTypeForTotalsId", totalsBetType);
             string body = string.Join("&", Array.ConvertAll(enabled, id => "EnabledBetTypes=" + id));
-            Site.Response created = site.Post("/Sports/Sport/Create?" + body, form);
-            Assert.True(created.Status == 302, "Sport not created: " + created.Body);
+            // A sport's code range may not overlap another's: a code taken by an earlier run is
+            // tried again with another.
+            for (int attempt = 1; ; attempt++)
+            {
+                int code = random.Next(0, 100001);
+                var form = Form("Name", name, "Maximum", 1000, "Periods", 4, "StartCode", code, "FinalCode", code, "SubstituteForPicking", 0,
+                    "CalcPointsFromTable", pointsFromTable, "GoalTypeId", 1, "DefaultBetTypeId", defaultBetType, "DefaultBetTypeForTotalsId", totalsBetType);
+                Site.Response created = site.Post("/Sports/Sport/Create?" + body, form);
+                if (created.Status == 302)
+                {
+                    break;
+                }
+                Assert.True(attempt < 5, "Sport not created: " + created.Body);
+            }
             return int.Parse(Find(site.Ajax("/Sports/Sport/GetSports").Body, "\"Name\":\"" + name + "\",\"Code\":(\\d+)"));
         }
 
