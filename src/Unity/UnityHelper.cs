@@ -42,7 +42,8 @@ namespace Gambling.Unity {
         }
 
         public override void SetValue(object NewValue, ILifetimeContainer Container = null) {
-            this.Key = this.Key + ";" + NewValue.GetType().FullName;
+            // The type is added to the key once, so the key stays the same from one request to the next.
+            if (this.Key.IndexOf(';') < 0) this.Key = this.Key + ";" + NewValue.GetType().FullName;
             if (HttpContext.Current != null) HttpContext.Current.Items[this.Key] = NewValue; else CallContext.SetData(this.Key, NewValue);
         }
 
