@@ -17,11 +17,11 @@ select dbo."aspnet_UsersInRoles_AddUsersToRoles"('/', 'admin',
 insert into dbo."BanUsers" ("UserId", "Name", "Status", "ForeignSaler", "MaximumSales", "CreationDate", "CreatedBy", "ModifiedDate", "ModifiedBy", "ForceOTP")
 select u."UserId", 'admin', 1, false, 0, now(), 'admin', now(), 'admin', false from dbo."aspnet_Users" u where u."UserName" = 'admin';
 -- The lottery play types the scrutiny grades by id (ScrutinyController: 1 Quiniela/P3G pays by the place hit,
--- 3 Multiple cash pays any pair of its numbers, the others as Palé); the table's own ids start after them.
-insert into dbo."BanBetTypes" ("Id", "Name", "Winner", "Second", "Thrird", "ApplyPrize", "AlterPrize", "BetNumbers", "UseExchangeUnit",
+-- 3 Multiple cash pays any pair of its numbers, the others as Palé); new play types get the ids after them.
+insert into dbo."LotBetTypes" ("Id", "Name", "Winner", "Second", "Thrird", "ApplyPrize", "AlterPrize", "BetNumbers", "UseExchangeUnit",
   "Status", "CreationDate", "CreatedBy", "ModifiedDate", "ModifiedBy") overriding system value values
   (1, 'Quiniela', 60, 8, 4, true, false, 1, false, 1, now(), 'admin', now(), 'admin'),
   (2, 'Pale', 1000, 0, 0, false, true, 2, false, 1, now(), 'admin', now(), 'admin'),
   (3, 'Multiple Cash', 0, 0, 0, false, true, 3, false, 1, now(), 'admin', now(), 'admin'),
   (4, 'Tripleta', 20000, 0, 0, false, true, 3, false, 1, now(), 'admin', now(), 'admin');
-select setval(pg_get_serial_sequence('dbo."BanBetTypes"', 'Id'), 4);
+select setval(pg_get_serial_sequence('dbo."LotBetTypes"', 'Id'), 4);

@@ -69,7 +69,7 @@ namespace Gambling.Tests
                 { "Name", name }, { "Winner", "60" }, { "Second", "8" }, { "Thrird", "4" }, { "BetNumbers", "1" },
                 { "ApplyPrize", "true" }, { "AlterPrize", "false" }, { "UseExchangeUnit", "false" }
             }).Status);
-            return Convert.ToInt32(Scalar("SELECT Id FROM BanBetTypes WHERE Name = @p0", name));
+            return Convert.ToInt32(Scalar("SELECT Id FROM LotBetTypes WHERE Name = @p0", name));
         }
 
         /// <summary>

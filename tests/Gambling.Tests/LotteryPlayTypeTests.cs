@@ -61,7 +61,7 @@ namespace Gambling.Tests
             Assert.Contains("Ya existe una jugada con este nombre.", duplicate.Body);
             Assert.Contains("Los premios no pueden ser negativos.", negative.Body);
             Assert.Contains("Debe especificar el nombre de la jugada.", empty.Body);
-            Assert.Equal(1, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM BanBetTypes WHERE Name = @p0", name)));
+            Assert.Equal(1, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM LotBetTypes WHERE Name = @p0", name)));
         }
 
         [Fact]
