@@ -38,23 +38,28 @@ namespace Gambling.Tests
         }
 
         /// <summary>
-        /// A new lottery (Lotto/Create) closing every day at the given time; returns its id.
+        /// The fields of the lottery form, closing every day at the given time.
+        /// </summary>
+        public static Dictionary<string, string> LotteryForm(string name, string digits, string prizes, string hours, string minutes, string meridian)
+        {
+            var form = new Dictionary<string, string>
+                { { "Name", name }, { "PrintName", name }, { "DisplayName", name }, { "DigitsPerPrize", digits }, { "PrizesNumber", prizes }, { "LogoURL", "" } };
+            foreach (string day in new[] { "Monday", "Tuesday", "Wednesday", "Thursday", "Friday", "Saturday", "Sunday" })
+            {
+                form[day + "_Hours"] = hours;
+                form[day + "_Minutes"] = minutes;
+                form[day + "_Meridian"] = meridian;
+            }
+            return form;
+        }
+
+        /// <summary>
+        /// A new lottery (Lotto/Create); returns its id.
         /// </summary>
         public static int NewLottery(Site site, int prizes = 3, int digits = 2, string closeHours = "11", string closeMinutes = "59", string meridian = "PM")
         {
             string name = Site.Unique("Lot");
-            var form = new Dictionary<string, string>
-            {
-                { "Name", name }, { "PrintName", name }, { "DisplayName", name },
-                { "DigitsPerPrize", digits.ToString() }, { "PrizesNumber", prizes.ToString() }, { "LogoURL", "" }
-            };
-            foreach (string day in new[] { "Monday", "Tuesday", "Wednesday", "Thursday", "Friday", "Saturday", "Sunday" })
-            {
-                form[day + "_Hours"] = closeHours;
-                form[day + "_Minutes"] = closeMinutes;
-                form[day + "_Meridian"] = meridian;
-            }
-            Assert.Equal(302, site.Post("/Lottery/Lotto/Create", form).Status);
+            Assert.Equal(302, site.Post("/Lottery/Lotto/Create", LotteryForm(name, digits.ToString(), prizes.ToString(), closeHours, closeMinutes, meridian)).Status);
             return Convert.ToInt32(Scalar("SELECT Id FROM LotLottos WHERE Name = @p0", name));
         }
 
@@ -216,7 +221,7 @@ namespace Gambling.Tests
         /// </summary>
         public static DateTime UnusedDay()
         {
-            return DateTime.Today.AddDays(-new Random(Guid.NewGuid().GetHashCode()).Next(400, 20000));
+            return DateTime.Today.AddDays(-new Random(Guid.NewGuid().GetHashCode()).Next(400, 80000));
         }
 
         /// <summary>

@@ -13,19 +13,6 @@ namespace Gambling.Tests
     {
         private readonly Site site = Site.LogOn();
 
-        private static Dictionary<string, string> Form(string name, string digits, string prizes, string hours, string meridian)
-        {
-            var form = new Dictionary<string, string>
-                { { "Name", name }, { "PrintName", name }, { "DisplayName", name }, { "DigitsPerPrize", digits }, { "PrizesNumber", prizes }, { "LogoURL", "" } };
-            foreach (string day in new[] { "Monday", "Tuesday", "Wednesday", "Thursday", "Friday", "Saturday", "Sunday" })
-            {
-                form[day + "_Hours"] = hours;
-                form[day + "_Minutes"] = "30";
-                form[day + "_Meridian"] = meridian;
-            }
-            return form;
-        }
-
         [Fact]
         public void ALotteryIsCreatedEditedAndDeleted()
         {
@@ -35,7 +22,7 @@ namespace Gambling.Tests
             string renamed = Site.Unique("Lot");
 
             Assert.Contains(lottery.ToString(), RowIds(site.Ajax("/Lottery/Lotto/GetDynamicLottoData", Grid("Name", "asc"))));
-            Site.Response edited = site.Post("/Lottery/Lotto/Edit/" + lottery, Form(renamed, "2", "3", "03", "PM"));
+            Site.Response edited = site.Post("/Lottery/Lotto/Edit/" + lottery, LotteryForm(renamed, "2", "3", "03", "30", "PM"));
             Site.Response page = site.Get("/Lottery/Lotto/Edit/" + lottery);
             Site.Response info = site.Ajax("/Lottery/Lotto/GetLotteryInfo", new Dictionary<string, string> { { "lotteryId", lottery.ToString() } });
 
@@ -56,8 +43,8 @@ namespace Gambling.Tests
             int existing = NewLottery(site);
             string name = Convert.ToString(Scalar("SELECT Name FROM LotLottos WHERE Id = @p0", existing));
 
-            Site.Response empty = site.Post("/Lottery/Lotto/Create", Form("", "0", "0", "10", "AM"));
-            Site.Response duplicate = site.Post("/Lottery/Lotto/Create", Form(name, "2", "3", "10", "AM"));
+            Site.Response empty = site.Post("/Lottery/Lotto/Create", LotteryForm("", "0", "0", "10", "30", "AM"));
+            Site.Response duplicate = site.Post("/Lottery/Lotto/Create", LotteryForm(name, "2", "3", "10", "30", "AM"));
 
             Assert.Equal(200, empty.Status);
             Assert.Contains("Debe especificar el nombre de la lotería.", empty.Body);

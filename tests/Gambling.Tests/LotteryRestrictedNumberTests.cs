@@ -13,10 +13,11 @@ namespace Gambling.Tests
     {
         private readonly Site site = Site.LogOn();
 
-        private static Dictionary<string, string> Form(string prefix, string numbers, DateTime from, DateTime to, bool block, string maximum, string lotteries, string associations)
+        private static Dictionary<string, string> Form(string prefix, string numbers, DateTime from, DateTime to, bool block, string maximum, string lotteries, string associations, int id = 0)
         {
             return new Dictionary<string, string>
             {
+                { prefix + ".Id", id.ToString() },
                 { "BetTypeId", Quiniela.ToString() }, { prefix + ".Numbers", numbers }, { prefix + ".Date", from.ToString("yyyy-MM-dd") },
                 { prefix + ".FinalDate", to.ToString("yyyy-MM-dd") }, { prefix + ".ActionToTake", block ? "true" : "false" },
                 { prefix + ".MaxAmount", maximum }, { "numbers", lotteries }, { "associations", associations }
@@ -44,7 +45,7 @@ namespace Gambling.Tests
             Assert.Contains("value=\"" + association + ",", page);
             Assert.Contains(seller.SportBookName, page);
             Assert.Equal(302, site.Post("/Lottery/RestrictedNumber/Edit/" + restricted, Form("RestrictedNumberToEdit", "55", DateTime.Today, DateTime.Today,
-                false, "150", lottery + ",Lotería", "") .WithId(restricted)).Status);
+                false, "150", lottery + ",Lotería", "", restricted)).Status);
             page = site.Get("/Lottery/RestrictedNumber/Edit/" + restricted).Body;
             Assert.Contains("value=\"55\"", page);
             Assert.Contains("value=\"150.0000\"", page);
@@ -78,15 +79,6 @@ namespace Gambling.Tests
             Assert.Contains("La fecha final no puede ser anterior a la inicial.", page);
             Assert.Contains("Debe especificar el monto máximo.", page);
             Assert.Equal(0, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM LotRestrictedNumbers WHERE LottoId = @p0", lottery.ToString())));
-        }
-    }
-
-    internal static class RestrictedNumberForm
-    {
-        public static Dictionary<string, string> WithId(this Dictionary<string, string> form, int id)
-        {
-            form["RestrictedNumberToEdit.Id"] = id.ToString();
-            return form;
         }
     }
 }
