@@ -111,5 +111,15 @@ namespace Gambling.Models
             get { return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Company>("Model.FKBanRoutes_PartnershipsId", "Company"); }
             set { if ((value != null)) { ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<Company>("Model.FKBanRoutes_PartnershipsId", "Company", value); } }
         }
+
+        [XmlIgnoreAttribute()]
+        [SoapIgnoreAttribute()]
+        [DataMemberAttribute()]
+        [EdmRelationshipNavigationPropertyAttribute("Model", "FKBanSportBooks_RoutesId", "SportBook")]
+        public EntityCollection<SportBook> SportBooks
+        {
+            get { return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<SportBook>("Model.FKBanSportBooks_RoutesId", "SportBook"); }
+            set { if ((value != null)) { ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<SportBook>("Model.FKBanSportBooks_RoutesId", "SportBook", value); } }
+        }
     }
 }

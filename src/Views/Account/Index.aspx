@@ -37,9 +37,10 @@
         // Posts to one of the account actions, shows its answer and reloads the grid.
         function accountAction(action, data, done) {
             $.post(accountUrls[action], data, function (answer) {
+                answer = jqGridUtils.answer(answer);
                 if (done) done(answer); else alert(answer ? 'Operación realizada.' : 'La operación no se pudo realizar.');
                 $('#grid').trigger('reloadGrid');
-            }, 'json');
+            }, 'text');
         }
         $(function () {
             jqGridUtils.searchGrid('#grid', '#pager', '<%= Url.Action("JsonSearch") %>',

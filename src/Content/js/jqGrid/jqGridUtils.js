@@ -41,9 +41,17 @@ var jqGridUtils = {
         var data = {};
         data[name] = id;
         $.post(url, data, function (answer) {
+            answer = jqGridUtils.answer(answer);
             if (answer === false) alert('El registro no pudo ser eliminado.');
             else if (typeof answer === 'string') alert(answer);
             $(table).trigger('reloadGrid');
-        }, 'json');
+        }, 'text');
+    },
+
+    // Reads an action's answer: JSON, or the True/False text MVC writes for an action
+    // returning bool.
+    answer: function (text) {
+        if (/^\s*(true|false)\s*$/i.test(text)) return /true/i.test(text);
+        try { return $.parseJSON(text); } catch (e) { return text; }
     }
 };
