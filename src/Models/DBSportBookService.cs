@@ -205,7 +205,7 @@ namespace Gambling.Models {
                     Include("ValuePaymentProfile").
                     Include("LimitBetTypeProfile").
                     Include("Route").
-                    Include("TicketsLimits").
+                    Include("TicketsLimits.TicketType").
                     Where((S) => S.Id == Id).FirstOrDefault();
             return Sportbook;
         }
