@@ -101,7 +101,7 @@ namespace Gambling.Models
             try
             {
                 // Validate TokenPin.
-                if (!Model.TokenPin.Equals(Model.ConfirmTokenPin))
+                if (!String.Equals(Model.TokenPin, Model.ConfirmTokenPin))
                     Errors.Add(new ErrorInfo("TokenPin", "La contraseña de autorización no coincide."));
                 
                 // The inner RulesException is caught below and merged, so its errors join the
@@ -309,7 +309,8 @@ namespace Gambling.Models
 
         public string GenerateNewPassword(string Username)
         {
-            return Provider.ResetPassword(Username, null);
+            // The answer is ignored without requiresQuestionAndAnswer, but Mono's provider refuses a null one.
+            return Provider.ResetPassword(Username, string.Empty);
         }
 
         /// <summary>

@@ -6,7 +6,7 @@
        new SelectList(new Dictionary<string, string> { { "0", none } }.Concat(items ?? new Dictionary<string, string>()), "Key", "Value", selected);
    Func<Dictionary<string, string>, SelectList> profiles = items => new SelectList(items ?? new Dictionary<string, string>(), "Key", "Value"); %>
 <%= Html.ValidationSummary("Corrija los errores e inténtelo de nuevo.") %>
-<%= Html.Hidden("Id") %>
+<%= Html.Hidden("Id") %><%= Html.Hidden("Status") %>
 <fieldset>
     <legend>Usuario</legend>
     <% if (ViewData["NewUser"] != null) { %>
