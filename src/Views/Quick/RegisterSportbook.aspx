@@ -11,6 +11,7 @@
     <% using (Html.BeginForm("RegisterSportbook", "Quick", new { area = "" })) { %>
         <fieldset>
             <legend>Banca</legend>
+            <p><label for="SportBookId">Código:</label> <%= Html.TextBox("SportBookId") %></p>
             <p><label for="Name">Nombre:</label> <%= Html.TextBox("Name") %></p>
             <p><label for="Address">Dirección:</label> <%= Html.TextBox("Address") %></p>
             <p><label for="Phone">Teléfono:</label> <%= Html.TextBox("Phone") %></p>
@@ -25,6 +26,7 @@
         </fieldset>
         <fieldset>
             <legend>Terminal</legend>
+            <p><label for="TerminalId">Número de terminal:</label> <%= Html.TextBox("TerminalId") %></p>
             <p><label for="TerminalModelId">Modelo de terminal:</label> <%= Html.DropDownList("TerminalModelId", list(Model.TerminalModelList, Model.TerminalModelId)) %></p>
             <p><label for="Serial">Serie:</label> <%= Html.TextBox("Serial") %></p>
         </fieldset>

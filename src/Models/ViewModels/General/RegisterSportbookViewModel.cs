@@ -9,6 +9,7 @@ namespace Gambling.Models.ViewModels.General
     /// </summary>
     public class RegisterSportbookViewModel
     {
+        public int SportBookId { get; set; }
         public string Name { get; set; }
         public string Address { get; set; }
         public string Phone { get; set; }
