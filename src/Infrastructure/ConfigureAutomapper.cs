@@ -4,6 +4,7 @@ namespace Gambling.Infrastructure
     using Gambling.Models;
     using Gambling.ViewModels;
     using System;
+    using System.Linq;
     using System.Web.Security;
     using BrineRia.Model;
     using BrineRia.Model.Security;
@@ -34,6 +35,11 @@ namespace Gambling.Infrastructure
             Mapper.Initialize(conf =>
             {
                 conf.AllowNullDestinationValues = true;
+                // An empty form field binds as null, which a non-nullable entity string refuses in its
+                // setter; mapped as "" it reaches the entity's Required rule and comes back as a message.
+                conf.ForAllPropertyMaps(Map => Map.DestinationMember != null && Map.DestinationMember.GetCustomAttributes(typeof(System.Data.Objects.DataClasses.EdmScalarPropertyAttribute), false)
+                    .Cast<System.Data.Objects.DataClasses.EdmScalarPropertyAttribute>().Any(Attribute => !Attribute.IsNullable) && Map.DestinationType == typeof(string),
+                    (Map, Options) => Options.NullSubstitute(string.Empty));
             conf.CreateMap<GameDetailViewModel, GameDetail>();
             conf.CreateMap<GameDetail, GameDetailViewModel>();
 

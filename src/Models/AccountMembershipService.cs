@@ -134,7 +134,7 @@ namespace Gambling.Models
                 Errors.Add(new ErrorInfo("ConfirmPassword", "La nueva contraseña y la contraseña de confirmación no coinciden"));
             // This check only gives early feedback; Provider.CreateUser still reports
             // DuplicateUserName when another request creates the same name first.
-            if (Provider.GetUser(UserName, false) != null)
+            if (!String.IsNullOrEmpty(UserName) && Provider.GetUser(UserName, false) != null)
                 Errors.Add(new ErrorInfo("UserName", "Este usuario ya existe"));
 
             if (Errors.Any())
