@@ -9,15 +9,9 @@
     <% using (Html.BeginForm("Edit", "Settings", new { area = "" })) { %>
         <fieldset>
             <legend>Parámetros de la aplicación</legend>
-            <%-- One field for each simple value the settings carry, named as the view model's property. --%>
-            <% foreach (var property in typeof(Gambling.Models.ViewModels.General.SettingsViewModel).GetProperties()) {
-                   var type = Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType;
-                   if (!property.CanWrite || !(type.IsPrimitive || type.IsEnum || type == typeof(string) || type == typeof(decimal) || type == typeof(DateTime) || type == typeof(TimeSpan))) continue; %>
-                <p>
-                    <label for="<%= property.Name %>"><%= Html.Encode(property.Name) %>:</label>
-                    <%= type == typeof(bool) ? Html.CheckBox(property.Name).ToString() : (property.Name == "Id" ? Html.Hidden(property.Name).ToString() + Html.Encode(ViewData.Eval(property.Name)) : Html.TextBox(property.Name).ToString()) %>
-                </p>
-            <% } %>
+            <%= Html.Hidden("Id") %>
+            <p><label for="CompanyName">Nombre de la compañía:</label> <%= Html.TextBox("CompanyName") %></p>
+            <p><label for="TicketExpirationDays">Días de expiración de los tickets:</label> <%= Html.TextBox("TicketExpirationDays") %></p>
         </fieldset>
         <p><input type="submit" value="Guardar" /></p>
     <% } %>

@@ -4,9 +4,16 @@
 <%= Html.ValidationSummary("Corrija los errores e inténtelo de nuevo.") %>
 <fieldset>
     <legend>Terminal</legend>
+    <% if ((string)ViewContext.RouteData.Values["action"] == "Edit") { %>
+    <%-- The number and the serial stay as stored once the terminal exists. --%>
+    <p><label>Número de terminal:</label> <%= Model.TerminalId.ToString("00000000") %><%= Html.Hidden("TerminalId") %></p>
+    <p><label for="Mac">MAC:</label> <%= Html.TextBox("Mac") %></p>
+    <p><label>Serie:</label> <%= Html.Encode(Model.Serial) %><%= Html.Hidden("Serial") %></p>
+    <% } else { %>
     <p><label for="TerminalId">Número de terminal:</label> <%= Html.TextBox("TerminalId") %></p>
     <p><label for="Mac">MAC:</label> <%= Html.TextBox("Mac") %></p>
     <p><label for="Serial">Serie:</label> <%= Html.TextBox("Serial") %></p>
+    <% } %>
     <p><label for="TerminalMakerId">Fabricante:</label> <%= Html.DropDownList("TerminalMakerId", new SelectList(Model.TerminalMakerList, "Key", "Value", Model.TerminalMakerId)) %></p>
     <p><label for="TerminalModelId">Modelo:</label> <%= Html.DropDownList("TerminalModelId", new SelectList(Model.TerminalModelList, "Key", "Value", Model.TerminalModelId)) %></p>
     <p><label for="Status">Estado:</label> <%= Html.DropDownList("Status", new SelectList(Model.TerminalStatusList, "Key", "Value", Model.Status)) %></p>
