@@ -147,10 +147,8 @@ namespace Gambling.Controllers
                 SportBookProvider.AddSportBook(sportBookToAdd, Request.Form);
                 if (ticketTypes != null)
                 {
-                    // The new outlet's Id is taken as the last one returned by GetSportBooks,
-                    // which assumes that list ends with the row just added. An empty list makes
-                    // LastOrDefault return null and the Id access throw.
-                    SportBookTicketTypeProvider.AddSportBookTicketType(SportBookProvider.GetSportBooks().LastOrDefault().Id, ticketTypes, User.Identity.Name);
+                    // The save gave the new outlet its Id.
+                    SportBookTicketTypeProvider.AddSportBookTicketType(sportBookToAdd.Id, ticketTypes, User.Identity.Name);
                 }
             }
             catch (RulesException exc)

@@ -137,7 +137,7 @@ namespace Gambling.Tests
             SportBookCode = Code();
             SportBookName = Site.Unique("Banca");
             Site.Response created = Site.Post("/SportBook/Create", SportBookForm(SportBookCode, SportBookName, ticketLimits));
-            Assert.DoesNotContain("validation-summary-errors", created.Body);
+            Assert.True(created.Status == 200 && !created.Body.Contains("validation-summary-errors"), created.Status + " " + Regex.Match(created.Body, "validation-summary-errors.*?</ul>|Application Exception.*?stack trace", RegexOptions.Singleline).Value);
             SportBookId = RowId(Search("SportBook", SportBookName), SportBookName);
             return this;
         }
