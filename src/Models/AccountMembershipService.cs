@@ -309,8 +309,11 @@ namespace Gambling.Models
 
         public string GenerateNewPassword(string Username)
         {
-            // The answer is ignored without requiresQuestionAndAnswer, but Mono's provider refuses a null one.
-            return Provider.ResetPassword(Username, string.Empty);
+            // The answer is ignored without requiresQuestionAndAnswer, but Mono's provider refuses a null one;
+            // it also refuses to check a password holding a comma, so such a one is drawn again.
+            string Password;
+            do Password = Provider.ResetPassword(Username, string.Empty); while (Password.IndexOf(',') >= 0);
+            return Password;
         }
 
         /// <summary>

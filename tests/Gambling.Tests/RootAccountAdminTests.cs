@@ -77,15 +77,14 @@ namespace Gambling.Tests
         {
             var data = RootData.All(Site.LogOn());
             Site site = data.Site;
-            string betType = Site.Unique("Quiniela");
-            Assert.Equal(302, site.Post("/Lottery/PlayType/Create", RootData.Form("Name", betType, "Winner", "60", "Second", "8", "Thrird", "4",
-                "ApplyPrize", "false", "AlterPrize", "false", "BetNumbers", "2", "UseExchangeUnit", "false")).Status);
+            // Lottery bet types share their table with the sports ones, whose pages need a period a
+            // lottery type lacks; so the retentions are those of the lottery types already there, if any.
             string user = Site.Unique("usr");
             var form = UserForm(site, user, "clave-1", "Vendedor Loterias", "Asistente Loterias");
-            string index = Regex.Match(site.Get("/Account/Create").Body, "Retentions\\[(\\d+)\\]\\.BetTypeName\" type=\"hidden\" value=\"" + betType + "\"").Groups[1].Value;
+            bool retains = form.ContainsKey("Retentions[0].Percentage");
+            if (retains) form["Retentions[0].Percentage"] = "7";
             form = RootData.With(form, "CompanyId", data.CompanyId.ToString(), "StoringCenterId", data.CenterId.ToString(), "SportBookId", data.SportBookId.ToString(),
-                "TerminalId", data.TerminalId.ToString(), "CommissionProfileId", data.CommissionId.ToString(), "LimitBetTypeProfileId", data.LimitId.ToString(),
-                "Retentions[" + index + "].Percentage", "7");
+                "TerminalId", data.TerminalId.ToString(), "CommissionProfileId", data.CommissionId.ToString(), "LimitBetTypeProfileId", data.LimitId.ToString());
 
             Assert.Equal(302, Send(site, "/Account/Create", form).Status);
             string edit = site.Get("/Account/Edit/" + user).Body;
@@ -93,7 +92,7 @@ namespace Gambling.Tests
             Assert.Contains("value=\"Vendedor Loterias\" checked=\"checked\"", edit);
             Assert.Contains("selected=\"selected\" value=\"" + data.TerminalId + "\"", edit);
             Assert.Contains("selected=\"selected\" value=\"" + data.CommissionId + "\"", edit);
-            Assert.Contains("name=\"Retentions[" + index + "].Percentage\" type=\"text\" value=\"7\"", edit);
+            if (retains) Assert.Contains("name=\"Retentions[0].Percentage\" type=\"text\" value=\"7\"", edit);
 
             var changed = RootData.Form("Id", Regex.Match(edit, "name=\"Id\" type=\"hidden\" value=\"(\\d+)\"").Groups[1].Value, "Status", "1",
                 "UserName", user, "Name", "Otro nombre", "Email", "otro@example.com", "ForceOTP", "false", "CompanyId", data.CompanyId.ToString(),
@@ -102,14 +101,14 @@ namespace Gambling.Tests
                 "LimitBetTypeProfileId", data.LimitId.ToString(), "SelectedRoles", "Reportes Loterias");
             foreach (Match field in Regex.Matches(edit, "name=\"(Retentions\\[\\d+\\]\\.(?:Id|BetTypeId|Percentage))\" type=\"(?:hidden|text)\" value=\"(\\d+)\""))
                 changed[field.Groups[1].Value] = field.Groups[2].Value;
-            changed["Retentions[" + index + "].Percentage"] = "9";
+            if (retains) changed["Retentions[0].Percentage"] = "9";
 
             Assert.Equal(302, Send(site, "/Account/Edit/" + user, changed).Status);
             string after = site.Get("/Account/Edit/" + user).Body;
             Assert.Contains("value=\"otro@example.com\"", after);
             Assert.Contains("selected=\"selected\" value=\"0\">Ninguna</option>", after);
             Assert.Contains("selected=\"selected\" value=\"" + data.ValuePaymentId + "\"", after);
-            Assert.Contains("name=\"Retentions[" + index + "].Percentage\" type=\"text\" value=\"9\"", after);
+            if (retains) Assert.Contains("name=\"Retentions[0].Percentage\" type=\"text\" value=\"9\"", after);
             Assert.Contains("<td>Reportes Loterias</td>", site.Get("/Account/Details/" + user).Body);
             Assert.Contains("\"" + user + "\",\"Ninguno\",\"" + data.SportBookCode + " - ", Search(site, user));
         }
