@@ -101,7 +101,7 @@ namespace Gambling.Models
             try
             {
                 // Validate TokenPin.
-                if (!Model.TokenPin.Equals(Model.ConfirmTokenPin))
+                if (!String.Equals(Model.TokenPin, Model.ConfirmTokenPin))
                     Errors.Add(new ErrorInfo("TokenPin", "La contraseña de autorización no coincide."));
                 
                 // The inner RulesException is caught below and merged, so its errors join the
@@ -134,7 +134,7 @@ namespace Gambling.Models
                 Errors.Add(new ErrorInfo("ConfirmPassword", "La nueva contraseña y la contraseña de confirmación no coinciden"));
             // This check only gives early feedback; Provider.CreateUser still reports
             // DuplicateUserName when another request creates the same name first.
-            if (Provider.GetUser(UserName, false) != null)
+            if (!String.IsNullOrEmpty(UserName) && Provider.GetUser(UserName, false) != null)
                 Errors.Add(new ErrorInfo("UserName", "Este usuario ya existe"));
 
             if (Errors.Any())
@@ -309,7 +309,11 @@ namespace Gambling.Models
 
         public string GenerateNewPassword(string Username)
         {
-            return Provider.ResetPassword(Username, null);
+            // The answer is ignored without requiresQuestionAndAnswer, but Mono's provider refuses a null one;
+            // it also refuses to check a password holding a comma, so such a one is drawn again.
+            string Password;
+            do Password = Provider.ResetPassword(Username, string.Empty); while (Password.IndexOf(',') >= 0);
+            return Password;
         }
 
         /// <summary>

@@ -40,12 +40,18 @@ var jqGridUtils = {
         if (!confirm('¿Desea eliminar el registro seleccionado?')) return;
         var data = {};
         data[name] = id;
-        $.post(url, data, function (text) {
-            // Actions returning bool answer True/False, not JSON.
-            var answer = /^(true|false)$/i.test($.trim(text)) ? $.trim(text).toLowerCase() === 'true' : $.parseJSON(text);
+        $.post(url, data, function (answer) {
+            answer = jqGridUtils.answer(answer);
             if (answer === false) alert('El registro no pudo ser eliminado.');
             else if (typeof answer === 'string') alert(answer);
             $(table).trigger('reloadGrid');
         }, 'text');
+    },
+
+    // Reads an action's answer: JSON, or the True/False text MVC writes for an action
+    // returning bool.
+    answer: function (text) {
+        if (/^\s*(true|false)\s*$/i.test(text)) return /true/i.test(text);
+        try { return $.parseJSON(text); } catch (e) { return text; }
     }
 };
