@@ -135,8 +135,10 @@ namespace Gambling.Tests
         public static Seller NewSeller()
         {
             var seller = new Seller();
-            seller.StoringCenterId = Insert("INSERT INTO BanStoringCenters (Name, Address, Phone, Contact, Email, OpenTime, CloseTime, Status, CreationDate, CreatedBy, ModifiedDate, ModifiedBy, StoringCenterId) " +
-                "VALUES (@p0, 'Calle 1', '809-555-0000', 'Encargado', 'centro@localhost', '08:00', '22:00', 1, GETDATE(), 'tests', GETDATE(), 'tests', 0)", Site.Unique("Centro"));
+            int companyId = Insert("INSERT INTO BanPartnerships (Name, Maximum, Surplus, LottoMaximum, Status, CreationDate, CreatedBy, ModifiedDate, ModifiedBy) " +
+                "VALUES (@p0, 100000, 0, 100000, 1, GETDATE(), 'tests', GETDATE(), 'tests')", Site.Unique("Consorcio"));
+            seller.StoringCenterId = Insert("INSERT INTO BanStoringCenters (Name, Address, Phone, Contact, Email, OpenTime, CloseTime, Status, CreationDate, CreatedBy, ModifiedDate, ModifiedBy, StoringCenterId, PartnershipId) " +
+                "VALUES (@p0, 'Calle 1', '809-555-0000', 'Encargado', 'centro@localhost', '08:00', '22:00', 1, GETDATE(), 'tests', GETDATE(), 'tests', 0, @p1)", Site.Unique("Centro"), companyId);
             seller.SportBookName = Site.Unique("Banca");
             seller.SportBookId = Insert("INSERT INTO BanSportBooks (Name, Address, Phone, Contact, Email, Maximum, Status, CreationDate, CreatedBy, ModifiedDate, ModifiedBy, SportBookId, LottoExchangeUnit, StoringCenterId) " +
                 "VALUES (@p0, 'Calle 1', '809-555-0000', 'Encargado', 'banca@localhost', 0, 1, GETDATE(), 'tests', GETDATE(), 'tests', 0, 1, @p1)", seller.SportBookName, seller.StoringCenterId);
