@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Web.Mvc;
 using Gambling.Unity;
 using Unity;
@@ -12,6 +13,9 @@ namespace Gambling.Infrastructure
         public static void Run()
         {
             ControllerBuilder.Current.SetControllerFactory(new UnityControllerFactory());
+            // The code validates in its services (DataAnnotationsValidation, RulesException), as MVC 1's
+            // binder expected; MVC 3's binder would also demand [Required] members no form posts.
+            ModelValidatorProviders.Providers.Remove(ModelValidatorProviders.Providers.OfType<DataAnnotationsModelValidatorProvider>().First());
 
             foreach (IBootstrapperTask task in MvcApplication.Container.ResolveAll<IBootstrapperTask>())
             {

@@ -22,12 +22,12 @@ namespace Gambling.Models
 
         [EdmScalarPropertyAttribute(IsNullable=true)]
         [DataMemberAttribute()]
-        public string Name
+        public string Type
         {
-            get { return _Name; }
-            set { ReportPropertyChanging("Name"); _Name = StructuralObject.SetValidValue(value, true); ReportPropertyChanged("Name"); }
+            get { return _Type; }
+            set { ReportPropertyChanging("Type"); _Type = StructuralObject.SetValidValue(value, true); ReportPropertyChanged("Type"); }
         }
-        private string _Name;
+        private string _Type;
 
         [EdmScalarPropertyAttribute(IsNullable=false)]
         [DataMemberAttribute()]

@@ -2,7 +2,7 @@
 <%-- The fields of a division, shared by Create (no model) and Edit; the lists are ViewData
      SportId, MonthStartSeason and MonthEndSeason. --%>
 <%= Html.ValidationSummary("Corrija los errores e inténtelo de nuevo.") %>
-<% if (Model != null && Model.Id != 0) { %><%= Html.Hidden("Id") %><% } %>
+<% if (Model != null && Model.Id != 0) { %><%= Html.Hidden("Id") %><%= Html.Hidden("Status") %><% } %>
 <fieldset>
     <legend>División</legend>
     <p><label for="SportId">Deporte:</label> <%= Html.DropDownList("SportId") %></p>

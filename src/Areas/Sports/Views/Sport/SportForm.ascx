@@ -4,6 +4,7 @@
 <%= Html.ValidationSummary("Corrija los errores e inténtelo de nuevo.") %>
 <% var selected = (IEnumerable<int>)ViewData["SelectedBetTypes"] ?? new List<int>();
    var betTypes = (IEnumerable<Gambling.Models.BetType>)ViewData["BetTypes"] ?? new List<Gambling.Models.BetType>(); %>
+<% if (Model != null && Model.Id != 0) { %><%= Html.Hidden("Status") %><% } %>
 <fieldset>
     <legend>Deporte</legend>
     <p><label for="Name">Nombre:</label> <%= Html.TextBox("Name") %></p>

@@ -6,6 +6,5 @@
     <h2>Equipo: <%= Html.Encode(Model.Name) %></h2>
     <p>Deporte: <%= Model.Sport != null ? Html.Encode(Model.Sport.Name) : "" %></p>
     <p>División: <%= Model.Division != null ? Html.Encode(Model.Division.Name) : "" %></p>
-    <p>Alias: <%= Html.Encode(string.Join(", ", Model.TeamAliases.Select(a => "[" + a.Code + "] " + a.PrintName).ToArray())) %></p>
     <p><%= Html.ActionLink("Editar", "Edit", new { Code = Model.Id }) %> | <%= Html.ActionLink("Volver a la lista", "Index") %></p>
 </asp:Content>

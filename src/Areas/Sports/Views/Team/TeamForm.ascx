@@ -3,7 +3,7 @@
      Team.DivisionId); the lists are ViewData SportId and DivisionId, refilled by sport. --%>
 <%= Html.ValidationSummary("Corrija los errores e inténtelo de nuevo.") %>
 <% if (ViewData["SuccessMsg"] != null) { %><p><%= Html.Encode(ViewData["SuccessMsg"]) %></p><% } %>
-<% if (Model != null && Model.Id != 0) { %><%= Html.Hidden("Team.Id", Model.Id) %><% } %>
+<% if (Model != null && Model.Id != 0) { %><%= Html.Hidden("Team.Id", Model.Id) %><%= Html.Hidden("Team.Status", Model.Status) %><% } %>
 <fieldset>
     <legend>Equipo</legend>
     <p><label for="Team_Name">Nombre:</label> <%= Html.TextBox("Team.Name", Model != null ? Model.Name : null) %></p>
