@@ -64,6 +64,7 @@ namespace Gambling.Models
         {
             return _db.SportNomialSet
                 .Include("Sport")
+                .Include("Division")
                 .Where(sportNomial => sportNomial.Status != (int)RowStatus.Deleted)
                 .ToList();
         }

@@ -98,9 +98,8 @@ namespace Gambling.Areas.Sports.Controllers
       matchup.TeamAPlayerId = Int32.Parse(intString);
       matchup.TeamBPlayerId = Int32.Parse(secondintString);
       GamePlayerProvider.AddGamePlayer(matchup, betLineViewModels);
-      // The anonymous object has a property named GameId, which model binding matches without
-      // regard to case to Index's GameCode parameter only if routing maps it.
-      return RedirectToAction("Index", new { matchup.GameId });
+      // Index reads the game as GameCode.
+      return RedirectToAction("Index", new { GameCode = matchup.GameId });
     }
 
     public ActionResult Edit(int Code)
@@ -125,7 +124,7 @@ namespace Gambling.Areas.Sports.Controllers
       // The posted model carries no game id here, so the matchup is read back after the update to
       // find the game whose Index page to return to.
       int gameId = GamePlayerProvider.GetGamePlayer(Code).Game.Id;
-      return RedirectToAction("Index", new { gameId });
+      return RedirectToAction("Index", new { GameCode = gameId });
     }
 
     public JsonResult BetTypesForPlayer(int SportCode)

@@ -24,5 +24,6 @@
                 $.each(list, function (i, d) { select.append($('<option/>').val(d.Code).text(d.Name)); });
             }, 'json');
         });
+        if ($('#DivisionCode option').length == 0) $('#SportCode').change();
     });
 </script>
