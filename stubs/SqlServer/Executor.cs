@@ -367,7 +367,7 @@ class Executor : IDisposable
         {
             var s = schema[i];
             bool tiny = s.TableOID is uint rel && s.ColumnAttributeNumber is short att && Cat.IsTinyInt(rel, att)
-                || s.DataTypeName == "numeric(3,0)";
+                || s.DataTypeName == "numeric(3,0)" || s.DataTypeName == "numeric" && s.NumericPrecision == 3 && (s.NumericScale ?? 0) == 0;
             int? scale = s.DataTypeName != null && s.DataTypeName.StartsWith("numeric(") ? s.NumericScale : null;
             int k = i;
             cols.Add(TdsWriter.Describe(s.ColumnName ?? "", s.DataType ?? typeof(string), tiny, scale, rows.Select(r => r[k])));
