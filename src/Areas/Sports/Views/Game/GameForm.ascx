@@ -5,7 +5,8 @@
 <p><label for="StartDate">Fecha:</label> <%= Html.TextBox("StartDate", Model.StartDate.ToShortDateString()) %>
    <label for="Hours">Hora:</label>
    <%= Html.DropDownList("Hours", new SelectList(Enumerable.Range(1, 12), hours)) %> :
-   <%= Html.DropDownList("Minutes", new SelectList((IDictionary<int, string>)ViewData["Minutes"], "Key", "Value", Model.StartTime.Minutes - Model.StartTime.Minutes % 5)) %>
+   <select id="Minutes" name="Minutes"><% foreach (var minute in (IDictionary<int, string>)ViewData["Minutes"]) { %>
+       <option value="<%= minute.Key %>"<%= minute.Key == Model.StartTime.Minutes - Model.StartTime.Minutes % 5 ? " selected=\"selected\"" : "" %>><%= minute.Value %></option><% } %></select>
    <%= Html.DropDownList("Meridian", new SelectList(new[] { "AM", "PM" }, Model.StartTime.Hours >= 12 ? "PM" : "AM")) %></p>
 <p><label for="PublicationStatus">Publicación:</label>
    <%= Html.DropDownList("PublicationStatus", new SelectList((IDictionary<int, string>)ViewData["StatusList"], "Key", "Value", (int)Model.PublicationStatus)) %></p>

@@ -26,7 +26,7 @@
                  { name: 'Division', sortable: false }, { name: 'StartTime' }, { name: 'StartDate' }, { name: 'PublicationStatus' },
                  { name: 'Actions', sortable: false, formatter: function (value, options) {
                      return '<a href="<%= Url.Action("Edit") %>/' + options.rowId + '">Editar</a> | ' +
-                            '<a href="<%= Url.Action("Results") %>/' + options.rowId + '">Resultados</a> | ' +
+                            '<a href="<%= Url.Action("Results") %>?Id=' + options.rowId + '">Resultados</a> | ' +
                             '<a href="<%= Url.Action("ShowBetLine") %>?GameId=' + options.rowId + '">Línea</a> | ' +
                             '<a href="<%= Url.Action("Index", "GamePlayer") %>?GameCode=' + options.rowId + '">Jugadores</a>';
                  } }],

@@ -1,0 +1,259 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SqlClient;
+using System.Linq;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Gambling.Tests
+{
+    /// <summary>
+    /// What the Sports tests build on. Sports, divisions, teams, players and games are made through
+    /// the program's own pages; goal types, bet type periods, bet types, player types and tickets
+    /// (which come from terminals) have no page that creates them and go straight into the database.
+    /// </summary>
+    public static class SportsFixture
+    {
+        public class Reference
+        {
+            public int GoalType, Period, Winner, Spread, Total, PlayerWinner, PlayerType;
+        }
+
+        private static Reference reference;
+
+        public static object Scalar(string sql, params object[] parameters)
+        {
+            using (var connection = new SqlConnection(Site.Database))
+            using (var command = new SqlCommand(sql, connection))
+            {
+                connection.Open();
+                for (int i = 0; i < parameters.Length; i += 2)
+                {
+                    command.Parameters.AddWithValue((string)parameters[i], parameters[i + 1] ?? DBNull.Value);
+                }
+                object value = command.ExecuteScalar();
+                return value is DBNull ? null : value;
+            }
+        }
+
+        public static int Insert(string sql, params object[] parameters)
+        {
+            return Convert.ToInt32(Scalar(sql + "; SELECT CAST(SCOPE_IDENTITY() AS int)", parameters));
+        }
+
+        /// <summary>
+        /// A full-game period and the bet types the tests grade: the team winner (base team score
+        /// against the opponent's, ties are ties), the spread (the line's over score added to the
+        /// base), a game total and a player winner; a player type whose players take the player winner.
+        /// </summary>
+        public static Reference References()
+        {
+            if (reference != null) return reference;
+            var r = new Reference();
+            string name = Site.Unique("");
+            r.GoalType = Insert("INSERT INTO BanGoalsTypes (Name, Status) VALUES (@n, 1)", "@n", "Carreras" + name);
+            r.Period = Insert("INSERT INTO BanBetTypePeriods (Name, Frequency, PeriodIndex, IncludeExtraPeriod, Status) VALUES (@n, 1, 1, 0, 1)", "@n", "Juego" + name);
+            r.Winner = BetType(r.Period, "Ganador" + name, 1, 2, 3, false, false, true, false);
+            r.Spread = BetType(r.Period, "Spread" + name, 1, 2, 2, true, false, true, false);
+            r.Total = BetType(r.Period, "Total" + name, 5, 15, 1, false, true, true, false);
+            r.PlayerWinner = BetType(r.Period, "Jugador" + name, 1, 2, 3, false, false, false, true);
+            r.PlayerType = Insert("INSERT INTO BanPlayerTypes (Type, Status, CreationDate, CreatedBy, ModifiedDate, ModifiedBy) VALUES (@n, 1, GETDATE(), 'admin', GETDATE(), 'admin')",
+                "@n", "Lanzador" + name);
+            Scalar("INSERT INTO BanBetTypesPlayerTypes (PlayerTypeId, BetTypeId) VALUES (@p, @b)", "@p", r.PlayerType, "@b", r.PlayerWinner);
+            return reference = r;
+        }
+
+        private static int BetType(int period, string name, int baseScore, int targetScore, int op, bool baseOverScore, bool totals, bool team, bool player)
+        {
+            return Insert(@"INSERT INTO BanBetTypes (Name, DisplayName, Shortcut, Maximum, Status, CalcBaseScore, CalcTargetScore, CalcOperator, DisplayOrder,
+                AlterPrize, AppliestoTotals, ApplyPrize, BoughtPoints, CalcBaseScoreBetModifier, CalcBaseScoreOverScore, CalcTargetScoreBetModifier,
+                CalcTargetScoreOverScore, IsStandard, Player, Team, Teasers, UseExchangeUnit, UseGlobalPriceOver, UseGlobalPriceUnder, UseGlobalScore,
+                UseIndividualPrice, UseIndividualPriceOver, UseIndividualPriceUnder, UseIndividualScore, UseIndividualSpread, UsePropositionPrice,
+                ValidOffLine, CreationDate, CreatedBy, ModifiedDate, ModifiedBy, PeriodId)
+                VALUES (@n, @n, 'X', 1000, 1, @b, @t, @o, 1, 0, @tot, 0, 0, 0, @bo, 0, 0, 1, @pl, @tm, 0, 0, 0, 0, 0, 1, 0, 0, 0, 0, 0, 1,
+                GETDATE(), 'admin', GETDATE(), 'admin', @p)",
+                "@n", name, "@b", baseScore, "@t", targetScore, "@o", op, "@tot", totals, "@bo", baseOverScore, "@pl", player, "@tm", team, "@p", period);
+        }
+
+        /// <summary>
+        /// A new sport (Sport/Create) with the reference bet types and a range of 20 board codes no
+        /// other sport holds; returns its id.
+        /// </summary>
+        public static int NewSport(Site site, string name = null, int periods = 2)
+        {
+            var r = References();
+            name = name ?? Site.Unique("Dep");
+            int start = Convert.ToInt32(Scalar("SELECT ISNULL(MAX(FinalCode), 0) FROM dbo.BanSports")) + 1;
+            var form = SportForm(name, start, start + 19, periods);
+            Site.Response response = site.Post("/Sports/Sport/Create", form);
+            Assert.True(response.Status == 302, "Sport/Create: " + Errors(response));
+            return Id("SELECT Id FROM dbo.BanSports WHERE Name = @n", name);
+        }
+
+        public static Dictionary<string, string> SportForm(string name, int start, int final, int periods = 2)
+        {
+            var r = References();
+            return new Dictionary<string, string>
+            {
+                { "Name", name }, { "Maximum", "1000" }, { "Periods", periods.ToString() }, { "StartCode", start.ToString() },
+                { "FinalCode", final.ToString() }, { "SubstituteForPicking", "0" }, { "AllowsTeasers", "false" },
+                { "CalcPointsFromTable", "false" }, { "GoalTypeId", r.GoalType.ToString() }, { "DefaultBetTypeId", r.Winner.ToString() },
+                { "DefaultBetTypeForTotalsId", r.Total.ToString() }, { "EnabledBetTypes[0]", r.Winner.ToString() },
+                { "EnabledBetTypes[1]", r.Spread.ToString() }, { "EnabledBetTypes[2]", r.Total.ToString() }
+            };
+        }
+
+        /// <summary>A new division of the sport (Division/Create); returns its id.</summary>
+        public static int NewDivision(Site site, int sport, string name = null)
+        {
+            name = name ?? Site.Unique("Div");
+            Site.Response response = site.Post("/Sports/Division/Create", DivisionForm(sport, name));
+            Assert.True(response.Status == 302, "Division/Create: " + Errors(response));
+            return Id("SELECT Id FROM dbo.BanDivision WHERE Name = @n", name);
+        }
+
+        public static Dictionary<string, string> DivisionForm(int sport, string name, string shortName = "DV")
+        {
+            return new Dictionary<string, string>
+            {
+                { "SportId", sport.ToString() }, { "Name", name }, { "ShortName", shortName }, { "MonthStartSeason", "3" },
+                { "MonthEndSeason", "10" }, { "MinimumScore", "1" }, { "TopScore", "30" }, { "MinBoughtPoints", "0" },
+                { "MaxBoughtPoints", "3" }, { "DefaultPicking", "-110" }, { "LogoURL", "" }
+            };
+        }
+
+        /// <summary>A new team with its first alias (Team/Create); returns the alias id.</summary>
+        public static int NewTeam(Site site, int sport, int division, string name = null)
+        {
+            name = name ?? Site.Unique("Eq");
+            Site.Response response = site.Post("/Sports/Team/Create", new Dictionary<string, string>
+            {
+                { "Team.Name", name }, { "Team.LogoURL", "" }, { "Team.SportId", sport.ToString() }, { "Team.DivisionId", division.ToString() },
+                { "TeamAlias.PrintName", name.ToUpper() }, { "TeamAlias.DisplayName", name.Substring(name.Length - 8) }
+            });
+            Assert.True(response.Status == 302, "Team/Create: " + Errors(response));
+            return Id("SELECT a.Id FROM dbo.BanTeamsAlias a JOIN dbo.BanTeams t ON t.Id = a.TeamId WHERE t.Name = @n", name);
+        }
+
+        public static int AliasCode(int alias)
+        {
+            return Convert.ToInt32(Scalar("SELECT Code FROM dbo.BanTeamsAlias WHERE Id = @a", "@a", alias));
+        }
+
+        public static int TeamOf(int alias)
+        {
+            return Convert.ToInt32(Scalar("SELECT TeamId FROM dbo.BanTeamsAlias WHERE Id = @a", "@a", alias));
+        }
+
+        public class GameSetup
+        {
+            public int Sport, Division, Visitor, Local, VisitorCode, LocalCode, Game;
+        }
+
+        /// <summary>
+        /// A sport, a division, two teams and a game between them (Game/Create) with the winner line
+        /// at -120/+110 and the total at 8.5, today at 11:55 PM unless another date is given.
+        /// </summary>
+        public static GameSetup NewGame(Site site, DateTime? date = null)
+        {
+            var r = References();
+            var g = new GameSetup();
+            g.Sport = NewSport(site);
+            g.Division = NewDivision(site, g.Sport);
+            g.Visitor = NewTeam(site, g.Sport, g.Division);
+            g.Local = NewTeam(site, g.Sport, g.Division);
+            g.VisitorCode = AliasCode(g.Visitor);
+            g.LocalCode = AliasCode(g.Local);
+            var form = new Dictionary<string, string>
+            {
+                { "Sport", g.Sport.ToString() }, { "DivisionCode", g.Division.ToString() }, { "TeamCodeAId", g.Visitor.ToString() },
+                { "TeamCodeBId", g.Local.ToString() }, { "StartDate", (date ?? DateTime.Now).ToString("MM/dd/yyyy") },
+                { "Hours", "11" }, { "Minutes", "55" }, { "Meridian", "PM" }, { "PublicationStatus", "1" }
+            };
+            Line(form, 0, r.Winner, "Visitor", "-120", "Local", "110");
+            Line(form, 1, r.Total, "Score", "8.5", "PriceOver", "-110", "PriceUnder", "-110");
+            Line(form, 2, r.Spread, "SpreadVisitor", "-1.5", "SpreadLocal", "1.5", "Visitor", "-110", "Local", "-110");
+            Site.Response response = site.Post("/Sports/Game/Create", form);
+            Assert.Equal(302, response.Status);
+            g.Game = Id("SELECT MAX(Id) FROM dbo.BanGames WHERE TeamAsAId = @n", g.Visitor);
+            return g;
+        }
+
+        public static void Line(Dictionary<string, string> form, int index, int betType, params string[] values)
+        {
+            string p = "betTemplateViewModels[" + index + "].";
+            form[p + "Index"] = index.ToString();
+            form[p + "BetTypeId"] = betType.ToString();
+            form[p + "IsActive"] = "true";
+            for (int i = 0; i < values.Length; i += 2) form[p + values[i]] = values[i + 1];
+        }
+
+        /// <summary>
+        /// A sportbook and a terminal of its own, for the tickets below (neither is a Sports job).
+        /// </summary>
+        public static int NewTerminal(out string sportBookName)
+        {
+            sportBookName = Site.Unique("Banca");
+            int sportBook = Insert(@"INSERT INTO BanSportBooks (Name, Address, Phone, Contact, Email, Maximum, Status, CreationDate, CreatedBy,
+                ModifiedDate, ModifiedBy, SportBookId, LottoExchangeUnit) VALUES (@n, 'Calle 1', '555', 'Ana', 'a@b.c', 1000, 1, GETDATE(), 'admin',
+                GETDATE(), 'admin', 0, 1)", "@n", sportBookName);
+            return Insert(@"INSERT INTO BanTerminals (Mac, Serial, Status, TerminalId, CreationDate, CreatedBy, ModifiedDate, ModifiedBy, Maximum,
+                ShowReceiptLogo, UseDetailedReport, IsIndependent, SportBookId) VALUES (@m, @m, 1, 1, GETDATE(), 'admin', GETDATE(), 'admin', 1000, 0, 0, 0, @s)",
+                "@m", Site.Unique("T"), "@s", sportBook);
+        }
+
+        /// <summary>
+        /// A pending ticket of 10.00 from the terminal with one pending detail per (bet type, entity
+        /// code, line) on the game, the line being both its over score and its points; returns the ticket id.
+        /// </summary>
+        public static int NewTicket(int terminal, int game, params object[] details)
+        {
+            int bet = Insert(@"INSERT INTO BanGamesBets (Time, BetAmmount, PayAmmount, Status, Date, CreationDate, CreatedBy, ModifiedDate, ModifiedBy,
+                BetDetailsHash, SecurityCode, IsTeaser, TeaserPick, AuditNumber, IsOffLine, TerminalId, SportBookId)
+                VALUES (@time, 10, 0, 1, @date, GETDATE(), 'admin', GETDATE(), 'admin', @hash, '1', 0, 0, 1, 0, @t,
+                (SELECT SportBookId FROM dbo.BanTerminals WHERE Id = @t))", "@t", terminal, "@time", DateTime.Now.TimeOfDay, "@date", DateTime.Today,
+                "@hash", new byte[] { 0 });
+            for (int i = 0; i < details.Length; i += 3)
+            {
+                Insert(@"INSERT INTO BanGamesBetsDetails (Amount, EntityId, Mode, OverScore, Points, PaymentFactor, Status, BetTypeId, GameBetId, GameId)
+                    VALUES (10, @e, 0, @o, @o, 1, 1, @b, @bet, @g)", "@e", details[i + 1], "@o", details[i + 2], "@b", details[i], "@bet", bet, "@g", game);
+            }
+            return bet;
+        }
+
+        public static int[] DetailStatuses(int bet)
+        {
+            using (var connection = new SqlConnection(Site.Database))
+            using (var command = new SqlCommand("SELECT Status FROM dbo.BanGamesBetsDetails WHERE GameBetId = @b ORDER BY Id", connection))
+            {
+                connection.Open();
+                command.Parameters.AddWithValue("@b", bet);
+                var statuses = new List<int>();
+                using (var reader = command.ExecuteReader())
+                    while (reader.Read()) statuses.Add(Convert.ToInt32(reader[0]));
+                return statuses.ToArray();
+            }
+        }
+
+        public static int Id(string sql, object name)
+        {
+            return Convert.ToInt32(Scalar(sql, "@n", name));
+        }
+
+        /// <summary>The validation summary of a page, or its status when it has none.</summary>
+        public static string Errors(Site.Response response)
+        {
+            var summary = Regex.Match(response.Body, "validation-summary-errors.*?</ul>", RegexOptions.Singleline);
+            return summary.Success ? System.Net.WebUtility.HtmlDecode(Regex.Replace(summary.Value, "<[^>]+>", " ")) : response.Status + " " + Regex.Match(response.Body, "<title>.*?</title>").Value;
+        }
+
+        /// <summary>Grid JSON of a JsonSearch action for a search text.</summary>
+        public static string Search(Site site, string path, string text, string sort = "Id")
+        {
+            return site.Ajax(path, new Dictionary<string, string>
+            {
+                { "page", "1" }, { "rows", "50" }, { "sidx", sort }, { "sord", "asc" }, { "SearchText", text }, { "_search", "false" }
+            }).Body;
+        }
+    }
+}

@@ -1,0 +1,84 @@
+using System.Collections.Generic;
+using Xunit;
+
+namespace Gambling.Tests
+{
+    /// <summary>
+    /// Sports (SportController): the list, create, details, edit, delete and the lookups, and the
+    /// rules the service holds (unique name, board code ranges that do not overlap).
+    /// </summary>
+    public class SportsSportTests
+    {
+        [Fact]
+        public void CreatedSportIsListedAndShown()
+        {
+            Site site = Site.LogOn();
+            string name = Site.Unique("Dep");
+            int sport = SportsFixture.NewSport(site, name);
+
+            Assert.Contains("\"" + name + "\"", SportsFixture.Search(site, "/Sports/Sport/JsonSearch", name));
+            Assert.Equal(200, site.Get("/Sports/Sport/Index").Status);
+            Assert.Contains(name, site.Get("/Sports/Sport/Details/" + sport).Body);
+            Assert.Contains("\"Code\":" + sport, site.Ajax("/Sports/Sport/GetSports").Body);
+            Assert.Contains("\"Code\":" + sport, site.Ajax("/Sports/Sport/GetSport", new Dictionary<string, string> { { "SportId", sport.ToString() } }).Body);
+            Assert.Contains(name, site.Ajax("/Sports/Sport/AutoComplete", new Dictionary<string, string> { { "q", name } }).Body);
+        }
+
+        [Fact]
+        public void EditedSportKeepsItsStatusAndTakesTheNewValues()
+        {
+            Site site = Site.LogOn();
+            int sport = SportsFixture.NewSport(site);
+            Site.Response page = site.Get("/Sports/Sport/Edit/" + sport);
+            Assert.Contains("name=\"EnabledBetTypes\" value=\"" + SportsFixture.References().Spread + "\" checked", page.Body);
+
+            string name = Site.Unique("Dep");
+            int start = (int)SportsFixture.Scalar("SELECT StartCode FROM dbo.BanSports WHERE Id = @s", "@s", sport);
+            var form = SportsFixture.SportForm(name, start, start + 19, 3);
+            form["Status"] = "1";
+            form.Remove("EnabledBetTypes[1]");
+            form.Remove("EnabledBetTypes[2]");
+            Assert.Equal(302, site.Post("/Sports/Sport/Edit/" + sport, form).Status);
+
+            Assert.Contains("\"" + name + "\"", site.Ajax("/Sports/Sport/GetSports").Body);
+            string details = site.Get("/Sports/Sport/Details/" + sport).Body;
+            Assert.Contains("Periodos: 3", details);
+            Assert.DoesNotContain("Spread", details);
+        }
+
+        [Fact]
+        public void DeletedSportLeavesTheLookups()
+        {
+            Site site = Site.LogOn();
+            int sport = SportsFixture.NewSport(site);
+            Assert.Equal("True", site.Post("/Sports/Sport/Delete", new Dictionary<string, string> { { "id", sport.ToString() } }).Body);
+            Assert.DoesNotContain("\"Code\":" + sport + "}", site.Ajax("/Sports/Sport/GetSports").Body);
+        }
+
+        [Fact]
+        public void DuplicateNameAndOverlappingRangeAreRefused()
+        {
+            Site site = Site.LogOn();
+            string name = Site.Unique("Dep");
+            int sport = SportsFixture.NewSport(site, name);
+            int start = (int)SportsFixture.Scalar("SELECT StartCode FROM dbo.BanSports WHERE Id = @s", "@s", sport);
+
+            // Same name in other case, range overlapping the first sport's last code.
+            Site.Response response = site.Post("/Sports/Sport/Create", SportsFixture.SportForm(name.ToUpper(), start + 19, start + 30));
+            Assert.Equal(200, response.Status);
+            Assert.Contains("Este deporte ya existe", SportsFixture.Errors(response));
+            Assert.Contains("Rango de códigos inválido", SportsFixture.Errors(response));
+            Assert.Equal(1, (int)SportsFixture.Scalar("SELECT COUNT(*) FROM dbo.BanSports WHERE Name = @n", "@n", name));
+        }
+
+        [Fact]
+        public void AssistantCannotManageSports()
+        {
+            string user = RootAccountTests.NewUser("clave123", "Asistente Deportivas");
+            Site site = Site.LogOn(user, "clave123");
+            Site.Response response = site.Get("/Sports/Sport/Create");
+            Assert.Equal(302, response.Status);
+            Assert.Contains("/Account/LogOn", response.Location);
+        }
+    }
+}
