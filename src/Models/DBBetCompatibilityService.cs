@@ -89,6 +89,8 @@ namespace Gambling.Models {
             // Existing rows not related to any passed code are marked deleted; passed codes with
             // no related row are added. An empty list therefore removes every compatibility of the
             // bet type in the sport.
+            // A form with no box checked posts no list at all.
+            CompatibleBetTypeCodes = CompatibleBetTypeCodes ?? new List<int>();
             var currentCompatibilities = this.GetBetCompatibilitiesByBetType(SportCode, BetTypeCode);
             var compatibilitiesIdsToDelete = new List<int>();
 

@@ -36,12 +36,14 @@ namespace Gambling.Unity {
         string Key = "SingletonPerCallContext";
 
         public override object GetValue(ILifetimeContainer Container = null) {
-            return CallContext.GetData(this.Key) ?? NoValue;
+            // A request keeps its instances in its own items: pool threads carry CallContext data from one
+            // request into the next under Mono, and a context must not outlive its request.
+            return (HttpContext.Current != null ? HttpContext.Current.Items[this.Key] : CallContext.GetData(this.Key)) ?? NoValue;
         }
 
         public override void SetValue(object NewValue, ILifetimeContainer Container = null) {
             this.Key = this.Key + ";" + NewValue.GetType().FullName;
-            CallContext.SetData(this.Key, NewValue);
+            if (HttpContext.Current != null) HttpContext.Current.Items[this.Key] = NewValue; else CallContext.SetData(this.Key, NewValue);
         }
 
         public override void RemoveValue(ILifetimeContainer Container = null) {

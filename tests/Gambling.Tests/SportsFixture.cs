@@ -244,7 +244,7 @@ namespace Gambling.Tests
         public static string Errors(Site.Response response)
         {
             var summary = Regex.Match(response.Body, "validation-summary-errors.*?</ul>", RegexOptions.Singleline);
-            return summary.Success ? System.Net.WebUtility.HtmlDecode(Regex.Replace(summary.Value, "<[^>]+>", " ")) : response.Status + " " + Regex.Match(response.Body, "<title>.*?</title>").Value;
+            return summary.Success ? System.Net.WebUtility.HtmlDecode(Regex.Replace(summary.Value, "<[^>]+>", " ")) : response.Status + " " + Regex.Match(response.Body, "exceptionMessage\">(.*?)</h2>", RegexOptions.Singleline).Groups[1].Value;
         }
 
         /// <summary>Grid JSON of a JsonSearch action for a search text.</summary>

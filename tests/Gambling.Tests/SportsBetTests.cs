@@ -1,0 +1,49 @@
+using System;
+using System.Collections.Generic;
+using Xunit;
+
+namespace Gambling.Tests
+{
+    /// <summary>
+    /// Sports tickets (BetController): the grid, a ticket's details and the day's cash and quantity
+    /// totals of a sportbook. Tickets come from terminals, so the test stores them directly.
+    /// </summary>
+    public class SportsBetTests
+    {
+        [Fact]
+        public void TicketIsListedWithItsDetailsAndTotals()
+        {
+            Site site = Site.LogOn();
+            var r = SportsFixture.References();
+            var g = SportsFixture.NewGame(site);
+            string sportBook;
+            int terminal = SportsFixture.NewTerminal(out sportBook);
+            int won = SportsFixture.NewTicket(terminal, g.Game, r.Winner, g.VisitorCode, 0.0, r.Spread, g.LocalCode, 1.5);
+            int pending = SportsFixture.NewTicket(terminal, g.Game, r.Total, g.VisitorCode, 8.5);
+            SportsFixture.Scalar("UPDATE dbo.BanGamesBets SET Status = 2 WHERE Id = @b", "@b", won);
+
+            Assert.Equal(200, site.Get("/Sports/Bet/Index").Status);
+            string grid = site.Ajax("/Sports/Bet/JsonSearch", new Dictionary<string, string>
+            {
+                { "_search", "false" }, { "page", "1" }, { "rows", "5" }, { "sidx", "Id" }, { "sord", "desc" }
+            }).Body;
+            Assert.Contains("{\"id\":" + pending + ",\"cell\":[\"" + pending.ToString("000-000-0000") + "\",\"" + sportBook + "\"", grid);
+
+            string details = site.Ajax("/Sports/Bet/GetBetDetails?BetCode=" + won).Body;
+            string local = ((string)SportsFixture.Scalar("SELECT PrintName FROM dbo.BanTeamsAlias WHERE Id = @a", "@a", g.Local));
+            Assert.Contains("\"IdEntity\":" + g.VisitorCode + ",", details);
+            Assert.Contains("\"DisplayEntity\":\"" + local + "\"", details);
+
+            var day = new Dictionary<string, string> { { "date", DateTime.Today.ToString("MM/dd/yyyy") }, { "sportBookId", SportsFixture.Scalar(
+                "SELECT SportBookId FROM dbo.BanTerminals WHERE Id = @t", "@t", terminal).ToString() } };
+            string cash = site.Post("/Sports/Bet/GetTicketCashTotals", day).Body;
+            // 20.00 sold, 10.00 of it on the winning ticket and 10.00 still pending.
+            Assert.Contains("\"IncomingTotals\":\"" + 10m.ToString("C") + "\",\"Totals\":\"" + 20m.ToString("C") + "\",\"PendingTotals\":\"" +
+                10m.ToString("C") + "\"", cash);
+            Assert.Contains("\"XreTotals\":\"" + 10m.ToString("C") + "\"", cash);
+            string quantities = site.Post("/Sports/Bet/GetTicketQuantityTotals", day).Body;
+            Assert.Contains("Cantidad Ganadores", quantities);
+            Assert.Contains("{\"v\":2}", quantities.Replace(" ", ""));
+        }
+    }
+}

@@ -1,0 +1,109 @@
+using System;
+using System.Collections.Generic;
+using Xunit;
+
+namespace Gambling.Tests
+{
+    /// <summary>
+    /// Player matchups of a game (GamePlayerController): create, list, edit, cancel, delete, the day's
+    /// matchups and the lookups, and the grading of player bets (a cancelled matchup voids them).
+    /// </summary>
+    public class SportsGamePlayerTests
+    {
+        private class Matchup
+        {
+            public SportsFixture.GameSetup Game;
+            public int Visitor, Local, Id;
+        }
+
+        private static Dictionary<string, string> Form(int visitor, int local, int playerType, string visitorPrice)
+        {
+            int betType = SportsFixture.References().PlayerWinner;
+            return new Dictionary<string, string>
+            {
+                { "PlayerTypeId", playerType.ToString() }, { "TeamAPlayerIdInput", visitor + "," }, { "TeamBPlayerIdInput", local + "," },
+                { "betLineViewModels[0].BetTypeId", betType.ToString() }, { "betLineViewModels[0].Visitor", visitorPrice },
+                { "betLineViewModels[0].Local", "105" }, { "betLineViewModels[0].IsActive", "true" }
+            };
+        }
+
+        private static Matchup NewMatchup(Site site)
+        {
+            var m = new Matchup { Game = SportsFixture.NewGame(site) };
+            m.Visitor = SportsPlayerTests.NewPlayer(site, SportsFixture.TeamOf(m.Game.Visitor));
+            m.Local = SportsPlayerTests.NewPlayer(site, SportsFixture.TeamOf(m.Game.Local));
+            var form = Form(m.Visitor, m.Local, SportsFixture.References().PlayerType, "-115");
+            form["gameId"] = m.Game.Game.ToString();
+            Site.Response response = site.Post("/Sports/GamePlayer/Create", form);
+            Assert.Equal(302, response.Status);
+            Assert.EndsWith("/Sports/GamePlayer?GameCode=" + m.Game.Game, response.Location);
+            m.Id = SportsFixture.Id("SELECT Id FROM dbo.BanGamePlayers WHERE GameId = @n", m.Game.Game);
+            return m;
+        }
+
+        [Fact]
+        public void CreatedMatchupIsListedWithItsLine()
+        {
+            Site site = Site.LogOn();
+            var m = NewMatchup(site);
+            Assert.Contains("TeamAPlayerIdInput", site.Get("/Sports/GamePlayer/Create?gameId=" + m.Game.Game).Body);
+            string name = (string)SportsFixture.Scalar("SELECT Name FROM dbo.BanPlayers WHERE Id = @p", "@p", m.Visitor);
+            string index = site.Get("/Sports/GamePlayer/Index?GameCode=" + m.Game.Game).Body;
+            Assert.Contains("1 enfrentamiento(s)", index);
+            Assert.Contains(name, index);
+            Assert.Equal(-115, Convert.ToInt32(SportsFixture.Scalar("SELECT PriceVisitor FROM dbo.BanGameAvailableBetsWork WHERE GamePlayerId = @m", "@m", m.Id)));
+            Assert.Contains(name, site.Get("/Sports/GamePlayer/ShowAllMatchups").Body);
+            Assert.Contains(name, site.Get("/Sports/GamePlayer/FilterMatchups?date=" + DateTime.Now.ToString("MM/dd/yyyy") + "&sportId=" +
+                m.Game.Sport + "&divisionId=" + m.Game.Division).Body);
+        }
+
+        [Fact]
+        public void EditedMatchupTakesTheNewPrices()
+        {
+            Site site = Site.LogOn();
+            var m = NewMatchup(site);
+            Assert.Contains("[{\"id\":" + m.Visitor + ",", site.Get("/Sports/GamePlayer/Edit/" + m.Id).Body);
+            Site.Response response = site.Post("/Sports/GamePlayer/Edit/" + m.Id, Form(m.Visitor, m.Local, SportsFixture.References().PlayerType, "-140"));
+            Assert.Equal(302, response.Status);
+            Assert.Contains("GameCode=" + m.Game.Game, response.Location);
+            Assert.Equal(-140, Convert.ToInt32(SportsFixture.Scalar("SELECT PriceVisitor FROM dbo.BanGameAvailableBetsWork WHERE GamePlayerId = @m", "@m", m.Id)));
+        }
+
+        [Fact]
+        public void CancelledMatchupVoidsItsPlayerBetsAndDeleteHidesIt()
+        {
+            Site site = Site.LogOn();
+            var r = SportsFixture.References();
+            var m = NewMatchup(site);
+            string sportBook;
+            int terminal = SportsFixture.NewTerminal(out sportBook);
+            int onVisitor = SportsFixture.NewTicket(terminal, m.Game.Game, r.PlayerWinner, m.Visitor, 0.0);
+            var result = new Dictionary<string, string>
+            {
+                { "Code", m.Game.Game.ToString() }, { "GameStatus", "4" }, { "GameDetails[0].Period", "0" }, { "GameDetails[0].GameDetailType", "6" },
+                { "GameDetails[0].GamePlayerId", m.Id.ToString() }, { "GameDetails[0].ScoreForeignPlayer", "3" }, { "GameDetails[0].ScoreLocalPlayer", "1" }
+            };
+            Assert.Contains("GameDetails[0].GamePlayerId", site.Get("/Sports/Game/Results?Id=" + m.Game.Game).Body);
+            Assert.Equal("true", site.Post("/Sports/Game/SaveResult", result).Body);
+            Assert.Equal(new[] { 2 }, SportsFixture.DetailStatuses(onVisitor));
+
+            Assert.Contains("Registro borrado exitosamente", site.Post("/Sports/GamePlayer/CancelMatchup", new Dictionary<string, string> { { "matchupId", m.Id.ToString() } }).Body);
+            Assert.Contains("Cancelado", site.Get("/Sports/GamePlayer/Index?GameCode=" + m.Game.Game).Body);
+            Assert.Equal("true", site.Post("/Sports/Game/SaveResult", result).Body);
+            Assert.Equal(new[] { 5 }, SportsFixture.DetailStatuses(onVisitor));
+
+            Assert.Equal("\"True\"", site.Post("/Sports/GamePlayer/Delete", new Dictionary<string, string> { { "Code", m.Id.ToString() } }).Body);
+            Assert.Contains("0 enfrentamiento(s)", site.Get("/Sports/GamePlayer/Index?GameCode=" + m.Game.Game).Body);
+        }
+
+        [Fact]
+        public void PlayerBetTypeLookups()
+        {
+            Site site = Site.LogOn();
+            var r = SportsFixture.References();
+            Assert.Contains("\"id\":" + r.PlayerWinner + ",", site.Ajax("/Sports/GamePlayer/BetTypesForPlayer?SportCode=0").Body);
+            Assert.Contains("name=\"betLineViewModels[0].BetTypeId\" type=\"hidden\" value=\"" + r.PlayerWinner + "\"",
+                site.Get("/Sports/GamePlayer/ShowAvailableBetField?playerTypeId=" + r.PlayerType).Body);
+        }
+    }
+}

@@ -1,0 +1,94 @@
+using System.Collections.Generic;
+using Xunit;
+
+namespace Gambling.Tests
+{
+    /// <summary>
+    /// Team aliases (TeamAliasController): list, create with the next board code, edit keeping the
+    /// code, the inline name change, the lookup and delete; names are unique within a division.
+    /// </summary>
+    public class SportsTeamAliasTests
+    {
+        private static Dictionary<string, string> Form(int sport, int team, string print, string display)
+        {
+            return new Dictionary<string, string>
+            {
+                { "SportCode", sport.ToString() }, { "TeamCode", team.ToString() }, { "PrintName", print }, { "DisplayName", display }
+            };
+        }
+
+        [Fact]
+        public void CreatedAliasTakesTheNextCodeAndIsListed()
+        {
+            Site site = Site.LogOn();
+            int sport = SportsFixture.NewSport(site);
+            int division = SportsFixture.NewDivision(site, sport);
+            int first = SportsFixture.NewTeam(site, sport, division);
+            int team = SportsFixture.TeamOf(first);
+            string print = Site.Unique("ALIAS");
+
+            Assert.Equal(200, site.Get("/Sports/TeamAlias/Create").Status);
+            Assert.Equal(302, site.Post("/Sports/TeamAlias/Create", Form(sport, team, print, print.Substring(5))).Status);
+            int alias = SportsFixture.Id("SELECT Id FROM dbo.BanTeamsAlias WHERE PrintName = @n", print);
+            Assert.Equal(SportsFixture.AliasCode(first) + 1, SportsFixture.AliasCode(alias));
+            Assert.Contains("\"" + print + "\"", SportsFixture.Search(site, "/Sports/TeamAlias/JsonSearch", print, "Code"));
+        }
+
+        [Fact]
+        public void EditedAliasKeepsItsCode()
+        {
+            Site site = Site.LogOn();
+            int sport = SportsFixture.NewSport(site);
+            int division = SportsFixture.NewDivision(site, sport);
+            int alias = SportsFixture.NewTeam(site, sport, division);
+            int code = SportsFixture.AliasCode(alias);
+            string print = Site.Unique("EDIT");
+
+            Assert.Contains("Código: " + code, site.Get("/Sports/TeamAlias/Edit/" + alias).Body);
+            Assert.Equal(302, site.Post("/Sports/TeamAlias/Edit/" + alias, Form(sport, SportsFixture.TeamOf(alias), print, print.Substring(4))).Status);
+            Assert.Equal(code, SportsFixture.AliasCode(alias));
+            Assert.Equal("{\"PrintName\":\"" + print + "\",\"DisplayName\":\"" + print.Substring(4) + "\"}",
+                site.Ajax("/Sports/TeamAlias/GetTeamAlias?AliasCode=" + alias).Body);
+
+            Assert.Equal("true", site.Post("/Sports/TeamAlias/UpdateAliasNames", new Dictionary<string, string>
+            {
+                { "Code", alias.ToString() }, { "PrintName", print + "X" }, { "DisplayName", "NUEVO" }
+            }).Body);
+            Assert.Contains("\"DisplayName\":\"NUEVO\"", site.Ajax("/Sports/TeamAlias/GetTeamAlias?AliasCode=" + alias).Body);
+        }
+
+        [Fact]
+        public void DeletedAliasFreesItsCode()
+        {
+            Site site = Site.LogOn();
+            int sport = SportsFixture.NewSport(site);
+            int division = SportsFixture.NewDivision(site, sport);
+            int alias = SportsFixture.NewTeam(site, sport, division);
+            Assert.Equal("True", site.Post("/Sports/TeamAlias/Delete", new Dictionary<string, string> { { "Id", alias.ToString() } }).Body);
+            Assert.Null(SportsFixture.Scalar("SELECT Code FROM dbo.BanTeamsAlias WHERE Id = @a", "@a", alias));
+            Assert.DoesNotContain("\"id\":" + alias + ",", SportsFixture.Search(site, "/Sports/TeamAlias/JsonSearch", "", "Code"));
+        }
+
+        [Fact]
+        public void NamesAreUniqueWithinTheDivision()
+        {
+            Site site = Site.LogOn();
+            int sport = SportsFixture.NewSport(site);
+            int division = SportsFixture.NewDivision(site, sport);
+            int alias = SportsFixture.NewTeam(site, sport, division);
+            string print = (string)SportsFixture.Scalar("SELECT PrintName FROM dbo.BanTeamsAlias WHERE Id = @a", "@a", alias);
+            string display = (string)SportsFixture.Scalar("SELECT DisplayName FROM dbo.BanTeamsAlias WHERE Id = @a", "@a", alias);
+            int other = SportsFixture.TeamOf(SportsFixture.NewTeam(site, sport, division));
+
+            string errors = SportsFixture.Errors(site.Post("/Sports/TeamAlias/Create", Form(sport, other, print, display)));
+            Assert.Contains("Este nombre mostrado ya ha sido usado", errors);
+            Assert.Contains("Este nombre impreso ya ha sido usado", errors);
+            // A display name is at most 8 characters.
+            Assert.Contains("El nombre no debe tener mas de", SportsFixture.Errors(site.Post("/Sports/TeamAlias/Create", Form(sport, other, Site.Unique("P"), "NUEVEXXXX"))));
+
+            // Another division may use the same names.
+            int elsewhere = SportsFixture.TeamOf(SportsFixture.NewTeam(site, sport, SportsFixture.NewDivision(site, sport)));
+            Assert.Equal(302, site.Post("/Sports/TeamAlias/Create", Form(sport, elsewhere, print, display)).Status);
+        }
+    }
+}
