@@ -83,7 +83,7 @@ namespace Gambling.Tests
                 { "Code", m.Game.Game.ToString() }, { "GameStatus", "4" }, { "GameDetails[0].Period", "0" }, { "GameDetails[0].GameDetailType", "6" },
                 { "GameDetails[0].GamePlayerId", m.Id.ToString() }, { "GameDetails[0].ScoreForeignPlayer", "3" }, { "GameDetails[0].ScoreLocalPlayer", "1" }
             };
-            Assert.Contains("GameDetails[0].GamePlayerId", site.Get("/Sports/Game/Results?Id=" + m.Game.Game).Body);
+            Assert.Contains("GamePlayerId\" type=\"hidden\" value=\"" + m.Id + "\"", site.Get("/Sports/Game/Results?Id=" + m.Game.Game).Body);
             Assert.Equal("true", site.Post("/Sports/Game/SaveResult", result).Body);
             Assert.Equal(new[] { 2 }, SportsFixture.DetailStatuses(onVisitor));
 

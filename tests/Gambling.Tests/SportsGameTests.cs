@@ -40,6 +40,7 @@ namespace Gambling.Tests
             string grid = SportsFixture.Search(site, "/Sports/Game/JsonSearch", "", "StartTime");
             Assert.Contains("\"id\":" + g.Game + ",\"cell\":[\"[" + g.VisitorCode + "]", grid);
             Assert.Contains("\"23:55:00\"", grid);
+            Assert.Contains("{\"id\":" + g.Game + ",", site.Ajax("/Sports/Game/ReduxList", Form("_search", "false", "page", "1", "rows", "5", "sidx", "Id", "sord", "desc")).Body);
 
             string edit = site.Get("/Sports/Game/Edit/" + g.Game).Body;
             Assert.Contains("value=\"-120\"", edit);
