@@ -17,27 +17,20 @@ namespace Gambling.Tests
             string sportName = (string)SportsFixture.Scalar("SELECT Name FROM dbo.BanSports WHERE Id = @s", "@s", sport);
 
             Assert.Equal(200, site.Get("/Sports/BetCompatibility/Index").Status);
-            string grid = site.Ajax("/Sports/BetCompatibility/JsonSearch", new Dictionary<string, string>
-            {
-                { "_search", "false" }, { "page", "1" }, { "rows", "10" }, { "sidx", "Sport.Id" }, { "sord", "desc" }
-            }).Body;
+            string grid = site.Ajax("/Sports/BetCompatibility/JsonSearch", SportsFixture.Form("_search", "false",
+                "page", "1", "rows", "10", "sidx", "Sport.Id", "sord", "desc")).Body;
             Assert.Contains("{\"id\":\"" + sport + "," + r.Spread + "\",\"cell\":[\"" + sportName + "\"", grid);
 
             string edit = "/Sports/BetCompatibility/EditCompatibility?SportCode=" + sport + "&BetTypeCode=";
             Assert.Contains("value=\"" + r.Spread + "\"  />", site.Get(edit + r.Winner).Body);
-            Site.Response response = site.Post("/Sports/BetCompatibility/EditCompatibility", new Dictionary<string, string>
-            {
-                { "SportCode", sport.ToString() }, { "BetTypeCode", r.Winner.ToString() }, { "CompatibleBetTypeCodes", r.Spread.ToString() }
-            });
+            Site.Response response = site.Post("/Sports/BetCompatibility/EditCompatibility", SportsFixture.Form("SportCode", sport,
+                "BetTypeCode", r.Winner, "CompatibleBetTypeCodes", r.Spread));
             Assert.Equal(302, response.Status);
             Assert.Contains("value=\"" + r.Spread + "\" checked=\"checked\"", site.Get(edit + r.Winner).Body);
             Assert.Contains("value=\"" + r.Winner + "\" checked=\"checked\"", site.Get(edit + r.Spread).Body);
 
             // Unchecking every box removes the pair.
-            Assert.Equal(302, site.Post("/Sports/BetCompatibility/EditCompatibility", new Dictionary<string, string>
-            {
-                { "SportCode", sport.ToString() }, { "BetTypeCode", r.Spread.ToString() }
-            }).Status);
+            Assert.Equal(302, site.Post("/Sports/BetCompatibility/EditCompatibility", SportsFixture.Form("SportCode", sport, "BetTypeCode", r.Spread)).Status);
             Assert.DoesNotContain("checked=\"checked\"", site.Get(edit + r.Winner).Body);
         }
     }

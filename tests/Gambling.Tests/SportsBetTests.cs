@@ -23,10 +23,7 @@ namespace Gambling.Tests
             SportsFixture.Scalar("UPDATE dbo.BanGamesBets SET Status = 2 WHERE Id = @b", "@b", won);
 
             Assert.Equal(200, site.Get("/Sports/Bet/Index").Status);
-            string grid = site.Ajax("/Sports/Bet/JsonSearch", new Dictionary<string, string>
-            {
-                { "_search", "false" }, { "page", "1" }, { "rows", "5" }, { "sidx", "Id" }, { "sord", "desc" }
-            }).Body;
+            string grid = site.Ajax("/Sports/Bet/JsonSearch", SportsFixture.Form("_search", "false", "page", "1", "rows", "5", "sidx", "Id", "sord", "desc")).Body;
             Assert.Contains("{\"id\":" + pending + ",\"cell\":[\"" + pending.ToString("000-000-0000") + "\",\"" + sportBook + "\"", grid);
 
             string details = site.Ajax("/Sports/Bet/GetBetDetails?BetCode=" + won).Body;
@@ -34,8 +31,8 @@ namespace Gambling.Tests
             Assert.Contains("\"IdEntity\":" + g.VisitorCode + ",", details);
             Assert.Contains("\"DisplayEntity\":\"" + local + "\"", details);
 
-            var day = new Dictionary<string, string> { { "date", DateTime.Today.ToString("MM/dd/yyyy") }, { "sportBookId", SportsFixture.Scalar(
-                "SELECT SportBookId FROM dbo.BanTerminals WHERE Id = @t", "@t", terminal).ToString() } };
+            var day = SportsFixture.Form("date", DateTime.Today.ToString("MM/dd/yyyy"), "sportBookId", SportsFixture.Scalar(
+                "SELECT SportBookId FROM dbo.BanTerminals WHERE Id = @t", "@t", terminal));
             string cash = site.Post("/Sports/Bet/GetTicketCashTotals", day).Body;
             // 20.00 sold, 10.00 of it on the winning ticket and 10.00 still pending.
             Assert.Contains("\"IncomingTotals\":\"" + 10m.ToString("C") + "\",\"Totals\":\"" + 20m.ToString("C") + "\",\"PendingTotals\":\"" +

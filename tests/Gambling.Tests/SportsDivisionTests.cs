@@ -53,9 +53,9 @@ namespace Gambling.Tests
             int second = SportsFixture.NewDivision(site, sport);
 
             Assert.Contains("Desea eliminar", site.Get("/Sports/Division/Delete/" + first).Body);
-            Site.Response response = site.Post("/Sports/Division/Delete/" + first, new Dictionary<string, string> { { "Id", first.ToString() } });
+            Site.Response response = site.Post("/Sports/Division/Delete/" + first, SportsFixture.Form("Id", first));
             Assert.Equal(302, response.Status);
-            Assert.Equal("True", site.Post("/Sports/Division/JsonDelete", new Dictionary<string, string> { { "Id", second.ToString() } }).Body);
+            Assert.Equal("True", site.Post("/Sports/Division/JsonDelete", SportsFixture.Form("Id", second)).Body);
 
             string divisions = site.Ajax("/Sports/Division/GetDivisionsBySport?SportCode=" + sport).Body;
             Assert.Equal("[]", divisions);

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
-using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -21,6 +20,14 @@ namespace Gambling.Tests
 
         private static Reference reference;
 
+        /// <summary>Form values from name/value pairs.</summary>
+        public static Dictionary<string, string> Form(params object[] pairs)
+        {
+            var form = new Dictionary<string, string>();
+            for (int i = 0; i < pairs.Length; i += 2) form[(string)pairs[i]] = Convert.ToString(pairs[i + 1]);
+            return form;
+        }
+
         public static object Scalar(string sql, params object[] parameters)
         {
             using (var connection = new SqlConnection(Site.Database))
@@ -36,10 +43,7 @@ namespace Gambling.Tests
             }
         }
 
-        public static int Insert(string sql, params object[] parameters)
-        {
-            return Convert.ToInt32(Scalar(sql + "; SELECT CAST(SCOPE_IDENTITY() AS int)", parameters));
-        }
+        public static int Insert(string sql, params object[] parameters) => Convert.ToInt32(Scalar(sql + "; SELECT CAST(SCOPE_IDENTITY() AS int)", parameters));
 
         /// <summary>
         /// A full-game period and the bet types the tests grade: the team winner (base team score
@@ -81,11 +85,9 @@ namespace Gambling.Tests
         /// </summary>
         public static int NewSport(Site site, string name = null, int periods = 2)
         {
-            var r = References();
             name = name ?? Site.Unique("Dep");
             int start = Convert.ToInt32(Scalar("SELECT ISNULL(MAX(FinalCode), 0) FROM dbo.BanSports")) + 1;
-            var form = SportForm(name, start, start + 19, periods);
-            Site.Response response = site.Post("/Sports/Sport/Create", form);
+            Site.Response response = site.Post("/Sports/Sport/Create", SportForm(name, start, start + 19, periods));
             Assert.True(response.Status == 302, "Sport/Create: " + Errors(response));
             return Id("SELECT Id FROM dbo.BanSports WHERE Name = @n", name);
         }
@@ -93,14 +95,9 @@ namespace Gambling.Tests
         public static Dictionary<string, string> SportForm(string name, int start, int final, int periods = 2)
         {
             var r = References();
-            return new Dictionary<string, string>
-            {
-                { "Name", name }, { "Maximum", "1000" }, { "Periods", periods.ToString() }, { "StartCode", start.ToString() },
-                { "FinalCode", final.ToString() }, { "SubstituteForPicking", "0" }, { "AllowsTeasers", "false" },
-                { "CalcPointsFromTable", "false" }, { "GoalTypeId", r.GoalType.ToString() }, { "DefaultBetTypeId", r.Winner.ToString() },
-                { "DefaultBetTypeForTotalsId", r.Total.ToString() }, { "EnabledBetTypes[0]", r.Winner.ToString() },
-                { "EnabledBetTypes[1]", r.Spread.ToString() }, { "EnabledBetTypes[2]", r.Total.ToString() }
-            };
+            return Form("Name", name, "Maximum", 1000, "Periods", periods, "StartCode", start, "FinalCode", final, "SubstituteForPicking", 0,
+                "AllowsTeasers", false, "CalcPointsFromTable", false, "GoalTypeId", r.GoalType, "DefaultBetTypeId", r.Winner,
+                "DefaultBetTypeForTotalsId", r.Total, "EnabledBetTypes[0]", r.Winner, "EnabledBetTypes[1]", r.Spread, "EnabledBetTypes[2]", r.Total);
         }
 
         /// <summary>A new division of the sport (Division/Create); returns its id.</summary>
@@ -114,36 +111,23 @@ namespace Gambling.Tests
 
         public static Dictionary<string, string> DivisionForm(int sport, string name, string shortName = "DV")
         {
-            return new Dictionary<string, string>
-            {
-                { "SportId", sport.ToString() }, { "Name", name }, { "ShortName", shortName }, { "MonthStartSeason", "3" },
-                { "MonthEndSeason", "10" }, { "MinimumScore", "1" }, { "TopScore", "30" }, { "MinBoughtPoints", "0" },
-                { "MaxBoughtPoints", "3" }, { "DefaultPicking", "-110" }, { "LogoURL", "" }
-            };
+            return Form("SportId", sport, "Name", name, "ShortName", shortName, "MonthStartSeason", 3, "MonthEndSeason", 10, "MinimumScore", 1,
+                "TopScore", 30, "MinBoughtPoints", 0, "MaxBoughtPoints", 3, "DefaultPicking", -110, "LogoURL", "");
         }
 
         /// <summary>A new team with its first alias (Team/Create); returns the alias id.</summary>
         public static int NewTeam(Site site, int sport, int division, string name = null)
         {
             name = name ?? Site.Unique("Eq");
-            Site.Response response = site.Post("/Sports/Team/Create", new Dictionary<string, string>
-            {
-                { "Team.Name", name }, { "Team.LogoURL", "" }, { "Team.SportId", sport.ToString() }, { "Team.DivisionId", division.ToString() },
-                { "TeamAlias.PrintName", name.ToUpper() }, { "TeamAlias.DisplayName", name.Substring(name.Length - 8) }
-            });
+            Site.Response response = site.Post("/Sports/Team/Create", Form("Team.Name", name, "Team.LogoURL", "", "Team.SportId", sport,
+                "Team.DivisionId", division, "TeamAlias.PrintName", name.ToUpper(), "TeamAlias.DisplayName", name.Substring(name.Length - 8)));
             Assert.True(response.Status == 302, "Team/Create: " + Errors(response));
             return Id("SELECT a.Id FROM dbo.BanTeamsAlias a JOIN dbo.BanTeams t ON t.Id = a.TeamId WHERE t.Name = @n", name);
         }
 
-        public static int AliasCode(int alias)
-        {
-            return Convert.ToInt32(Scalar("SELECT Code FROM dbo.BanTeamsAlias WHERE Id = @a", "@a", alias));
-        }
+        public static int AliasCode(int alias) => Convert.ToInt32(Scalar("SELECT Code FROM dbo.BanTeamsAlias WHERE Id = @a", "@a", alias));
 
-        public static int TeamOf(int alias)
-        {
-            return Convert.ToInt32(Scalar("SELECT TeamId FROM dbo.BanTeamsAlias WHERE Id = @a", "@a", alias));
-        }
+        public static int TeamOf(int alias) => Convert.ToInt32(Scalar("SELECT TeamId FROM dbo.BanTeamsAlias WHERE Id = @a", "@a", alias));
 
         public class GameSetup
         {
@@ -164,12 +148,8 @@ namespace Gambling.Tests
             g.Local = NewTeam(site, g.Sport, g.Division);
             g.VisitorCode = AliasCode(g.Visitor);
             g.LocalCode = AliasCode(g.Local);
-            var form = new Dictionary<string, string>
-            {
-                { "Sport", g.Sport.ToString() }, { "DivisionCode", g.Division.ToString() }, { "TeamCodeAId", g.Visitor.ToString() },
-                { "TeamCodeBId", g.Local.ToString() }, { "StartDate", (date ?? DateTime.Now).ToString("MM/dd/yyyy") },
-                { "Hours", "11" }, { "Minutes", "55" }, { "Meridian", "PM" }, { "PublicationStatus", "1" }
-            };
+            var form = Form("Sport", g.Sport, "DivisionCode", g.Division, "TeamCodeAId", g.Visitor, "TeamCodeBId", g.Local,
+                "StartDate", (date ?? DateTime.Now).ToString("MM/dd/yyyy"), "Hours", 11, "Minutes", 55, "Meridian", "PM", "PublicationStatus", 1);
             Line(form, 0, r.Winner, "Visitor", "-120", "Local", "110");
             Line(form, 1, r.Total, "Score", "8.5", "PriceOver", "-110", "PriceUnder", "-110");
             Line(form, 2, r.Spread, "SpreadVisitor", "-1.5", "SpreadLocal", "1.5", "Visitor", "-110", "Local", "-110");
@@ -235,10 +215,7 @@ namespace Gambling.Tests
             }
         }
 
-        public static int Id(string sql, object name)
-        {
-            return Convert.ToInt32(Scalar(sql, "@n", name));
-        }
+        public static int Id(string sql, object name) => Convert.ToInt32(Scalar(sql, "@n", name));
 
         /// <summary>The validation summary of a page, or its status when it has none.</summary>
         public static string Errors(Site.Response response)
@@ -248,12 +225,9 @@ namespace Gambling.Tests
         }
 
         /// <summary>Grid JSON of a JsonSearch action for a search text.</summary>
-        public static string Search(Site site, string path, string text, string sort = "Id")
+        public static string Search(Site site, string path, string text, string sort = "Id", string order = "asc")
         {
-            return site.Ajax(path, new Dictionary<string, string>
-            {
-                { "page", "1" }, { "rows", "50" }, { "sidx", sort }, { "sord", "asc" }, { "SearchText", text }, { "_search", "false" }
-            }).Body;
+            return site.Ajax(path, Form("page", 1, "rows", 50, "sidx", sort, "sord", order, "SearchText", text, "_search", "false")).Body;
         }
     }
 }

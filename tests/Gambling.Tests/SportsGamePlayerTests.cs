@@ -19,12 +19,8 @@ namespace Gambling.Tests
         private static Dictionary<string, string> Form(int visitor, int local, int playerType, string visitorPrice)
         {
             int betType = SportsFixture.References().PlayerWinner;
-            return new Dictionary<string, string>
-            {
-                { "PlayerTypeId", playerType.ToString() }, { "TeamAPlayerIdInput", visitor + "," }, { "TeamBPlayerIdInput", local + "," },
-                { "betLineViewModels[0].BetTypeId", betType.ToString() }, { "betLineViewModels[0].Visitor", visitorPrice },
-                { "betLineViewModels[0].Local", "105" }, { "betLineViewModels[0].IsActive", "true" }
-            };
+            return SportsFixture.Form("PlayerTypeId", playerType, "TeamAPlayerIdInput", visitor + ",", "TeamBPlayerIdInput", local + ",",
+                "betLineViewModels[0].BetTypeId", betType, "betLineViewModels[0].Visitor", visitorPrice, "betLineViewModels[0].Local", "105", "betLineViewModels[0].IsActive", "true");
         }
 
         private static Matchup NewMatchup(Site site)
@@ -78,21 +74,18 @@ namespace Gambling.Tests
             string sportBook;
             int terminal = SportsFixture.NewTerminal(out sportBook);
             int onVisitor = SportsFixture.NewTicket(terminal, m.Game.Game, r.PlayerWinner, m.Visitor, 0.0);
-            var result = new Dictionary<string, string>
-            {
-                { "Code", m.Game.Game.ToString() }, { "GameStatus", "4" }, { "GameDetails[0].Period", "0" }, { "GameDetails[0].GameDetailType", "6" },
-                { "GameDetails[0].GamePlayerId", m.Id.ToString() }, { "GameDetails[0].ScoreForeignPlayer", "3" }, { "GameDetails[0].ScoreLocalPlayer", "1" }
-            };
+            var result = SportsFixture.Form("Code", m.Game.Game, "GameStatus", "4", "GameDetails[0].Period", "0",
+                "GameDetails[0].GameDetailType", "6", "GameDetails[0].GamePlayerId", m.Id, "GameDetails[0].ScoreForeignPlayer", "3", "GameDetails[0].ScoreLocalPlayer", "1");
             Assert.Contains("GamePlayerId\" type=\"hidden\" value=\"" + m.Id + "\"", site.Get("/Sports/Game/Results?Id=" + m.Game.Game).Body);
             Assert.Equal("true", site.Post("/Sports/Game/SaveResult", result).Body);
             Assert.Equal(new[] { 2 }, SportsFixture.DetailStatuses(onVisitor));
 
-            Assert.Contains("Registro borrado exitosamente", site.Post("/Sports/GamePlayer/CancelMatchup", new Dictionary<string, string> { { "matchupId", m.Id.ToString() } }).Body);
+            Assert.Contains("Registro borrado exitosamente", site.Post("/Sports/GamePlayer/CancelMatchup", SportsFixture.Form("matchupId", m.Id)).Body);
             Assert.Contains("Cancelado", site.Get("/Sports/GamePlayer/Index?GameCode=" + m.Game.Game).Body);
             Assert.Equal("true", site.Post("/Sports/Game/SaveResult", result).Body);
             Assert.Equal(new[] { 5 }, SportsFixture.DetailStatuses(onVisitor));
 
-            Assert.Equal("\"True\"", site.Post("/Sports/GamePlayer/Delete", new Dictionary<string, string> { { "Code", m.Id.ToString() } }).Body);
+            Assert.Equal("\"True\"", site.Post("/Sports/GamePlayer/Delete", SportsFixture.Form("Code", m.Id)).Body);
             Assert.Contains("0 enfrentamiento(s)", site.Get("/Sports/GamePlayer/Index?GameCode=" + m.Game.Game).Body);
         }
 

@@ -11,17 +11,10 @@ namespace Gambling.Tests
     /// </summary>
     public class SportsGameTests
     {
-        private static Dictionary<string, string> Form(params string[] pairs)
-        {
-            var form = new Dictionary<string, string>();
-            for (int i = 0; i < pairs.Length; i += 2) form[pairs[i]] = pairs[i + 1];
-            return form;
-        }
-
         /// <summary>Posts the scores of periods 1 and 2 (visitor, local) and the game status.</summary>
         private static string SaveResult(Site site, int game, int status, params int?[] scores)
         {
-            var form = Form("Code", game.ToString(), "GameStatus", status.ToString());
+            var form = SportsFixture.Form("Code", game.ToString(), "GameStatus", status.ToString());
             for (int i = 0; i < scores.Length / 2; i++)
             {
                 form["GameDetails[" + i + "].Period"] = (i + 1).ToString();
@@ -37,10 +30,11 @@ namespace Gambling.Tests
         {
             Site site = Site.LogOn();
             var g = SportsFixture.NewGame(site);
-            string grid = SportsFixture.Search(site, "/Sports/Game/JsonSearch", "", "StartTime");
+            string grid = SportsFixture.Search(site, "/Sports/Game/JsonSearch", "", "Id", "desc");
             Assert.Contains("\"id\":" + g.Game + ",\"cell\":[\"[" + g.VisitorCode + "]", grid);
             Assert.Contains("\"23:55:00\"", grid);
-            Assert.Contains("{\"id\":" + g.Game + ",", site.Ajax("/Sports/Game/ReduxList", Form("_search", "false", "page", "1", "rows", "5", "sidx", "Id", "sord", "desc")).Body);
+            Assert.Contains("{\"id\":" + g.Game + ",", site.Ajax("/Sports/Game/ReduxList", SportsFixture.Form("_search", "false",
+                "page", "1", "rows", "5", "sidx", "Id", "sord", "desc")).Body);
 
             string edit = site.Get("/Sports/Game/Edit/" + g.Game).Body;
             Assert.Contains("value=\"-120\"", edit);
@@ -55,7 +49,7 @@ namespace Gambling.Tests
             Site site = Site.LogOn();
             var r = SportsFixture.References();
             var g = SportsFixture.NewGame(site);
-            var form = Form("Id", g.Game.ToString(), "StartDate", DateTime.Now.ToString("MM/dd/yyyy"), "Hours", "11", "Minutes", "50",
+            var form = SportsFixture.Form("Id", g.Game.ToString(), "StartDate", DateTime.Now.ToString("MM/dd/yyyy"), "Hours", "11", "Minutes", "50",
                 "Meridian", "PM", "PublicationStatus", "0");
             SportsFixture.Line(form, 0, r.Winner, "Visitor", "-135", "Local", "125");
             SportsFixture.Line(form, 1, r.Total, "Score", "9.5", "PriceOver", "-115", "PriceUnder", "-105");
@@ -67,7 +61,7 @@ namespace Gambling.Tests
             Assert.Contains("value=\"9.5\"", edit);
             Assert.Contains("<option selected=\"selected\">11</option>", edit);
             Assert.Contains("<option value=\"50\" selected=\"selected\">", edit);
-            Assert.Contains("Privado", SportsFixture.Search(site, "/Sports/Game/JsonSearch", "", "StartTime"));
+            Assert.Contains("Privado", SportsFixture.Search(site, "/Sports/Game/JsonSearch", "", "Id", "desc"));
         }
 
         [Fact]
@@ -77,7 +71,7 @@ namespace Gambling.Tests
             var g = SportsFixture.NewGame(site);
             int bet = (int)SportsFixture.Scalar("SELECT Id FROM dbo.BanGameAvailableBetsWork WHERE GameId = @g AND BetTypeId = @b",
                 "@g", g.Game, "@b", SportsFixture.References().Winner);
-            Site.Response response = site.Post("/Sports/Game/EditAvailableBet", Form("Id", bet.ToString(), "PriceVisitor", "-150",
+            Site.Response response = site.Post("/Sports/Game/EditAvailableBet", SportsFixture.Form("Id", bet.ToString(), "PriceVisitor", "-150",
                 "PriceLocal", "140", "UpdatedValue", "-150"));
             Assert.Equal("-150", response.Body);
             Assert.Equal(-150, Convert.ToInt32(SportsFixture.Scalar("SELECT PriceVisitor FROM dbo.BanGameAvailableBetsWork WHERE Id = @b", "@b", bet)));

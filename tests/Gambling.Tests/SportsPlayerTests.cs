@@ -11,11 +11,8 @@ namespace Gambling.Tests
     {
         public static Dictionary<string, string> Form(string name, int playerType, params int[] teams)
         {
-            return new Dictionary<string, string>
-            {
-                { "Name", name }, { "DisplayName", name.Substring(name.Length - 8) }, { "PrintName", name.ToUpper() }, { "LogoURL", "" },
-                { "PlayerTypeId", playerType.ToString() }, { "teams-token", string.Join("", System.Array.ConvertAll(teams, t => t + ",")) }
-            };
+            return SportsFixture.Form("Name", name, "DisplayName", name.Substring(name.Length - 8), "PrintName", name.ToUpper(),
+                "LogoURL", "", "PlayerTypeId", playerType, "teams-token", string.Join("", System.Array.ConvertAll(teams, t => t + ",")));
         }
 
         /// <summary>A new player of the reference player type on the teams (Player/Create); returns its id.</summary>
@@ -75,7 +72,7 @@ namespace Gambling.Tests
         {
             Site site = Site.LogOn();
             int player = NewPlayer(site);
-            Assert.Equal("True", site.Post("/Sports/Player/Delete", new Dictionary<string, string> { { "Id", player.ToString() } }).Body);
+            Assert.Equal("True", site.Post("/Sports/Player/Delete", SportsFixture.Form("Id", player)).Body);
             Assert.Equal(0, (int)SportsFixture.Scalar("SELECT COUNT(*) FROM dbo.BanPlayers WHERE Id = @p", "@p", player));
         }
 

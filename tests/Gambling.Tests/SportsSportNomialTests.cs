@@ -11,10 +11,7 @@ namespace Gambling.Tests
     {
         private static Dictionary<string, string> Form(int sport, int division, int male, int female)
         {
-            return new Dictionary<string, string>
-            {
-                { "SportCode", sport.ToString() }, { "DivisionCode", division.ToString() }, { "Male", male.ToString() }, { "Female", female.ToString() }
-            };
+            return SportsFixture.Form("SportCode", sport, "DivisionCode", division, "Male", male, "Female", female);
         }
 
         private static int Nomial(int division, int male)
@@ -32,13 +29,13 @@ namespace Gambling.Tests
             Assert.Equal(200, site.Get("/Sports/SportNomial/Create").Status);
             Assert.Contains("<li>-120 / 110</li>", site.Post("/Sports/SportNomial/Create", Form(sport, division, -120, 110)).Body);
             int nomial = Nomial(division, -120);
-            Assert.Contains("\"id\":" + nomial + ",", SportsFixture.Search(site, "/Sports/SportNomial/JsonSearch", ""));
+            Assert.Contains("\"id\":" + nomial + ",", SportsFixture.Search(site, "/Sports/SportNomial/JsonSearch", "", "Id", "desc"));
 
             Assert.Equal(302, site.Post("/Sports/SportNomial/Edit/" + nomial, Form(sport, division, -125, 115)).Status);
             Assert.Contains("Macho: -125 Hembra: 115", site.Get("/Sports/SportNomial/Details/" + nomial).Body);
             Assert.Contains("{\"Name\":\"-125\",\"Value\":" + nomial + "}", site.Ajax("/Sports/SportNomial/GetNomialsBySport?SportCode=" + sport).Body);
 
-            Assert.Equal("True", site.Post("/Sports/SportNomial/JsonDelete", new Dictionary<string, string> { { "Id", nomial.ToString() } }).Body);
+            Assert.Equal("True", site.Post("/Sports/SportNomial/JsonDelete", SportsFixture.Form("Id", nomial)).Body);
             Assert.Equal("[]", site.Ajax("/Sports/SportNomial/GetNomialsBySport?SportCode=" + sport).Body);
         }
 
@@ -51,20 +48,15 @@ namespace Gambling.Tests
             int other = SportsFixture.NewDivision(site, sport);
 
             // Males -150, -160, -170 get females 140, 150, 160.
-            Assert.Equal("true", site.Post("/Sports/SportNomial/AddNomialsByRange", new Dictionary<string, string>
-            {
-                { "Min", "150" }, { "Max", "170" }, { "IncrementMale", "10" }, { "IncrementFemale", "10" }, { "StartingFemale", "140" },
-                { "SportCode", sport.ToString() }, { "DivisionCode", division.ToString() }
-            }).Body);
+            Assert.Equal("true", site.Post("/Sports/SportNomial/AddNomialsByRange", SportsFixture.Form("Min", "150",
+                "Max", "170", "IncrementMale", "10", "IncrementFemale", "10", "StartingFemale", "140", "SportCode", sport, "DivisionCode", division)).Body);
             string lookup = "/Sports/SportNomial/GetNomialValue?SportCode=" + sport + "&DivisionCode=" + division + "&BaseNomial=";
             Assert.Equal("150", site.Ajax(lookup + "-160").Body);
             Assert.Equal("-170", site.Ajax(lookup + "160").Body);
             Assert.Equal("0", site.Ajax(lookup + "-999").Body);
 
-            site.Post("/Sports/SportNomial/CopyNomialsToSport", new Dictionary<string, string>
-            {
-                { "SportCodeA", sport.ToString() }, { "SportCodeB", sport.ToString() }, { "DivisionA", division.ToString() }, { "DivisionB", other.ToString() }
-            });
+            site.Post("/Sports/SportNomial/CopyNomialsToSport", SportsFixture.Form("SportCodeA", sport, "SportCodeB", sport,
+                "DivisionA", division, "DivisionB", other));
             Assert.Equal(3, (int)SportsFixture.Scalar("SELECT COUNT(*) FROM dbo.BanSportsNomials WHERE DivisionId = @d AND Status <> 0", "@d", other));
         }
 

@@ -20,8 +20,8 @@ namespace Gambling.Tests
             Assert.Equal(200, site.Get("/Sports/Sport/Index").Status);
             Assert.Contains(name, site.Get("/Sports/Sport/Details/" + sport).Body);
             Assert.Contains("\"Code\":" + sport, site.Ajax("/Sports/Sport/GetSports").Body);
-            Assert.Contains("\"Code\":" + sport, site.Ajax("/Sports/Sport/GetSport", new Dictionary<string, string> { { "SportId", sport.ToString() } }).Body);
-            Assert.Contains(name, site.Ajax("/Sports/Sport/AutoComplete", new Dictionary<string, string> { { "q", name } }).Body);
+            Assert.Contains("\"Code\":" + sport, site.Ajax("/Sports/Sport/GetSport", SportsFixture.Form("SportId", sport)).Body);
+            Assert.Contains(name, site.Ajax("/Sports/Sport/AutoComplete", SportsFixture.Form("q", name)).Body);
         }
 
         [Fact]
@@ -51,7 +51,7 @@ namespace Gambling.Tests
         {
             Site site = Site.LogOn();
             int sport = SportsFixture.NewSport(site);
-            Assert.Equal("True", site.Post("/Sports/Sport/Delete", new Dictionary<string, string> { { "id", sport.ToString() } }).Body);
+            Assert.Equal("True", site.Post("/Sports/Sport/Delete", SportsFixture.Form("id", sport)).Body);
             Assert.DoesNotContain("\"Code\":" + sport + "}", site.Ajax("/Sports/Sport/GetSports").Body);
         }
 

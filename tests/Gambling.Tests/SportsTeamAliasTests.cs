@@ -11,10 +11,7 @@ namespace Gambling.Tests
     {
         private static Dictionary<string, string> Form(int sport, int team, string print, string display)
         {
-            return new Dictionary<string, string>
-            {
-                { "SportCode", sport.ToString() }, { "TeamCode", team.ToString() }, { "PrintName", print }, { "DisplayName", display }
-            };
+            return SportsFixture.Form("SportCode", sport, "TeamCode", team, "PrintName", print, "DisplayName", display);
         }
 
         [Fact]
@@ -50,10 +47,8 @@ namespace Gambling.Tests
             Assert.Equal("{\"PrintName\":\"" + print + "\",\"DisplayName\":\"" + print.Substring(4) + "\"}",
                 site.Ajax("/Sports/TeamAlias/GetTeamAlias?AliasCode=" + alias).Body);
 
-            Assert.Equal("true", site.Post("/Sports/TeamAlias/UpdateAliasNames", new Dictionary<string, string>
-            {
-                { "Code", alias.ToString() }, { "PrintName", print + "X" }, { "DisplayName", "NUEVO" }
-            }).Body);
+            Assert.Equal("true", site.Post("/Sports/TeamAlias/UpdateAliasNames", SportsFixture.Form("Code", alias,
+                "PrintName", print + "X", "DisplayName", "NUEVO")).Body);
             Assert.Contains("\"DisplayName\":\"NUEVO\"", site.Ajax("/Sports/TeamAlias/GetTeamAlias?AliasCode=" + alias).Body);
         }
 
@@ -64,9 +59,11 @@ namespace Gambling.Tests
             int sport = SportsFixture.NewSport(site);
             int division = SportsFixture.NewDivision(site, sport);
             int alias = SportsFixture.NewTeam(site, sport, division);
-            Assert.Equal("True", site.Post("/Sports/TeamAlias/Delete", new Dictionary<string, string> { { "Id", alias.ToString() } }).Body);
+            string print = (string)SportsFixture.Scalar("SELECT PrintName FROM dbo.BanTeamsAlias WHERE Id = @a", "@a", alias);
+            Assert.Contains("\"id\":" + alias + ",", SportsFixture.Search(site, "/Sports/TeamAlias/JsonSearch", print, "Code"));
+            Assert.Equal("True", site.Post("/Sports/TeamAlias/Delete", SportsFixture.Form("Id", alias)).Body);
             Assert.Null(SportsFixture.Scalar("SELECT Code FROM dbo.BanTeamsAlias WHERE Id = @a", "@a", alias));
-            Assert.DoesNotContain("\"id\":" + alias + ",", SportsFixture.Search(site, "/Sports/TeamAlias/JsonSearch", "", "Code"));
+            Assert.DoesNotContain("\"id\":" + alias + ",", SportsFixture.Search(site, "/Sports/TeamAlias/JsonSearch", print, "Code"));
         }
 
         [Fact]
@@ -84,7 +81,8 @@ namespace Gambling.Tests
             Assert.Contains("Este nombre mostrado ya ha sido usado", errors);
             Assert.Contains("Este nombre impreso ya ha sido usado", errors);
             // A display name is at most 8 characters.
-            Assert.Contains("El nombre no debe tener mas de", SportsFixture.Errors(site.Post("/Sports/TeamAlias/Create", Form(sport, other, Site.Unique("P"), "NUEVEXXXX"))));
+            Assert.Contains("El nombre no debe tener mas de", SportsFixture.Errors(site.Post("/Sports/TeamAlias/Create", Form(sport, other, Site.Unique("P"),
+                "NUEVEXXXX"))));
 
             // Another division may use the same names.
             int elsewhere = SportsFixture.TeamOf(SportsFixture.NewTeam(site, sport, SportsFixture.NewDivision(site, sport)));

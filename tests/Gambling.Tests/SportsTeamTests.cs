@@ -40,7 +40,7 @@ namespace Gambling.Tests
             Assert.Equal(new[] { start, start + 1, start + 2 }, new[] { SportsFixture.AliasCode(first), SportsFixture.AliasCode(second), SportsFixture.AliasCode(third) });
 
             // Deleting the second team frees its code, the next team takes it.
-            Assert.Equal("True", site.Post("/Sports/Team/JsonDelete", new Dictionary<string, string> { { "Id", SportsFixture.TeamOf(second).ToString() } }).Body);
+            Assert.Equal("True", site.Post("/Sports/Team/JsonDelete", SportsFixture.Form("Id", SportsFixture.TeamOf(second))).Body);
             Assert.Null(SportsFixture.Scalar("SELECT Code FROM dbo.BanTeamsAlias WHERE Id = @a", "@a", second));
             Assert.Equal(start + 1, SportsFixture.AliasCode(SportsFixture.NewTeam(site, sport, division)));
             Assert.Equal(start + 3, SportsFixture.AliasCode(SportsFixture.NewTeam(site, sport, division)));
@@ -57,11 +57,8 @@ namespace Gambling.Tests
             Assert.Contains("name=\"Team.Status\" type=\"hidden\" value=\"1\"", site.Get("/Sports/Team/Edit/" + team).Body);
 
             string name = Site.Unique("Eq");
-            Site.Response response = site.Post("/Sports/Team/Edit/" + team, new Dictionary<string, string>
-            {
-                { "Team.Id", team.ToString() }, { "Team.Status", "1" }, { "Team.Name", name }, { "Team.LogoURL", "" },
-                { "Team.SportId", sport.ToString() }, { "Team.DivisionId", other.ToString() }
-            });
+            Site.Response response = site.Post("/Sports/Team/Edit/" + team, SportsFixture.Form("Team.Id", team, "Team.Status",
+                "1", "Team.Name", name, "Team.LogoURL", "", "Team.SportId", sport, "Team.DivisionId", other));
             Assert.Equal(302, response.Status);
             Assert.Contains("{\"Item1\":\"" + name + "\",\"Item2\":" + team + "}", site.Ajax("/Sports/Team/FilterTeamsBySport?selected=" + sport).Body);
             Assert.Equal(other, (int)SportsFixture.Scalar("SELECT DivisionId FROM dbo.BanTeams WHERE Id = @t AND Status = 1", "@t", team));
@@ -92,11 +89,8 @@ namespace Gambling.Tests
             string name = Site.Unique("Eq");
             SportsFixture.NewTeam(site, sport, division, name);
 
-            Site.Response response = site.Post("/Sports/Team/Create", new Dictionary<string, string>
-            {
-                { "Team.Name", name }, { "Team.LogoURL", "" }, { "Team.SportId", sport.ToString() }, { "Team.DivisionId", division.ToString() },
-                { "TeamAlias.PrintName", name.ToUpper() }, { "TeamAlias.DisplayName", "OTRO" }
-            });
+            Site.Response response = site.Post("/Sports/Team/Create", SportsFixture.Form("Team.Name", name, "Team.LogoURL",
+                "", "Team.SportId", sport, "Team.DivisionId", division, "TeamAlias.PrintName", name.ToUpper(), "TeamAlias.DisplayName", "OTRO"));
             Assert.Equal(200, response.Status);
             string errors = SportsFixture.Errors(response);
             Assert.Contains("Este nombre impreso ya ha sido usado", errors);
