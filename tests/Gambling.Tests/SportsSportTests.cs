@@ -72,13 +72,18 @@ namespace Gambling.Tests
         }
 
         [Fact]
-        public void AssistantCannotManageSports()
+        public void AssistantCannotManageSportsButWorksTheGames()
         {
             string user = RootAccountTests.NewUser("clave123", "Asistente Deportivas");
             Site site = Site.LogOn(user, "clave123");
-            Site.Response response = site.Get("/Sports/Sport/Create");
-            Assert.Equal(302, response.Status);
-            Assert.Contains("/Account/LogOn", response.Location);
+            foreach (string page in new[] { "/Sports/Sport/Create", "/Sports/Division", "/Sports/Bet" })
+            {
+                Site.Response response = site.Get(page);
+                Assert.Equal(302, response.Status);
+                Assert.Contains("/Account/LogOn", response.Location);
+            }
+            Assert.Equal(200, site.Get("/Sports/Game").Status);
+            Assert.Equal(200, site.Ajax("/Sports/Division/GetDivisions").Status);
         }
     }
 }
