@@ -14,24 +14,24 @@ namespace Gambling.Tests
         public void TicketIsListedWithItsDetailsAndTotals()
         {
             Site site = Site.LogOn();
-            var r = SportsFixture.References();
-            var g = SportsFixture.NewGame(site);
+            var r = SportsSetup.References();
+            var g = SportsSetup.NewGame(site);
             string sportBook;
-            int terminal = SportsFixture.NewTerminal(out sportBook);
-            int won = SportsFixture.NewTicket(terminal, g.Game, r.Winner, g.VisitorCode, 0.0, r.Spread, g.LocalCode, 1.5);
-            int pending = SportsFixture.NewTicket(terminal, g.Game, r.Total, g.VisitorCode, 8.5);
-            SportsFixture.Scalar("UPDATE dbo.BanGamesBets SET Status = 2 WHERE Id = @b", "@b", won);
+            int terminal = SportsSetup.NewTerminal(out sportBook);
+            int won = SportsSetup.NewTicket(terminal, g.Game, r.Winner, g.VisitorCode, 0.0, r.Spread, g.LocalCode, 1.5);
+            int pending = SportsSetup.NewTicket(terminal, g.Game, r.Total, g.VisitorCode, 8.5);
+            SportsSetup.Scalar("UPDATE dbo.BanGamesBets SET Status = 2 WHERE Id = @b", "@b", won);
 
             Assert.Equal(200, site.Get("/Sports/Bet/Index").Status);
-            string grid = site.Ajax("/Sports/Bet/JsonSearch", SportsFixture.Form("_search", "false", "page", "1", "rows", "5", "sidx", "Id", "sord", "desc")).Body;
+            string grid = site.Ajax("/Sports/Bet/JsonSearch", SportsSetup.Form("_search", "false", "page", "1", "rows", "5", "sidx", "Id", "sord", "desc")).Body;
             Assert.Contains("{\"id\":" + pending + ",\"cell\":[\"" + pending.ToString("000-000-0000") + "\",\"" + sportBook + "\"", grid);
 
             string details = site.Ajax("/Sports/Bet/GetBetDetails?BetCode=" + won).Body;
-            string local = ((string)SportsFixture.Scalar("SELECT PrintName FROM dbo.BanTeamsAlias WHERE Id = @a", "@a", g.Local));
+            string local = ((string)SportsSetup.Scalar("SELECT PrintName FROM dbo.BanTeamsAlias WHERE Id = @a", "@a", g.Local));
             Assert.Contains("\"IdEntity\":" + g.VisitorCode + ",", details);
             Assert.Contains("\"DisplayEntity\":\"" + local + "\"", details);
 
-            var day = SportsFixture.Form("date", DateTime.Today.ToString("MM/dd/yyyy"), "sportBookId", SportsFixture.Scalar(
+            var day = SportsSetup.Form("date", DateTime.Today.ToString("MM/dd/yyyy"), "sportBookId", SportsSetup.Scalar(
                 "SELECT SportBookId FROM dbo.BanTerminals WHERE Id = @t", "@t", terminal));
             string cash = site.Post("/Sports/Bet/GetTicketCashTotals", day).Body;
             // 20.00 sold, 10.00 of it on the winning ticket and 10.00 still pending.

@@ -13,11 +13,11 @@ namespace Gambling.Tests
         public void CreatedDivisionIsListedShownAndLookedUp()
         {
             Site site = Site.LogOn();
-            int sport = SportsFixture.NewSport(site);
+            int sport = SportsSetup.NewSport(site);
             string name = Site.Unique("Div");
-            int division = SportsFixture.NewDivision(site, sport, name);
+            int division = SportsSetup.NewDivision(site, sport, name);
 
-            Assert.Contains("\"id\":" + division + ",\"cell\":[\"" + name + "\"", SportsFixture.Search(site, "/Sports/Division/JsonSearch", name, "Name"));
+            Assert.Contains("\"id\":" + division + ",\"cell\":[\"" + name + "\"", SportsSetup.Search(site, "/Sports/Division/JsonSearch", name, "Name"));
             Assert.Contains(name, site.Get("/Sports/Division/Details/" + division).Body);
             Assert.Contains("\"Code\":" + division, site.Ajax("/Sports/Division/GetDivisionsBySport?SportCode=" + sport).Body);
             Assert.Contains("\"value\":" + division, site.Ajax("/Sports/Division/FilterDivisionsBySport?selected=" + sport).Body);
@@ -30,12 +30,12 @@ namespace Gambling.Tests
         public void EditedDivisionTakesTheNewValues()
         {
             Site site = Site.LogOn();
-            int sport = SportsFixture.NewSport(site);
-            int division = SportsFixture.NewDivision(site, sport);
+            int sport = SportsSetup.NewSport(site);
+            int division = SportsSetup.NewDivision(site, sport);
             Assert.Contains("name=\"Status\" type=\"hidden\" value=\"1\"", site.Get("/Sports/Division/Edit/" + division).Body);
 
             string name = Site.Unique("Div");
-            var form = SportsFixture.DivisionForm(sport, name, "NV");
+            var form = SportsSetup.DivisionForm(sport, name, "NV");
             form["Id"] = division.ToString();
             form["Status"] = "1";
             form["DefaultPicking"] = "-105";
@@ -48,14 +48,14 @@ namespace Gambling.Tests
         public void DeletedDivisionLeavesTheSportsLists()
         {
             Site site = Site.LogOn();
-            int sport = SportsFixture.NewSport(site);
-            int first = SportsFixture.NewDivision(site, sport);
-            int second = SportsFixture.NewDivision(site, sport);
+            int sport = SportsSetup.NewSport(site);
+            int first = SportsSetup.NewDivision(site, sport);
+            int second = SportsSetup.NewDivision(site, sport);
 
             Assert.Contains("Desea eliminar", site.Get("/Sports/Division/Delete/" + first).Body);
-            Site.Response response = site.Post("/Sports/Division/Delete/" + first, SportsFixture.Form("Id", first));
+            Site.Response response = site.Post("/Sports/Division/Delete/" + first, SportsSetup.Form("Id", first));
             Assert.Equal(302, response.Status);
-            Assert.Equal("True", site.Post("/Sports/Division/JsonDelete", SportsFixture.Form("Id", second)).Body);
+            Assert.Equal("True", site.Post("/Sports/Division/JsonDelete", SportsSetup.Form("Id", second)).Body);
 
             string divisions = site.Ajax("/Sports/Division/GetDivisionsBySport?SportCode=" + sport).Body;
             Assert.Equal("[]", divisions);
@@ -65,18 +65,18 @@ namespace Gambling.Tests
         public void DuplicateNameAndLongShortNameAreRefused()
         {
             Site site = Site.LogOn();
-            int sport = SportsFixture.NewSport(site);
+            int sport = SportsSetup.NewSport(site);
             string name = Site.Unique("Div");
-            SportsFixture.NewDivision(site, sport, name);
+            SportsSetup.NewDivision(site, sport, name);
 
-            Site.Response response = site.Post("/Sports/Division/Create", SportsFixture.DivisionForm(sport, name.ToUpper(), "LARGO"));
+            Site.Response response = site.Post("/Sports/Division/Create", SportsSetup.DivisionForm(sport, name.ToUpper(), "LARGO"));
             Assert.Equal(200, response.Status);
-            string errors = SportsFixture.Errors(response);
+            string errors = SportsSetup.Errors(response);
             Assert.Contains("Está división ya existe", errors);
             Assert.Contains("El nombre corto no puede tener más de", errors);
 
             // The same name in another sport is a division of its own.
-            SportsFixture.NewDivision(site, SportsFixture.NewSport(site), name);
+            SportsSetup.NewDivision(site, SportsSetup.NewSport(site), name);
         }
     }
 }

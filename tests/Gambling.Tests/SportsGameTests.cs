@@ -14,7 +14,7 @@ namespace Gambling.Tests
         /// <summary>Posts the scores of periods 1 and 2 (visitor, local) and the game status.</summary>
         private static string SaveResult(Site site, int game, int status, params int?[] scores)
         {
-            var form = SportsFixture.Form("Code", game.ToString(), "GameStatus", status.ToString());
+            var form = SportsSetup.Form("Code", game.ToString(), "GameStatus", status.ToString());
             for (int i = 0; i < scores.Length / 2; i++)
             {
                 form["GameDetails[" + i + "].Period"] = (i + 1).ToString();
@@ -29,11 +29,11 @@ namespace Gambling.Tests
         public void CreatedGameIsListedForTodayWithItsLines()
         {
             Site site = Site.LogOn();
-            var g = SportsFixture.NewGame(site);
-            string grid = SportsFixture.Search(site, "/Sports/Game/JsonSearch", "", "Id", "desc");
+            var g = SportsSetup.NewGame(site);
+            string grid = SportsSetup.Search(site, "/Sports/Game/JsonSearch", "", "Id", "desc");
             Assert.Contains("\"id\":" + g.Game + ",\"cell\":[\"[" + g.VisitorCode + "]", grid);
             Assert.Contains("\"23:55:00\"", grid);
-            Assert.Contains("{\"id\":" + g.Game + ",", site.Ajax("/Sports/Game/ReduxList", SportsFixture.Form("_search", "false",
+            Assert.Contains("{\"id\":" + g.Game + ",", site.Ajax("/Sports/Game/ReduxList", SportsSetup.Form("_search", "false",
                 "page", "1", "rows", "5", "sidx", "Id", "sord", "desc")).Body);
 
             string edit = site.Get("/Sports/Game/Edit/" + g.Game).Body;
@@ -47,12 +47,12 @@ namespace Gambling.Tests
         public void EditedGameTakesTheNewTimeAndPrices()
         {
             Site site = Site.LogOn();
-            var r = SportsFixture.References();
-            var g = SportsFixture.NewGame(site);
-            var form = SportsFixture.Form("Id", g.Game.ToString(), "StartDate", DateTime.Now.ToString("MM/dd/yyyy"), "Hours", "11", "Minutes", "50",
+            var r = SportsSetup.References();
+            var g = SportsSetup.NewGame(site);
+            var form = SportsSetup.Form("Id", g.Game.ToString(), "StartDate", DateTime.Now.ToString("MM/dd/yyyy"), "Hours", "11", "Minutes", "50",
                 "Meridian", "PM", "PublicationStatus", "0");
-            SportsFixture.Line(form, 0, r.Winner, "Visitor", "-135", "Local", "125");
-            SportsFixture.Line(form, 1, r.Total, "Score", "9.5", "PriceOver", "-115", "PriceUnder", "-105");
+            SportsSetup.Line(form, 0, r.Winner, "Visitor", "-135", "Local", "125");
+            SportsSetup.Line(form, 1, r.Total, "Score", "9.5", "PriceOver", "-115", "PriceUnder", "-105");
             Site.Response response = site.Post("/Sports/Game/Edit/" + g.Game, form);
             Assert.Equal(302, response.Status);
 
@@ -61,27 +61,27 @@ namespace Gambling.Tests
             Assert.Contains("value=\"9.5\"", edit);
             Assert.Contains("<option selected=\"selected\">11</option>", edit);
             Assert.Contains("<option value=\"50\" selected=\"selected\">", edit);
-            Assert.Contains("Privado", SportsFixture.Search(site, "/Sports/Game/JsonSearch", "", "Id", "desc"));
+            Assert.Contains("Privado", SportsSetup.Search(site, "/Sports/Game/JsonSearch", "", "Id", "desc"));
         }
 
         [Fact]
         public void InlineEditChangesOneAvailableBet()
         {
             Site site = Site.LogOn();
-            var g = SportsFixture.NewGame(site);
-            int bet = (int)SportsFixture.Scalar("SELECT Id FROM dbo.BanGameAvailableBetsWork WHERE GameId = @g AND BetTypeId = @b",
-                "@g", g.Game, "@b", SportsFixture.References().Winner);
-            Site.Response response = site.Post("/Sports/Game/EditAvailableBet", SportsFixture.Form("Id", bet.ToString(), "PriceVisitor", "-150",
+            var g = SportsSetup.NewGame(site);
+            int bet = (int)SportsSetup.Scalar("SELECT Id FROM dbo.BanGameAvailableBetsWork WHERE GameId = @g AND BetTypeId = @b",
+                "@g", g.Game, "@b", SportsSetup.References().Winner);
+            Site.Response response = site.Post("/Sports/Game/EditAvailableBet", SportsSetup.Form("Id", bet.ToString(), "PriceVisitor", "-150",
                 "PriceLocal", "140", "UpdatedValue", "-150"));
             Assert.Equal("-150", response.Body);
-            Assert.Equal(-150, Convert.ToInt32(SportsFixture.Scalar("SELECT PriceVisitor FROM dbo.BanGameAvailableBetsWork WHERE Id = @b", "@b", bet)));
+            Assert.Equal(-150, Convert.ToInt32(SportsSetup.Scalar("SELECT PriceVisitor FROM dbo.BanGameAvailableBetsWork WHERE Id = @b", "@b", bet)));
         }
 
         [Fact]
         public void StartedGameCannotBeEdited()
         {
             Site site = Site.LogOn();
-            var g = SportsFixture.NewGame(site, DateTime.Now.AddDays(-1));
+            var g = SportsSetup.NewGame(site, DateTime.Now.AddDays(-1));
             Assert.Contains("El juego ya comenzó", site.Get("/Sports/Game/Edit/" + g.Game).Body);
         }
 
@@ -89,7 +89,7 @@ namespace Gambling.Tests
         public void PublishedLinesAndAuthorization()
         {
             Site site = Site.LogOn();
-            var g = SportsFixture.NewGame(site);
+            var g = SportsSetup.NewGame(site);
             var filter = "?sportId=" + g.Sport + "&divisionId=" + g.Division;
             Assert.Equal(200, site.Get("/Sports/Game/AvailableGames").Status);
             Assert.Contains("[" + g.VisitorCode + "]", site.Get("/Sports/Game/FilterBetLines" + filter + "&date=" + DateTime.Now.ToString("MM/dd/yyyy")).Body);
@@ -99,15 +99,15 @@ namespace Gambling.Tests
 
             Assert.Contains("Autorizaci", site.Ajax("/Sports/Game/AuthorizeGames?divisionId=" + g.Division + "&date=" +
                 DateTime.Now.ToString("MM/dd/yyyy") + "&mode=GameBets").Body);
-            Assert.Equal(3, Convert.ToInt32(SportsFixture.Scalar("SELECT COUNT(*) FROM dbo.BanGameAvailableBets WHERE GameId = @g", "@g", g.Game)));
+            Assert.Equal(3, Convert.ToInt32(SportsSetup.Scalar("SELECT COUNT(*) FROM dbo.BanGameAvailableBets WHERE GameId = @g", "@g", g.Game)));
         }
 
         [Fact]
         public void LineBuildingLookups()
         {
             Site site = Site.LogOn();
-            var r = SportsFixture.References();
-            var g = SportsFixture.NewGame(site);
+            var r = SportsSetup.References();
+            var g = SportsSetup.NewGame(site);
             Assert.Contains("\"Code\":" + g.Division, site.Ajax("/Sports/Game/GetDivisionsBySport?SportCode=" + g.Sport).Body);
             Assert.Contains("\"localTeamCode\":" + g.LocalCode, site.Ajax("/Sports/Game/GetTeamsByDivision?DivisionCode=" + g.Division).Body);
             Assert.Contains("\"BetDefaultCode\":" + r.Winner, site.Ajax("/Sports/Game/BetTypesBySport?SportCode=" + g.Sport).Body);
@@ -130,29 +130,29 @@ namespace Gambling.Tests
         public void ResultsGradeWinnerLoserAndSpread()
         {
             Site site = Site.LogOn();
-            var r = SportsFixture.References();
-            var g = SportsFixture.NewGame(site);
+            var r = SportsSetup.References();
+            var g = SportsSetup.NewGame(site);
             string name;
-            int terminal = SportsFixture.NewTerminal(out name);
-            int onVisitor = SportsFixture.NewTicket(terminal, g.Game, r.Winner, g.VisitorCode, 0.0);
-            int onLocal = SportsFixture.NewTicket(terminal, g.Game, r.Winner, g.LocalCode, 0.0);
+            int terminal = SportsSetup.NewTerminal(out name);
+            int onVisitor = SportsSetup.NewTicket(terminal, g.Game, r.Winner, g.VisitorCode, 0.0);
+            int onLocal = SportsSetup.NewTicket(terminal, g.Game, r.Winner, g.LocalCode, 0.0);
             // The visitor wins by 2: giving 1.5 still wins, giving 2.5 loses.
-            int parlay = SportsFixture.NewTicket(terminal, g.Game, r.Winner, g.VisitorCode, 0.0, r.Spread, g.VisitorCode, -1.5);
-            int spreadLost = SportsFixture.NewTicket(terminal, g.Game, r.Spread, g.VisitorCode, -2.5);
-            int over = SportsFixture.NewTicket(terminal, g.Game, r.Total, g.VisitorCode, 8.5);
+            int parlay = SportsSetup.NewTicket(terminal, g.Game, r.Winner, g.VisitorCode, 0.0, r.Spread, g.VisitorCode, -1.5);
+            int spreadLost = SportsSetup.NewTicket(terminal, g.Game, r.Spread, g.VisitorCode, -2.5);
+            int over = SportsSetup.NewTicket(terminal, g.Game, r.Total, g.VisitorCode, 8.5);
 
             Assert.Contains("Resultados", site.Get("/Sports/Game/Results?Id=" + g.Game).Body);
             Assert.Equal("true", SaveResult(site, g.Game, 4, 3, 1, 2, 2));
 
-            Assert.Equal(new[] { 2 }, SportsFixture.DetailStatuses(onVisitor));
-            Assert.Equal(new[] { 3 }, SportsFixture.DetailStatuses(onLocal));
-            Assert.Equal(new[] { 2, 2 }, SportsFixture.DetailStatuses(parlay));
-            Assert.Equal(new[] { 3 }, SportsFixture.DetailStatuses(spreadLost));
-            Assert.Equal(new[] { 3 }, SportsFixture.DetailStatuses(over));
+            Assert.Equal(new[] { 2 }, SportsSetup.DetailStatuses(onVisitor));
+            Assert.Equal(new[] { 3 }, SportsSetup.DetailStatuses(onLocal));
+            Assert.Equal(new[] { 2, 2 }, SportsSetup.DetailStatuses(parlay));
+            Assert.Equal(new[] { 3 }, SportsSetup.DetailStatuses(spreadLost));
+            Assert.Equal(new[] { 3 }, SportsSetup.DetailStatuses(over));
             // The ticket follows its details: won pays the amount times (factor + 1) per detail.
-            Assert.Equal(2, Convert.ToInt32(SportsFixture.Scalar("SELECT Status FROM dbo.BanGamesBets WHERE Id = @b", "@b", onVisitor)));
-            Assert.Equal(3, Convert.ToInt32(SportsFixture.Scalar("SELECT Status FROM dbo.BanGamesBets WHERE Id = @b", "@b", onLocal)));
-            Assert.Equal(40m, Convert.ToDecimal(SportsFixture.Scalar("SELECT PayAmmount FROM dbo.BanGamesBets WHERE Id = @b", "@b", parlay)));
+            Assert.Equal(2, Convert.ToInt32(SportsSetup.Scalar("SELECT Status FROM dbo.BanGamesBets WHERE Id = @b", "@b", onVisitor)));
+            Assert.Equal(3, Convert.ToInt32(SportsSetup.Scalar("SELECT Status FROM dbo.BanGamesBets WHERE Id = @b", "@b", onLocal)));
+            Assert.Equal(40m, Convert.ToDecimal(SportsSetup.Scalar("SELECT PayAmmount FROM dbo.BanGamesBets WHERE Id = @b", "@b", parlay)));
 
             // The stored scores show again on the results page.
             Assert.Contains("name=\"GameDetails[0].ScoreForeignTeam\" size=\"3\" type=\"text\" value=\"3\"", site.Get("/Sports/Game/Results?Id=" + g.Game).Body);
@@ -162,22 +162,22 @@ namespace Gambling.Tests
         public void ResultsGradeTiesAndMissingScores()
         {
             Site site = Site.LogOn();
-            var r = SportsFixture.References();
-            var g = SportsFixture.NewGame(site);
+            var r = SportsSetup.References();
+            var g = SportsSetup.NewGame(site);
             string name;
-            int terminal = SportsFixture.NewTerminal(out name);
-            int winner = SportsFixture.NewTicket(terminal, g.Game, r.Winner, g.VisitorCode, 0.0);
-            int unknownTeam = SportsFixture.NewTicket(terminal, g.Game, r.Winner, 99999, 0.0);
+            int terminal = SportsSetup.NewTerminal(out name);
+            int winner = SportsSetup.NewTicket(terminal, g.Game, r.Winner, g.VisitorCode, 0.0);
+            int unknownTeam = SportsSetup.NewTicket(terminal, g.Game, r.Winner, 99999, 0.0);
 
             // Only the first period is in while the game is open: the winner stays pending.
             Assert.Equal("true", SaveResult(site, g.Game, 3, 1, 0));
-            Assert.Equal(new[] { 1 }, SportsFixture.DetailStatuses(winner));
+            Assert.Equal(new[] { 1 }, SportsSetup.DetailStatuses(winner));
             // An entity that is not in the game is void (null).
-            Assert.Equal(new[] { 5 }, SportsFixture.DetailStatuses(unknownTeam));
+            Assert.Equal(new[] { 5 }, SportsSetup.DetailStatuses(unknownTeam));
 
             // A tie on the winner bet is null; the ticket then counts as drawn (status 4 of GameStatuses).
             Assert.Equal("true", SaveResult(site, g.Game, 4, 1, 0, 1, 2));
-            Assert.Equal(new[] { 5 }, SportsFixture.DetailStatuses(winner));
+            Assert.Equal(new[] { 5 }, SportsSetup.DetailStatuses(winner));
         }
     }
 }

@@ -14,27 +14,27 @@ namespace Gambling.Tests
         {
             Site site = Site.LogOn();
             string name = Site.Unique("Dep");
-            int sport = SportsFixture.NewSport(site, name);
+            int sport = SportsSetup.NewSport(site, name);
 
-            Assert.Contains("\"" + name + "\"", SportsFixture.Search(site, "/Sports/Sport/JsonSearch", name));
+            Assert.Contains("\"" + name + "\"", SportsSetup.Search(site, "/Sports/Sport/JsonSearch", name));
             Assert.Equal(200, site.Get("/Sports/Sport/Index").Status);
             Assert.Contains(name, site.Get("/Sports/Sport/Details/" + sport).Body);
             Assert.Contains("\"Code\":" + sport, site.Ajax("/Sports/Sport/GetSports").Body);
-            Assert.Contains("\"Code\":" + sport, site.Ajax("/Sports/Sport/GetSport", SportsFixture.Form("SportId", sport)).Body);
-            Assert.Contains(name, site.Ajax("/Sports/Sport/AutoComplete", SportsFixture.Form("q", name)).Body);
+            Assert.Contains("\"Code\":" + sport, site.Ajax("/Sports/Sport/GetSport", SportsSetup.Form("SportId", sport)).Body);
+            Assert.Contains(name, site.Ajax("/Sports/Sport/AutoComplete", SportsSetup.Form("q", name)).Body);
         }
 
         [Fact]
         public void EditedSportKeepsItsStatusAndTakesTheNewValues()
         {
             Site site = Site.LogOn();
-            int sport = SportsFixture.NewSport(site);
+            int sport = SportsSetup.NewSport(site);
             Site.Response page = site.Get("/Sports/Sport/Edit/" + sport);
-            Assert.Contains("name=\"EnabledBetTypes\" value=\"" + SportsFixture.References().Spread + "\" checked", page.Body);
+            Assert.Contains("name=\"EnabledBetTypes\" value=\"" + SportsSetup.References().Spread + "\" checked", page.Body);
 
             string name = Site.Unique("Dep");
-            int start = (int)SportsFixture.Scalar("SELECT StartCode FROM dbo.BanSports WHERE Id = @s", "@s", sport);
-            var form = SportsFixture.SportForm(name, start, start + 19, 3);
+            int start = (int)SportsSetup.Scalar("SELECT StartCode FROM dbo.BanSports WHERE Id = @s", "@s", sport);
+            var form = SportsSetup.SportForm(name, start, start + 19, 3);
             form["Status"] = "1";
             form.Remove("EnabledBetTypes[1]");
             form.Remove("EnabledBetTypes[2]");
@@ -50,8 +50,8 @@ namespace Gambling.Tests
         public void DeletedSportLeavesTheLookups()
         {
             Site site = Site.LogOn();
-            int sport = SportsFixture.NewSport(site);
-            Assert.Equal("True", site.Post("/Sports/Sport/Delete", SportsFixture.Form("id", sport)).Body);
+            int sport = SportsSetup.NewSport(site);
+            Assert.Equal("True", site.Post("/Sports/Sport/Delete", SportsSetup.Form("id", sport)).Body);
             Assert.DoesNotContain("\"Code\":" + sport + "}", site.Ajax("/Sports/Sport/GetSports").Body);
         }
 
@@ -60,15 +60,15 @@ namespace Gambling.Tests
         {
             Site site = Site.LogOn();
             string name = Site.Unique("Dep");
-            int sport = SportsFixture.NewSport(site, name);
-            int start = (int)SportsFixture.Scalar("SELECT StartCode FROM dbo.BanSports WHERE Id = @s", "@s", sport);
+            int sport = SportsSetup.NewSport(site, name);
+            int start = (int)SportsSetup.Scalar("SELECT StartCode FROM dbo.BanSports WHERE Id = @s", "@s", sport);
 
             // Same name in other case, range overlapping the first sport's last code.
-            Site.Response response = site.Post("/Sports/Sport/Create", SportsFixture.SportForm(name.ToUpper(), start + 19, start + 30));
+            Site.Response response = site.Post("/Sports/Sport/Create", SportsSetup.SportForm(name.ToUpper(), start + 19, start + 30));
             Assert.Equal(200, response.Status);
-            Assert.Contains("Este deporte ya existe", SportsFixture.Errors(response));
-            Assert.Contains("Rango de códigos inválido", SportsFixture.Errors(response));
-            Assert.Equal(1, (int)SportsFixture.Scalar("SELECT COUNT(*) FROM dbo.BanSports WHERE Name = @n", "@n", name));
+            Assert.Contains("Este deporte ya existe", SportsSetup.Errors(response));
+            Assert.Contains("Rango de códigos inválido", SportsSetup.Errors(response));
+            Assert.Equal(1, (int)SportsSetup.Scalar("SELECT COUNT(*) FROM dbo.BanSports WHERE Name = @n", "@n", name));
         }
 
         [Fact]

@@ -14,15 +14,15 @@ namespace Gambling.Tests
         public void CreatedTeamIsListedWithItsFirstAliasCode()
         {
             Site site = Site.LogOn();
-            int sport = SportsFixture.NewSport(site);
-            int start = (int)SportsFixture.Scalar("SELECT StartCode FROM dbo.BanSports WHERE Id = @s", "@s", sport);
-            int division = SportsFixture.NewDivision(site, sport);
+            int sport = SportsSetup.NewSport(site);
+            int start = (int)SportsSetup.Scalar("SELECT StartCode FROM dbo.BanSports WHERE Id = @s", "@s", sport);
+            int division = SportsSetup.NewDivision(site, sport);
             string name = Site.Unique("Eq");
-            int alias = SportsFixture.NewTeam(site, sport, division, name);
-            int team = SportsFixture.TeamOf(alias);
+            int alias = SportsSetup.NewTeam(site, sport, division, name);
+            int team = SportsSetup.TeamOf(alias);
 
-            Assert.Equal(start, SportsFixture.AliasCode(alias));
-            Assert.Contains("\"id\":" + team + ",\"cell\":[\"" + name + "\"", SportsFixture.Search(site, "/Sports/Team/JsonSearch", name, "Name"));
+            Assert.Equal(start, SportsSetup.AliasCode(alias));
+            Assert.Contains("\"id\":" + team + ",\"cell\":[\"" + name + "\"", SportsSetup.Search(site, "/Sports/Team/JsonSearch", name, "Name"));
             Assert.Contains(name, site.Get("/Sports/Team/Details/" + team).Body);
             Assert.Contains("[" + start + "] " + name.ToUpper(), site.Get("/Sports/Team/Edit/" + team).Body);
         }
@@ -31,52 +31,52 @@ namespace Gambling.Tests
         public void AliasCodesFillTheFirstGapOfTheSportsRange()
         {
             Site site = Site.LogOn();
-            int sport = SportsFixture.NewSport(site);
-            int start = (int)SportsFixture.Scalar("SELECT StartCode FROM dbo.BanSports WHERE Id = @s", "@s", sport);
-            int division = SportsFixture.NewDivision(site, sport);
-            int first = SportsFixture.NewTeam(site, sport, division);
-            int second = SportsFixture.NewTeam(site, sport, division);
-            int third = SportsFixture.NewTeam(site, sport, division);
-            Assert.Equal(new[] { start, start + 1, start + 2 }, new[] { SportsFixture.AliasCode(first), SportsFixture.AliasCode(second), SportsFixture.AliasCode(third) });
+            int sport = SportsSetup.NewSport(site);
+            int start = (int)SportsSetup.Scalar("SELECT StartCode FROM dbo.BanSports WHERE Id = @s", "@s", sport);
+            int division = SportsSetup.NewDivision(site, sport);
+            int first = SportsSetup.NewTeam(site, sport, division);
+            int second = SportsSetup.NewTeam(site, sport, division);
+            int third = SportsSetup.NewTeam(site, sport, division);
+            Assert.Equal(new[] { start, start + 1, start + 2 }, new[] { SportsSetup.AliasCode(first), SportsSetup.AliasCode(second), SportsSetup.AliasCode(third) });
 
             // Deleting the second team frees its code, the next team takes it.
-            Assert.Equal("True", site.Post("/Sports/Team/JsonDelete", SportsFixture.Form("Id", SportsFixture.TeamOf(second))).Body);
-            Assert.Null(SportsFixture.Scalar("SELECT Code FROM dbo.BanTeamsAlias WHERE Id = @a", "@a", second));
-            Assert.Equal(start + 1, SportsFixture.AliasCode(SportsFixture.NewTeam(site, sport, division)));
-            Assert.Equal(start + 3, SportsFixture.AliasCode(SportsFixture.NewTeam(site, sport, division)));
+            Assert.Equal("True", site.Post("/Sports/Team/JsonDelete", SportsSetup.Form("Id", SportsSetup.TeamOf(second))).Body);
+            Assert.Null(SportsSetup.Scalar("SELECT Code FROM dbo.BanTeamsAlias WHERE Id = @a", "@a", second));
+            Assert.Equal(start + 1, SportsSetup.AliasCode(SportsSetup.NewTeam(site, sport, division)));
+            Assert.Equal(start + 3, SportsSetup.AliasCode(SportsSetup.NewTeam(site, sport, division)));
         }
 
         [Fact]
         public void EditedTeamMovesToAnotherDivision()
         {
             Site site = Site.LogOn();
-            int sport = SportsFixture.NewSport(site);
-            int division = SportsFixture.NewDivision(site, sport);
-            int other = SportsFixture.NewDivision(site, sport);
-            int team = SportsFixture.TeamOf(SportsFixture.NewTeam(site, sport, division));
+            int sport = SportsSetup.NewSport(site);
+            int division = SportsSetup.NewDivision(site, sport);
+            int other = SportsSetup.NewDivision(site, sport);
+            int team = SportsSetup.TeamOf(SportsSetup.NewTeam(site, sport, division));
             Assert.Contains("name=\"Team.Status\" type=\"hidden\" value=\"1\"", site.Get("/Sports/Team/Edit/" + team).Body);
 
             string name = Site.Unique("Eq");
-            Site.Response response = site.Post("/Sports/Team/Edit/" + team, SportsFixture.Form("Team.Id", team, "Team.Status",
+            Site.Response response = site.Post("/Sports/Team/Edit/" + team, SportsSetup.Form("Team.Id", team, "Team.Status",
                 "1", "Team.Name", name, "Team.LogoURL", "", "Team.SportId", sport, "Team.DivisionId", other));
             Assert.Equal(302, response.Status);
             Assert.Contains("{\"Item1\":\"" + name + "\",\"Item2\":" + team + "}", site.Ajax("/Sports/Team/FilterTeamsBySport?selected=" + sport).Body);
-            Assert.Equal(other, (int)SportsFixture.Scalar("SELECT DivisionId FROM dbo.BanTeams WHERE Id = @t AND Status = 1", "@t", team));
+            Assert.Equal(other, (int)SportsSetup.Scalar("SELECT DivisionId FROM dbo.BanTeams WHERE Id = @t AND Status = 1", "@t", team));
         }
 
         [Fact]
         public void TeamLookupsForGameLines()
         {
             Site site = Site.LogOn();
-            int sport = SportsFixture.NewSport(site);
-            int division = SportsFixture.NewDivision(site, sport);
+            int sport = SportsSetup.NewSport(site);
+            int division = SportsSetup.NewDivision(site, sport);
             string name = Site.Unique("Eq");
-            int alias = SportsFixture.NewTeam(site, sport, division, name);
-            int team = SportsFixture.TeamOf(alias);
+            int alias = SportsSetup.NewTeam(site, sport, division, name);
+            int team = SportsSetup.TeamOf(alias);
 
             Assert.Contains("\"Item1\":\"" + name + "\",\"Item2\":" + team,
                 site.Ajax("/Sports/Team/GetTeamsBySport?q=" + name + "&DivisionCode=" + sport + "&TeamCodes=").Body);
-            Assert.Contains("\"Item1\":\"[" + SportsFixture.AliasCode(alias) + "] " + name.ToUpper() + "\",\"Item2\":" + alias,
+            Assert.Contains("\"Item1\":\"[" + SportsSetup.AliasCode(alias) + "] " + name.ToUpper() + "\",\"Item2\":" + alias,
                 site.Ajax("/Sports/Team/GetTeamAliasesByDivision?q=&divisionId=" + division + "&date=" + DateTime.Now.ToString("MM/dd/yyyy")).Body);
         }
 
@@ -84,17 +84,17 @@ namespace Gambling.Tests
         public void DuplicateTeamInTheDivisionIsRefused()
         {
             Site site = Site.LogOn();
-            int sport = SportsFixture.NewSport(site);
-            int division = SportsFixture.NewDivision(site, sport);
+            int sport = SportsSetup.NewSport(site);
+            int division = SportsSetup.NewDivision(site, sport);
             string name = Site.Unique("Eq");
-            SportsFixture.NewTeam(site, sport, division, name);
+            SportsSetup.NewTeam(site, sport, division, name);
 
-            Site.Response response = site.Post("/Sports/Team/Create", SportsFixture.Form("Team.Name", name, "Team.LogoURL",
+            Site.Response response = site.Post("/Sports/Team/Create", SportsSetup.Form("Team.Name", name, "Team.LogoURL",
                 "", "Team.SportId", sport, "Team.DivisionId", division, "TeamAlias.PrintName", name.ToUpper(), "TeamAlias.DisplayName", "OTRO"));
             Assert.Equal(200, response.Status);
-            string errors = SportsFixture.Errors(response);
+            string errors = SportsSetup.Errors(response);
             Assert.Contains("Este nombre impreso ya ha sido usado", errors);
-            Assert.Equal(1, (int)SportsFixture.Scalar("SELECT COUNT(*) FROM dbo.BanTeams WHERE Name = @n", "@n", name));
+            Assert.Equal(1, (int)SportsSetup.Scalar("SELECT COUNT(*) FROM dbo.BanTeams WHERE Name = @n", "@n", name));
         }
     }
 }

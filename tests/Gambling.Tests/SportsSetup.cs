@@ -11,7 +11,7 @@ namespace Gambling.Tests
     /// the program's own pages; goal types, bet type periods, bet types, player types and tickets
     /// (which come from terminals) have no page that creates them and go straight into the database.
     /// </summary>
-    public static class SportsFixture
+    public static class SportsSetup
     {
         public class Reference
         {
