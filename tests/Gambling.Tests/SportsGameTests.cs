@@ -11,7 +11,8 @@ namespace Gambling.Tests
     /// </summary>
     public class SportsGameTests
     {
-        /// <summary>Posts the scores of periods 1 and 2 (visitor, local) and the game status.</summary>
+        /// <summary>Posts the game status and the scores (visitor, local) of periods 1, 2... The full
+        /// game of a two-period sport runs to the extra period 3.</summary>
         private static string SaveResult(Site site, int game, int status, params int?[] scores)
         {
             var form = SportsSetup.Form("Code", game.ToString(), "GameStatus", status.ToString());
@@ -142,7 +143,7 @@ namespace Gambling.Tests
             int over = SportsSetup.NewTicket(terminal, g.Game, r.Total, g.VisitorCode, 8.5);
 
             Assert.Contains("Resultados", site.Get("/Sports/Game/Results?Id=" + g.Game).Body);
-            Assert.Equal("true", SaveResult(site, g.Game, 4, 3, 1, 2, 2));
+            Assert.Equal("true", SaveResult(site, g.Game, 4, 3, 1, 2, 2, 0, 0));
 
             Assert.Equal(new[] { 2 }, SportsSetup.DetailStatuses(onVisitor));
             Assert.Equal(new[] { 3 }, SportsSetup.DetailStatuses(onLocal));
@@ -176,7 +177,7 @@ namespace Gambling.Tests
             Assert.Equal(new[] { 5 }, SportsSetup.DetailStatuses(unknownTeam));
 
             // A tie on the winner bet is null; the ticket then counts as drawn (status 4 of GameStatuses).
-            Assert.Equal("true", SaveResult(site, g.Game, 4, 1, 0, 1, 2));
+            Assert.Equal("true", SaveResult(site, g.Game, 4, 1, 0, 1, 2, 0, 0));
             Assert.Equal(new[] { 5 }, SportsSetup.DetailStatuses(winner));
         }
     }

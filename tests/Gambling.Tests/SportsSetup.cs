@@ -46,17 +46,19 @@ namespace Gambling.Tests
         public static int Insert(string sql, params object[] parameters) => Convert.ToInt32(Scalar(sql + "; SELECT CAST(SCOPE_IDENTITY() AS int)", parameters));
 
         /// <summary>
-        /// A full-game period and the bet types the tests grade: the team winner (base team score
-        /// against the opponent's, ties are ties), the spread (the line's over score added to the
-        /// base), a game total and a player winner; a player type whose players take the player winner.
+        /// The full-game period ("Juego", which takes the extra period) and a goal type, seeded or made
+        /// here, and the bet types the tests grade: the team winner (base team score against the
+        /// opponent's, ties are ties), the spread (the line's over score added to the base), a game
+        /// total and a player winner; a player type whose players take the player winner.
         /// </summary>
         public static Reference References()
         {
             if (reference != null) return reference;
             var r = new Reference();
             string name = Site.Unique("");
-            r.GoalType = Insert("INSERT INTO BanGoalsTypes (Name, Status) VALUES (@n, 1)", "@n", "Carreras" + name);
-            r.Period = Insert("INSERT INTO BanBetTypePeriods (Name, Frequency, PeriodIndex, IncludeExtraPeriod, Status) VALUES (@n, 1, 1, 0, 1)", "@n", "Juego" + name);
+            r.GoalType = Convert.ToInt32(Scalar("SELECT MIN(Id) FROM dbo.BanGoalsTypes") ?? Insert("INSERT INTO BanGoalsTypes (Name, Status) VALUES ('Carreras', 1)"));
+            r.Period = Convert.ToInt32(Scalar("SELECT MIN(Id) FROM dbo.BanBetTypePeriods WHERE Frequency = 1 AND PeriodIndex = 1") ??
+                Insert("INSERT INTO BanBetTypePeriods (Name, Frequency, PeriodIndex, IncludeExtraPeriod, Status) VALUES ('Juego', 1, 1, 1, 1)"));
             r.Winner = BetType(r.Period, "Ganador" + name, 1, 2, 3, false, false, true, false);
             r.Spread = BetType(r.Period, "Spread" + name, 1, 2, 2, true, false, true, false);
             r.Total = BetType(r.Period, "Total" + name, 5, 15, 1, false, true, true, false);
