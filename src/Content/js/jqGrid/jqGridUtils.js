@@ -35,17 +35,15 @@ var jqGridUtils = {
     },
 
     // Asks, posts {name: id} to a delete action and reloads the grid; the action answers
-    // true/false (JSON, or the text True/False of an action returning bool) or a message.
+    // true/false or a message.
     deleteRow: function (table, url, name, id) {
         if (!confirm('¿Desea eliminar el registro seleccionado?')) return;
         var data = {};
         data[name] = id;
-        $.post(url, data, function (text) {
-            var answer = text;
-            try { answer = $.parseJSON(text); } catch (e) { }
-            if (answer === false || answer === 'False') alert('El registro no pudo ser eliminado.');
-            else if (typeof answer === 'string' && answer !== 'True') alert(answer);
+        $.post(url, data, function (answer) {
+            if (answer === false) alert('El registro no pudo ser eliminado.');
+            else if (typeof answer === 'string') alert(answer);
             $(table).trigger('reloadGrid');
-        }, 'text');
+        }, 'json');
     }
 };
