@@ -20,13 +20,9 @@ namespace Gambling.Tests
 
         private static Reference reference;
 
-        /// <summary>Form values from name/value pairs.</summary>
-        public static Dictionary<string, string> Form(params object[] pairs)
-        {
-            var form = new Dictionary<string, string>();
-            for (int i = 0; i < pairs.Length; i += 2) form[(string)pairs[i]] = Convert.ToString(pairs[i + 1]);
-            return form;
-        }
+        private static readonly Random random = new Random();
+
+        public static Dictionary<string, string> Form(params object[] pairs) => SportsFixture.Form(pairs);
 
         public static object Scalar(string sql, params object[] parameters)
         {
@@ -83,15 +79,18 @@ namespace Gambling.Tests
 
         /// <summary>
         /// A new sport (Sport/Create) with the reference bet types and a range of 20 board codes no
-        /// other sport holds; returns its id.
+        /// other sport holds (a range an earlier run took is tried again elsewhere); returns its id.
         /// </summary>
         public static int NewSport(Site site, string name = null, int periods = 2)
         {
             name = name ?? Site.Unique("Dep");
-            int start = Convert.ToInt32(Scalar("SELECT ISNULL(MAX(FinalCode), 0) FROM dbo.BanSports")) + 1;
-            Site.Response response = site.Post("/Sports/Sport/Create", SportForm(name, start, start + 19, periods));
-            Assert.True(response.Status == 302, "Sport/Create: " + Errors(response));
-            return Id("SELECT Id FROM dbo.BanSports WHERE Name = @n", name);
+            for (int attempt = 1; ; attempt++)
+            {
+                int start = random.Next(0, 99981);
+                Site.Response response = site.Post("/Sports/Sport/Create", SportForm(name, start, start + 19, periods));
+                if (response.Status == 302) return Id("SELECT Id FROM dbo.BanSports WHERE Name = @n", name);
+                Assert.True(attempt < 10, "Sport/Create: " + Errors(response));
+            }
         }
 
         public static Dictionary<string, string> SportForm(string name, int start, int final, int periods = 2)
