@@ -54,6 +54,8 @@ namespace Gambling.Tests
             Assert.Equal("150", site.Ajax(lookup + "-160").Body);
             Assert.Equal("-170", site.Ajax(lookup + "160").Body);
             Assert.Equal("0", site.Ajax(lookup + "-999").Body);
+            string divisionName = (string)SportsSetup.Scalar("SELECT Name FROM dbo.BanDivision WHERE Id = @d", "@d", division);
+            Assert.Contains("\"" + divisionName + "\"", site.Ajax("/Sports/SportNomial/AutoComplete?q=" + divisionName).Body);
 
             site.Post("/Sports/SportNomial/CopyNomialsToSport", SportsSetup.Form("SportCodeA", sport, "SportCodeB", sport,
                 "DivisionA", division, "DivisionB", other));
