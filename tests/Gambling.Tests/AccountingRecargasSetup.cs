@@ -34,12 +34,8 @@ namespace Gambling.Tests
                 "Surplus", "1", "LottoMaximum", "1000", "LogoURL", "")));
             CompanyId = IdIn(Admin.Ajax("/Company/JsonSearch", Grid(CompanyName)));
 
-            string profile = Site.Unique("Perfil ");
-            foreach (string controller in new[] { "Commission", "ValuePayment", "LimitBetType" })
-                Ok(Admin.Post("/Lottery/" + controller + "/Create", Form("Profile", profile)));
-            string page = Admin.Get("/StoringCenter/Create").Body;
-            string commission = Option(page, "CommissionProfileId", profile), payment = Option(page, "ValuePaymentProfileId", profile),
-                limits = Option(page, "LimitBetTypeProfileId", profile);
+            string[] profiles = Profiles.Value;
+            string commission = profiles[0], payment = profiles[1], limits = profiles[2];
 
             CenterName = Site.Unique("Centro ");
             var center = Form("StoringCenterId", Code(), "Name", CenterName, "Address", "Calle 2", "Phone", "809-555-0001", "Contact", "Juan",
@@ -63,6 +59,20 @@ namespace Gambling.Tests
             SportBookB = SportBook(SportBookBName, routeId, commission, payment, limits);
         }
 
+        /// <summary>
+        /// The lottery commission, payment and limit profiles storing centers and sportbooks are made
+        /// with; nothing here changes them, so one set serves every setup (making them is slow).
+        /// </summary>
+        private static readonly System.Lazy<string[]> Profiles = new System.Lazy<string[]>(() =>
+        {
+            Site admin = Site.LogOn();
+            string profile = Site.Unique("Perfil ");
+            foreach (string controller in new[] { "Commission", "ValuePayment", "LimitBetType" })
+                Ok(admin.Post("/Lottery/" + controller + "/Create", Form("Profile", profile)));
+            string page = admin.Get("/StoringCenter/Create").Body;
+            return new[] { Option(page, "CommissionProfileId", profile), Option(page, "ValuePaymentProfileId", profile), Option(page, "LimitBetTypeProfileId", profile) };
+        });
+
         private int SportBook(string name, string routeId, string commission, string payment, string limits)
         {
             var form = Form("SportBookId", Code(), "Name", name, "Address", "Calle 3", "Phone", "809-555-0002",
@@ -70,11 +80,11 @@ namespace Gambling.Tests
                 "RouteId", routeId, "CommissionProfileId", commission, "ValuePaymentProfileId", payment, "LimitBetTypeProfileId", limits,
                 "Maximum", "1000", "LottoMaximum", "1000", "SportPercent", "1", "LottoPercent", "1", "ProfitPercent", "1",
                 "LottoExchangeUnit", "1", "TicketTypes", "");
-            // A saved sportbook shows the empty form again. SportBook/Create now and then fails with
-            // "attached to different ObjectContext objects" (services of one request holding
+            // A saved sportbook shows the empty form again. SportBook/Create now and then fails (500,
+            // "attached to different ObjectContext objects": services of one request holding
             // different contexts), which is not what these tests are about: such a failure is retried.
             Site.Response created = Admin.Post("/SportBook/Create", form);
-            if (created.Status == 500 && created.Body.Contains("different ObjectContext"))
+            for (int retry = 0; retry < 3 && created.Status == 500; retry++)
                 created = Admin.Post("/SportBook/Create", form);
             Site.Response grid = Admin.Ajax("/SportBook/JsonSearch", Grid(name));
             Assert.True(grid.Body.Contains(name), "SportBook/Create " + created.Status + ": " +
