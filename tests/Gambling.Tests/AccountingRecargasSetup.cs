@@ -189,7 +189,7 @@ namespace Gambling.Tests
         /// <summary>A storing center or sportbook code (they are unique).</summary>
         private static string Code()
         {
-            return Codes.Next(10000, 99999).ToString(CultureInfo.InvariantCulture);
+            return Codes.Next(100000, 999999).ToString(CultureInfo.InvariantCulture);
         }
     }
 }
