@@ -80,12 +80,8 @@ namespace Gambling.Tests
                 "RouteId", routeId, "CommissionProfileId", commission, "ValuePaymentProfileId", payment, "LimitBetTypeProfileId", limits,
                 "Maximum", "1000", "LottoMaximum", "1000", "SportPercent", "1", "LottoPercent", "1", "ProfitPercent", "1",
                 "LottoExchangeUnit", "1", "TicketTypes", "");
-            // A saved sportbook shows the empty form again. SportBook/Create now and then fails (500,
-            // "attached to different ObjectContext objects": services of one request holding
-            // different contexts), which is not what these tests are about: such a failure is retried.
+            // A saved sportbook shows the empty form again.
             Site.Response created = Admin.Post("/SportBook/Create", form);
-            for (int retry = 0; retry < 3 && created.Status == 500; retry++)
-                created = Admin.Post("/SportBook/Create", form);
             Site.Response grid = Admin.Ajax("/SportBook/JsonSearch", Grid(name));
             Assert.True(grid.Body.Contains(name), "SportBook/Create " + created.Status + ": " +
                 Regex.Match(created.Body, "validation-summary-errors.*?</ul>|<h2 class=.exceptionMessage.>.*?</h2>", RegexOptions.Singleline).Value);
