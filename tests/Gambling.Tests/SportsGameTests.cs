@@ -50,7 +50,7 @@ namespace Gambling.Tests
             Site site = Site.LogOn();
             var r = SportsSetup.References();
             var g = SportsSetup.NewGame(site);
-            var form = SportsSetup.Form("Id", g.Game.ToString(), "StartDate", DateTime.Now.ToString("MM/dd/yyyy"), "Hours", "11", "Minutes", "50",
+            var form = SportsSetup.Form("Id", g.Game.ToString(), "StartDate", DateTime.Now.AddDays(1).ToString("MM/dd/yyyy"), "Hours", "11", "Minutes", "50",
                 "Meridian", "PM", "PublicationStatus", "0");
             SportsSetup.Line(form, 0, r.Winner, "Visitor", "-135", "Local", "125");
             SportsSetup.Line(form, 1, r.Total, "Score", "9.5", "PriceOver", "-115", "PriceUnder", "-105");
