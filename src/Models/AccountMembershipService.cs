@@ -310,9 +310,10 @@ namespace Gambling.Models
         public string GenerateNewPassword(string Username)
         {
             // The answer is ignored without requiresQuestionAndAnswer, but Mono's provider refuses a null one;
-            // it also refuses to check a password holding a comma, so such a one is drawn again.
+            // it also refuses to check a password holding a comma, and unlike .NET's it may draw '<' or '&',
+            // which the log-on form's request validation refuses, so such a one is drawn again.
             string Password;
-            do Password = Provider.ResetPassword(Username, string.Empty); while (Password.IndexOf(',') >= 0);
+            do Password = Provider.ResetPassword(Username, string.Empty); while (Password.IndexOfAny(",<&".ToCharArray()) >= 0);
             return Password;
         }
 
