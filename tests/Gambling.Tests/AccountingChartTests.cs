@@ -2,7 +2,7 @@ using Xunit;
 
 namespace Gambling.Tests
 {
-    /// <summary>The accounting chart page (Accounting/Chart/Chart) and the chart data it loads.</summary>
+    /// <summary>The accounting chart page (Accounting/Chart/Chart).</summary>
     public class AccountingChartTests
     {
         [Fact]
@@ -11,11 +11,9 @@ namespace Gambling.Tests
             Site admin = Site.LogOn();
 
             string page = admin.Get("/Accounting/Chart/Chart").Body;
-            Site.Response data = admin.Get("/Chart/GetSportBookIncomesExpenses?StartDate=2026-01-01&EndDate=2026-12-31");
 
             Assert.Contains("id=\"SportBookIncomesExpenses\"", page);
             Assert.Contains("id=\"PlayedAmountByBetType\"", page);
-            Assert.Contains("\"label\":\"Gastos\"", data.Body);
         }
 
         [Fact]

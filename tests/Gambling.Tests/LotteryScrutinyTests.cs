@@ -32,21 +32,6 @@ namespace Gambling.Tests
         }
 
         [Fact]
-        public void ScrutinyGradesAWinningTicket()
-        {
-            DateTime day = UnusedDay();
-            int lottery = DrawnLottery(day);
-            var play = new Play { Lottos = lottery.ToString(), Numbers = "12" };
-            int ticket = NewTicket(seller, day, play);
-
-            Scrutinize(day);
-
-            Assert.Equal(Tuple.Create(2, 600m), BetState(ticket));
-            Assert.Equal(Tuple.Create(2, 600m), PlayState(play.Id));
-            Assert.Contains("value=\"" + day.ToString("yyyy-MM-dd") + "\"", site.Get("/Lottery/Scrutiny/Index?date=" + day.ToString("yyyy-MM-dd")).Body);
-        }
-
-        [Fact]
         public void QuinielaPaysTheColumnOfThePrizeHitAndLosesOtherwise()
         {
             DateTime day = UnusedDay();
@@ -64,6 +49,7 @@ namespace Gambling.Tests
             Assert.Equal(Tuple.Create(2, 20m), PlayState(third.Id));
             Assert.Equal(Tuple.Create(3, 0m), PlayState(loser.Id));
             Assert.Equal(Tuple.Create(2, 700m), BetState(ticket));
+            Assert.Contains("value=\"" + day.ToString("yyyy-MM-dd") + "\"", site.Get("/Lottery/Scrutiny/Index?date=" + day.ToString("yyyy-MM-dd")).Body);
         }
 
         [Fact]

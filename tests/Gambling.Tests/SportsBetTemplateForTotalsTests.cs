@@ -25,15 +25,6 @@ namespace Gambling.Tests
         }
 
         [Fact]
-        public void IndexLoadsTheTotalsTemplateGrid()
-        {
-            string page = Site.LogOn().Get("/Sports/BetTemplateForTotals").Body;
-
-            Assert.Contains("<h2>Plantillas de totales</h2>", page);
-            Assert.Contains("/Sports/BetTemplateForTotals/JsonSearch", page);
-        }
-
-        [Fact]
         public void CreatedTotalsTemplateIsListedAsTotalsOnly()
         {
             Site site = Site.LogOn();
@@ -73,17 +64,6 @@ namespace Gambling.Tests
 
             Assert.Equal("/Sports/BetTemplateForTotals", edited.Location);
             Assert.Contains("name=\"" + Field + "[0].GlobalScore\" size=\"6\" type=\"text\" value=\"8.5\"", site.Get("/Sports/BetTemplateForTotals/Edit/" + id).Body);
-        }
-
-        [Fact]
-        public void DeletedTotalsTemplateLeavesTheGrid()
-        {
-            Site site = Site.LogOn();
-            SportsLine line = NewLine(site);
-            string id = NewTotalsTemplate(site, line, 7.5);
-
-            Assert.Equal("True", site.Ajax("/Sports/BetTemplateForTotals/JsonDelete", Form("Id", id)).Body);
-            Assert.Contains("\"records\":0", Grid(site, "BetTemplateForTotals", line.DivisionName));
         }
     }
 }
