@@ -23,7 +23,7 @@ namespace Gambling.Tests
 
         private static int Aggregates(int sportBook)
         {
-            return System.Convert.ToInt32(Scalar("SELECT COUNT(*) FROM dbo.AccAggregateExpenses WHERE SportBookId = @p0 AND Status <> 0", sportBook));
+            return System.Convert.ToInt32(LotteryData.Scalar("SELECT COUNT(*) FROM dbo.AccAggregateExpenses WHERE SportBookId = @p0 AND Status <> 0", sportBook));
         }
 
         [Fact]
@@ -58,7 +58,7 @@ namespace Gambling.Tests
             Ok(Add(setup.SportBookA, "2026-04-01", code, "10"));
             Ok(Add(setup.SportBookA, "2026-04-01", code, "20"));
             Assert.Equal(1, Aggregates(setup.SportBookA));
-            Assert.Equal(30m, System.Convert.ToDecimal(Scalar("SELECT SUM(d.Amount) FROM dbo.AccExpenseDetails d JOIN dbo.AccAggregateExpenses a ON a.Id = d.AggregateExpenseId WHERE a.SportBookId = @p0", setup.SportBookA)));
+            Assert.Equal(30m, System.Convert.ToDecimal(LotteryData.Scalar("SELECT SUM(d.Amount) FROM dbo.AccExpenseDetails d JOIN dbo.AccAggregateExpenses a ON a.Id = d.AggregateExpenseId WHERE a.SportBookId = @p0", setup.SportBookA)));
 
             Ok(Add(setup.SportBookA, "2026-04-02", code, "5"));
             Assert.Equal(2, Aggregates(setup.SportBookA));

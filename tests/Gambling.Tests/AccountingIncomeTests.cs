@@ -51,7 +51,7 @@ namespace Gambling.Tests
             Ok(Add(setup.SportBookB, "2026-07-01", code, "15"));
             Site.Response zero = Add(setup.SportBookB, "2026-07-02", code, "-1");
 
-            Assert.Equal(1, System.Convert.ToInt32(Scalar("SELECT COUNT(*) FROM dbo.AccAggregateIncomes WHERE SportBookId = @p0", setup.SportBookB)));
+            Assert.Equal(1, System.Convert.ToInt32(LotteryData.Scalar("SELECT COUNT(*) FROM dbo.AccAggregateIncomes WHERE SportBookId = @p0", setup.SportBookB)));
             Assert.Contains("El monto debe ser mayor que cero", zero.Body);
         }
     }

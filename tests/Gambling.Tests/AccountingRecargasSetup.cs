@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Data.SqlClient;
 using System.Globalization;
 using System.Text.RegularExpressions;
 using Xunit;
@@ -113,7 +112,7 @@ namespace Gambling.Tests
         /// </summary>
         public void Fund(Site rechargeAdmin, decimal claro)
         {
-            Scalar("UPDATE dbo.TopUpProviderBalances SET Balance = Balance + @p0 WHERE UserName = 'recargas' AND ProductId = 1", claro);
+            LotteryData.Scalar("UPDATE dbo.TopUpProviderBalances SET Balance = Balance + @p0 WHERE UserName = 'recargas' AND ProductId = 1", claro);
             Site.Response included = rechargeAdmin.Post("/Recargas/Recarga/IncluirBalancePendiente");
             Assert.EndsWith("/Recargas/Recarga", included.Location);
         }
@@ -160,18 +159,6 @@ namespace Gambling.Tests
         {
             string list = Regex.Match(page, "<select[^>]*name=\"" + Regex.Escape(select) + "\".*?</select>", RegexOptions.Singleline).Value;
             return Regex.Match(list, "<option[^>]*value=\"(\\d+)\"[^>]*>" + Regex.Escape(text) + "<").Groups[1].Value;
-        }
-
-        public static object Scalar(string sql, params object[] parameters)
-        {
-            using (var connection = new SqlConnection(Site.Database))
-            using (var command = new SqlCommand(sql, connection))
-            {
-                connection.Open();
-                for (int i = 0; i < parameters.Length; i++)
-                    command.Parameters.AddWithValue("@p" + i, parameters[i]);
-                return command.ExecuteScalar();
-            }
         }
 
         public static void Ok(Site.Response response)

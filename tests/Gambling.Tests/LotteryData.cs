@@ -28,7 +28,8 @@ namespace Gambling.Tests
                 {
                     command.Parameters.AddWithValue("@p" + i, parameters[i] ?? DBNull.Value);
                 }
-                return command.ExecuteScalar();
+                object value = command.ExecuteScalar();
+                return value is DBNull ? null : value;
             }
         }
 

@@ -26,7 +26,7 @@ namespace Gambling.Tests
 
         private static int ProfileOf(int sportBook)
         {
-            return System.Convert.ToInt32(Scalar("SELECT RechargeCommissionProfileId FROM dbo.RechargeBanSportBookCommissionProfiles WHERE BanSportBookId = @p0", sportBook));
+            return System.Convert.ToInt32(LotteryData.Scalar("SELECT RechargeCommissionProfileId FROM dbo.RechargeBanSportBookCommissionProfiles WHERE BanSportBookId = @p0", sportBook));
         }
 
         [Fact]
@@ -48,7 +48,7 @@ namespace Gambling.Tests
             Assert.Contains(renamed, setup.Admin.Get("/Recargas/Comision/Asignar/" + id).Body);
             Assert.Equal("OK", setup.Admin.Post("/Recargas/Comision/Asignar/" + id, Form("banca", setup.SportBookA + "," + setup.SportBookB, "centro", setup.CenterId.ToString())).Body);
             Assert.Equal(id, ProfileOf(setup.SportBookA));
-            Assert.Equal(id, System.Convert.ToInt32(Scalar("SELECT RechargeCommissionProfileId FROM dbo.RechargeBanStoringCenterCommissionProfiles WHERE BanStoringCenterId = @p0", setup.CenterId)));
+            Assert.Equal(id, System.Convert.ToInt32(LotteryData.Scalar("SELECT RechargeCommissionProfileId FROM dbo.RechargeBanStoringCenterCommissionProfiles WHERE BanStoringCenterId = @p0", setup.CenterId)));
 
             Assert.Equal("True", setup.Admin.Post("/Recargas/Comision/JsonDelete", Form("id", id.ToString())).Body);
             Assert.DoesNotContain(renamed, setup.Admin.Ajax("/Recargas/Comision/JsonSearch", Grid(renamed, "Profile")).Body);
@@ -65,7 +65,7 @@ namespace Gambling.Tests
             Assert.Equal("OK", setup.Admin.Post("/Recargas/Cuenta/Asignar/" + second, Form("banca", setup.SportBookA.ToString())).Body);
 
             Assert.Equal(second, ProfileOf(setup.SportBookA));
-            Assert.Equal(1, System.Convert.ToInt32(Scalar("SELECT COUNT(*) FROM dbo.RechargeBanSportBookCommissionProfiles WHERE BanSportBookId = @p0", setup.SportBookA)));
+            Assert.Equal(1, System.Convert.ToInt32(LotteryData.Scalar("SELECT COUNT(*) FROM dbo.RechargeBanSportBookCommissionProfiles WHERE BanSportBookId = @p0", setup.SportBookA)));
         }
     }
 }

@@ -22,8 +22,8 @@ namespace Gambling.Tests
         public void PendingProviderBalanceGoesToThePartnership()
         {
             Site partner = LogOn(setup.User(true, false, "Administrador Recargas"));
-            Scalar("UPDATE dbo.TopUpProviderBalances SET Balance = Balance + 500 WHERE UserName = 'recargas' AND ProductId = 1");
-            decimal pending = System.Convert.ToDecimal(Scalar("SELECT Balance FROM dbo.TopUpProviderBalances WHERE UserName = 'recargas' AND ProductId = 1"));
+            LotteryData.Scalar("UPDATE dbo.TopUpProviderBalances SET Balance = Balance + 500 WHERE UserName = 'recargas' AND ProductId = 1");
+            decimal pending = System.Convert.ToDecimal(LotteryData.Scalar("SELECT Balance FROM dbo.TopUpProviderBalances WHERE UserName = 'recargas' AND ProductId = 1"));
 
             string index = partner.Get("/Recargas/Recarga").Body;
             Assert.Contains("Balance pendiente en el proveedor", index);
@@ -31,17 +31,17 @@ namespace Gambling.Tests
 
             Assert.EndsWith("/Recargas/Recarga", partner.Post("/Recargas/Recarga/IncluirBalancePendiente").Location);
             Assert.Equal(pending, setup.Claro(partner, setup.CompanyName, "Consorcio"));
-            Assert.Equal(0m, System.Convert.ToDecimal(Scalar("SELECT Balance FROM dbo.TopUpProviderBalances WHERE UserName = 'recargas' AND ProductId = 1")));
+            Assert.Equal(0m, System.Convert.ToDecimal(LotteryData.Scalar("SELECT Balance FROM dbo.TopUpProviderBalances WHERE UserName = 'recargas' AND ProductId = 1")));
         }
 
         [Fact]
         public void NothingIsTakenWhenTheProviderRefusesTheCredentials()
         {
             Site partner = LogOn(setup.User(true, false, "Administrador Recargas"));
-            Scalar("UPDATE dbo.TopUpProviderBalances SET Balance = Balance + 100 WHERE UserName = 'recargas' AND ProductId = 1");
-            string hash = (string)Scalar("SELECT PasswordHash FROM dbo.TopUpProviderAccounts WHERE UserName = 'recargas'");
+            LotteryData.Scalar("UPDATE dbo.TopUpProviderBalances SET Balance = Balance + 100 WHERE UserName = 'recargas' AND ProductId = 1");
+            string hash = (string)LotteryData.Scalar("SELECT PasswordHash FROM dbo.TopUpProviderAccounts WHERE UserName = 'recargas'");
             // The provider changes the account's password: the program's RechargeUser/RechargePassword no longer match.
-            Scalar("UPDATE dbo.TopUpProviderAccounts SET PasswordHash = 'otra' WHERE UserName = 'recargas'");
+            LotteryData.Scalar("UPDATE dbo.TopUpProviderAccounts SET PasswordHash = 'otra' WHERE UserName = 'recargas'");
             try
             {
                 Assert.Contains("<td>Monto</td><td>0.00</td>", partner.Get("/Recargas/Recarga").Body);
@@ -50,9 +50,9 @@ namespace Gambling.Tests
             }
             finally
             {
-                Scalar("UPDATE dbo.TopUpProviderAccounts SET PasswordHash = @p0 WHERE UserName = 'recargas'", hash);
+                LotteryData.Scalar("UPDATE dbo.TopUpProviderAccounts SET PasswordHash = @p0 WHERE UserName = 'recargas'", hash);
             }
-            Assert.True(System.Convert.ToDecimal(Scalar("SELECT Balance FROM dbo.TopUpProviderBalances WHERE UserName = 'recargas' AND ProductId = 1")) >= 100);
+            Assert.True(System.Convert.ToDecimal(LotteryData.Scalar("SELECT Balance FROM dbo.TopUpProviderBalances WHERE UserName = 'recargas' AND ProductId = 1")) >= 100);
         }
 
         [Fact]
@@ -126,9 +126,9 @@ namespace Gambling.Tests
                 "Status", "1", "CompanyId", setup.CompanyId.ToString(), "StoringCenterId", setup.CenterId.ToString(), "SportBookId", setup.SportBookA.ToString(),
                 "Maximum", "100", "LottoMaximum", "100", "LottoMaximumOffLine", "100", "UseDetailedReport", "false", "ShowReceiptLogo", "false", "IsIndependent", "false")));
             int terminal = IdIn(setup.Admin.Ajax("/Terminal/JsonSearch", Grid(mac)));
-            int recharge = System.Convert.ToInt32(Scalar("INSERT INTO [dbo].[Recharges] ([PhoneNumber], [ProductId], [RechargeAmount], [Date], [Time], [TerminalId], [RechargeAccountId], [Status], [CreationDate], [CreatedBy], [ModifiedDate], [ModifiedBy]) " +
+            int recharge = System.Convert.ToInt32(LotteryData.Scalar("INSERT INTO [dbo].[Recharges] ([PhoneNumber], [ProductId], [RechargeAmount], [Date], [Time], [TerminalId], [RechargeAccountId], [Status], [CreationDate], [CreatedBy], [ModifiedDate], [ModifiedBy]) " +
                 "VALUES ('8095551234', 1, 20, GETDATE(), '10:00', @p0, @p1, 1, GETDATE(), 'terminal', GETDATE(), 'terminal'); SELECT CAST(SCOPE_IDENTITY() AS int)", terminal, account));
-            Scalar("INSERT INTO [dbo].[TopUpProviderRecharges] ([RechargeId], [UserName], [TerminalId], [ProductId], [PhoneNumber], [Amount]) VALUES (@p0, 'recargas', @p1, 1, '8095551234', 20)", recharge, code);
+            LotteryData.Scalar("INSERT INTO [dbo].[TopUpProviderRecharges] ([RechargeId], [UserName], [TerminalId], [ProductId], [PhoneNumber], [Amount]) VALUES (@p0, 'recargas', @p1, 1, '8095551234', 20)", recharge, code);
 
             Assert.Contains("AnularRecarga", partner.Get("/Recargas/Recarga/Anular").Body);
             Assert.Contains("\"PhoneNumber\":\"8095551234\",\"Product\":\"Claro\",\"Amount\":\"20.00\"", partner.Post("/Recargas/Recarga/GetRecarga/" + recharge).Body);

@@ -14,7 +14,7 @@ namespace Gambling.Tests
             Site site = Site.LogOn();
             var r = SportsSetup.References();
             int sport = SportsSetup.NewSport(site);
-            string sportName = (string)SportsSetup.Scalar("SELECT Name FROM dbo.BanSports WHERE Id = @s", "@s", sport);
+            string sportName = (string)LotteryData.Scalar("SELECT Name FROM dbo.BanSports WHERE Id = @p0", sport);
 
             Assert.Equal(200, site.Get("/Sports/BetCompatibility/Index").Status);
             string grid = site.Ajax("/Sports/BetCompatibility/JsonSearch", SportsSetup.Form("_search", "false",

@@ -20,19 +20,19 @@ namespace Gambling.Tests
             int terminal = SportsSetup.NewTerminal(out sportBook);
             int won = SportsSetup.NewTicket(terminal, g.Game, r.Winner, g.VisitorCode, 0.0, r.Spread, g.LocalCode, 1.5);
             int pending = SportsSetup.NewTicket(terminal, g.Game, r.Total, g.VisitorCode, 8.5);
-            SportsSetup.Scalar("UPDATE dbo.BanGamesBets SET Status = 2 WHERE Id = @b", "@b", won);
+            LotteryData.Scalar("UPDATE dbo.BanGamesBets SET Status = 2 WHERE Id = @p0", won);
 
             Assert.Equal(200, site.Get("/Sports/Bet/Index").Status);
             string grid = site.Ajax("/Sports/Bet/JsonSearch", SportsSetup.Form("_search", "false", "page", "1", "rows", "5", "sidx", "Id", "sord", "desc")).Body;
             Assert.Contains("{\"id\":" + pending + ",\"cell\":[\"" + pending.ToString("000-000-0000") + "\",\"" + sportBook + "\"", grid);
 
             string details = site.Ajax("/Sports/Bet/GetBetDetails?BetCode=" + won).Body;
-            string local = ((string)SportsSetup.Scalar("SELECT PrintName FROM dbo.BanTeamsAlias WHERE Id = @a", "@a", g.Local));
+            string local = ((string)LotteryData.Scalar("SELECT PrintName FROM dbo.BanTeamsAlias WHERE Id = @p0", g.Local));
             Assert.Contains("\"IdEntity\":" + g.VisitorCode + ",", details);
             Assert.Contains("\"DisplayEntity\":\"" + local + "\"", details);
 
-            var day = SportsSetup.Form("date", DateTime.Today.ToString("MM/dd/yyyy"), "sportBookId", SportsSetup.Scalar(
-                "SELECT SportBookId FROM dbo.BanTerminals WHERE Id = @t", "@t", terminal));
+            var day = SportsSetup.Form("date", DateTime.Today.ToString("MM/dd/yyyy"), "sportBookId", LotteryData.Scalar(
+                "SELECT SportBookId FROM dbo.BanTerminals WHERE Id = @p0", terminal));
             string cash = site.Post("/Sports/Bet/GetTicketCashTotals", day).Body;
             // 20.00 sold, 10.00 of it on the winning ticket and 10.00 still pending.
             Assert.Contains("\"IncomingTotals\":\"" + 10m.ToString("C") + "\",\"Totals\":\"" + 20m.ToString("C") + "\",\"PendingTotals\":\"" +

@@ -21,8 +21,6 @@ namespace Gambling.Tests
         // Seeded bet type periods (db/91-sports-seed.sql).
         public const int Game = 1, FirstHalf = 2, SecondHalf = 3, ThirdQuarter = 6, FourthQuarter = 7;
 
-        private static readonly Random random = new Random();
-
         public static Dictionary<string, string> Form(params object[] pairs)
         {
             var form = new Dictionary<string, string>();
@@ -67,36 +65,6 @@ namespace Gambling.Tests
             return int.Parse(Find(grid, "\"id\":(\\d+)"));
         }
 
-        public static int NewSport(Site site, bool pointsFromTable, int defaultBetType, int totalsBetType, out string name, params int[] enabled)
-        {
-            name = Site.Unique("dep");
-            string body = string.Join("&", Array.ConvertAll(enabled, id => "EnabledBetTypes=" + id));
-            // A sport's code range may not overlap another's: a code taken by an earlier run is
-            // tried again with another.
-            for (int attempt = 1; ; attempt++)
-            {
-                int code = random.Next(0, 100001);
-                var form = Form("Name", name, "Maximum", 1000, "Periods", 4, "StartCode", code, "FinalCode", code, "SubstituteForPicking", 0,
-                    "CalcPointsFromTable", pointsFromTable, "GoalTypeId", 1, "DefaultBetTypeId", defaultBetType, "DefaultBetTypeForTotalsId", totalsBetType);
-                Site.Response created = site.Post("/Sports/Sport/Create?" + body, form);
-                if (created.Status == 302)
-                {
-                    break;
-                }
-                Assert.True(attempt < 5, "Sport not created: " + created.Body);
-            }
-            return int.Parse(Find(site.Ajax("/Sports/Sport/GetSports").Body, "\"Name\":\"" + name + "\",\"Code\":(\\d+)"));
-        }
-
-        public static int NewDivision(Site site, int sport, out string name)
-        {
-            name = Site.Unique("liga");
-            Site.Response created = site.Post("/Sports/Division/Create", Form("Name", name, "ShortName", "LG", "MonthStartSeason", 1,
-                "MonthEndSeason", 12, "TopScore", 100, "MinimumScore", 1, "MinBoughtPoints", 0, "MaxBoughtPoints", 10, "DefaultPicking", 0, "SportId", sport));
-            Assert.True(created.Status == 302, "Division not created: " + created.Body);
-            return int.Parse(Find(site.Ajax("/Sports/Division/GetDivisionsBySport", Form("SportCode", sport)).Body, "\"Name\":\"" + name + "\",\"Code\":(\\d+)"));
-        }
-
         public static SportsLine NewLine(Site site, bool pointsFromTable = true)
         {
             var line = new SportsLine();
@@ -104,9 +72,10 @@ namespace Gambling.Tests
             line.Spread = NewBetType(site, Game, false, false, out line.SpreadName);
             line.Total = NewBetType(site, Game, true, false, out line.TotalName, "UseGlobalScore,UseGlobalPriceOver,UseGlobalPriceUnder");
             line.Teaser = NewBetType(site, FirstHalf, false, true, out name, "UseIndividualSpread");
-            line.Sport = NewSport(site, pointsFromTable, line.Spread, line.Total, out line.SportName, line.Spread, line.Total, line.Teaser);
-            line.Division = NewDivision(site, line.Sport, out line.DivisionName);
-            line.OtherDivision = NewDivision(site, line.Sport, out line.OtherDivisionName);
+            line.Sport = SportsSetup.NewSport(site, line.SportName = Site.Unique("dep"), 4, "CalcPointsFromTable", pointsFromTable, "DefaultBetTypeId", line.Spread,
+                "DefaultBetTypeForTotalsId", line.Total, "EnabledBetTypes[0]", line.Spread, "EnabledBetTypes[1]", line.Total, "EnabledBetTypes[2]", line.Teaser);
+            line.Division = SportsSetup.NewDivision(site, line.Sport, line.DivisionName = Site.Unique("liga"));
+            line.OtherDivision = SportsSetup.NewDivision(site, line.Sport, line.OtherDivisionName = Site.Unique("liga"));
             return line;
         }
     }

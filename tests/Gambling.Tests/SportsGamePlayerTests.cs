@@ -33,7 +33,7 @@ namespace Gambling.Tests
             Site.Response response = site.Post("/Sports/GamePlayer/Create", form);
             Assert.Equal(302, response.Status);
             Assert.EndsWith("/Sports/GamePlayer?GameCode=" + m.Game.Game, response.Location);
-            m.Id = SportsSetup.Id("SELECT Id FROM dbo.BanGamePlayers WHERE GameId = @n", m.Game.Game);
+            m.Id = SportsSetup.Id("SELECT Id FROM dbo.BanGamePlayers WHERE GameId = @p0", m.Game.Game);
             return m;
         }
 
@@ -43,11 +43,11 @@ namespace Gambling.Tests
             Site site = Site.LogOn();
             var m = NewMatchup(site);
             Assert.Contains("TeamAPlayerIdInput", site.Get("/Sports/GamePlayer/Create?gameId=" + m.Game.Game).Body);
-            string name = (string)SportsSetup.Scalar("SELECT Name FROM dbo.BanPlayers WHERE Id = @p", "@p", m.Visitor);
+            string name = (string)LotteryData.Scalar("SELECT Name FROM dbo.BanPlayers WHERE Id = @p0", m.Visitor);
             string index = site.Get("/Sports/GamePlayer/Index?GameCode=" + m.Game.Game).Body;
             Assert.Contains("1 enfrentamiento(s)", index);
             Assert.Contains(name, index);
-            Assert.Equal(-115, Convert.ToInt32(SportsSetup.Scalar("SELECT PriceVisitor FROM dbo.BanGameAvailableBetsWork WHERE GamePlayerId = @m", "@m", m.Id)));
+            Assert.Equal(-115, Convert.ToInt32(LotteryData.Scalar("SELECT PriceVisitor FROM dbo.BanGameAvailableBetsWork WHERE GamePlayerId = @p0", m.Id)));
             Assert.Contains(name, site.Get("/Sports/GamePlayer/ShowAllMatchups").Body);
             Assert.Contains(name, site.Get("/Sports/GamePlayer/FilterMatchups?date=" + DateTime.Now.ToString("MM/dd/yyyy") + "&sportId=" +
                 m.Game.Sport + "&divisionId=" + m.Game.Division).Body);
@@ -62,7 +62,7 @@ namespace Gambling.Tests
             Site.Response response = site.Post("/Sports/GamePlayer/Edit/" + m.Id, Form(m.Visitor, m.Local, SportsSetup.References().PlayerType, "-140"));
             Assert.Equal(302, response.Status);
             Assert.Contains("GameCode=" + m.Game.Game, response.Location);
-            Assert.Equal(-140, Convert.ToInt32(SportsSetup.Scalar("SELECT PriceVisitor FROM dbo.BanGameAvailableBetsWork WHERE GamePlayerId = @m", "@m", m.Id)));
+            Assert.Equal(-140, Convert.ToInt32(LotteryData.Scalar("SELECT PriceVisitor FROM dbo.BanGameAvailableBetsWork WHERE GamePlayerId = @p0", m.Id)));
         }
 
         [Fact]

@@ -70,12 +70,12 @@ namespace Gambling.Tests
         {
             Site site = Site.LogOn();
             var g = SportsSetup.NewGame(site);
-            int bet = (int)SportsSetup.Scalar("SELECT Id FROM dbo.BanGameAvailableBetsWork WHERE GameId = @g AND BetTypeId = @b",
-                "@g", g.Game, "@b", SportsSetup.References().Winner);
+            int bet = (int)LotteryData.Scalar("SELECT Id FROM dbo.BanGameAvailableBetsWork WHERE GameId = @p0 AND BetTypeId = @p1",
+                g.Game, SportsSetup.References().Winner);
             Site.Response response = site.Post("/Sports/Game/EditAvailableBet", SportsSetup.Form("Id", bet.ToString(), "PriceVisitor", "-150",
                 "PriceLocal", "140", "UpdatedValue", "-150"));
             Assert.Equal("-150", response.Body);
-            Assert.Equal(-150, Convert.ToInt32(SportsSetup.Scalar("SELECT PriceVisitor FROM dbo.BanGameAvailableBetsWork WHERE Id = @b", "@b", bet)));
+            Assert.Equal(-150, Convert.ToInt32(LotteryData.Scalar("SELECT PriceVisitor FROM dbo.BanGameAvailableBetsWork WHERE Id = @p0", bet)));
         }
 
         [Fact]
@@ -100,7 +100,7 @@ namespace Gambling.Tests
 
             Assert.Contains("Autorizaci", site.Ajax("/Sports/Game/AuthorizeGames?divisionId=" + g.Division + "&date=" +
                 DateTime.Now.ToString("MM/dd/yyyy") + "&mode=GameBets").Body);
-            Assert.Equal(3, Convert.ToInt32(SportsSetup.Scalar("SELECT COUNT(*) FROM dbo.BanGameAvailableBets WHERE GameId = @g", "@g", g.Game)));
+            Assert.Equal(3, Convert.ToInt32(LotteryData.Scalar("SELECT COUNT(*) FROM dbo.BanGameAvailableBets WHERE GameId = @p0", g.Game)));
         }
 
         [Fact]
@@ -151,9 +151,9 @@ namespace Gambling.Tests
             Assert.Equal(new[] { 3 }, SportsSetup.DetailStatuses(spreadLost));
             Assert.Equal(new[] { 3 }, SportsSetup.DetailStatuses(over));
             // The ticket follows its details: won pays the amount times (factor + 1) per detail.
-            Assert.Equal(2, Convert.ToInt32(SportsSetup.Scalar("SELECT Status FROM dbo.BanGamesBets WHERE Id = @b", "@b", onVisitor)));
-            Assert.Equal(3, Convert.ToInt32(SportsSetup.Scalar("SELECT Status FROM dbo.BanGamesBets WHERE Id = @b", "@b", onLocal)));
-            Assert.Equal(40m, Convert.ToDecimal(SportsSetup.Scalar("SELECT PayAmmount FROM dbo.BanGamesBets WHERE Id = @b", "@b", parlay)));
+            Assert.Equal(2, Convert.ToInt32(LotteryData.Scalar("SELECT Status FROM dbo.BanGamesBets WHERE Id = @p0", onVisitor)));
+            Assert.Equal(3, Convert.ToInt32(LotteryData.Scalar("SELECT Status FROM dbo.BanGamesBets WHERE Id = @p0", onLocal)));
+            Assert.Equal(40m, Convert.ToDecimal(LotteryData.Scalar("SELECT PayAmmount FROM dbo.BanGamesBets WHERE Id = @p0", parlay)));
 
             // The stored scores show again on the results page.
             Assert.Contains("name=\"GameDetails[0].ScoreForeignTeam\" size=\"3\" type=\"text\" value=\"3\"", site.Get("/Sports/Game/Results?Id=" + g.Game).Body);

@@ -21,7 +21,7 @@ namespace Gambling.Tests
             string name = Site.Unique("Jug");
             Site.Response response = site.Post("/Sports/Player/Create", Form(name, SportsSetup.References().PlayerType, teams));
             Assert.True(response.Status == 302, "Player/Create: " + SportsSetup.Errors(response));
-            return SportsSetup.Id("SELECT Id FROM dbo.BanPlayers WHERE Name = @n", name);
+            return SportsSetup.Id("SELECT Id FROM dbo.BanPlayers WHERE Name = @p0", name);
         }
 
         [Fact]
@@ -31,14 +31,14 @@ namespace Gambling.Tests
             int sport = SportsSetup.NewSport(site);
             int division = SportsSetup.NewDivision(site, sport);
             int team = SportsSetup.TeamOf(SportsSetup.NewTeam(site, sport, division));
-            string teamName = (string)SportsSetup.Scalar("SELECT Name FROM dbo.BanTeams WHERE Id = @t", "@t", team);
+            string teamName = (string)LotteryData.Scalar("SELECT Name FROM dbo.BanTeams WHERE Id = @p0", team);
             Assert.Equal(200, site.Get("/Sports/Player/Create").Status);
             int player = NewPlayer(site, team);
 
             // Players take codes from 6001 on, the code being the id.
             Assert.InRange(player, 6001, 9999);
-            Assert.Equal(player, (int)SportsSetup.Scalar("SELECT Code FROM dbo.BanPlayers WHERE Id = @p", "@p", player));
-            string name = (string)SportsSetup.Scalar("SELECT Name FROM dbo.BanPlayers WHERE Id = @p", "@p", player);
+            Assert.Equal(player, (int)LotteryData.Scalar("SELECT Code FROM dbo.BanPlayers WHERE Id = @p0", player));
+            string name = (string)LotteryData.Scalar("SELECT Name FROM dbo.BanPlayers WHERE Id = @p0", player);
             string grid = SportsSetup.Search(site, "/Sports/Player/JsonSearch", name, "Name");
             Assert.Contains("\"" + name + "\"", grid);
             Assert.Contains(teamName, grid);
@@ -64,7 +64,7 @@ namespace Gambling.Tests
             form["Status"] = "1";
             Assert.Equal(302, site.Post("/Sports/Player/Edit/" + player, form).Status);
             Assert.Contains("var stored = [{\"id\":" + second + ",", site.Get("/Sports/Player/Edit/" + player).Body);
-            Assert.Equal(1, (int)SportsSetup.Scalar("SELECT COUNT(*) FROM dbo.BanPlayers WHERE Id = @p AND Name = @n AND Status = 1 AND Code = @p", "@p", player, "@n", name));
+            Assert.Equal(1, (int)LotteryData.Scalar("SELECT COUNT(*) FROM dbo.BanPlayers WHERE Id = @p0 AND Name = @p1 AND Status = 1 AND Code = @p0", player, name));
         }
 
         [Fact]
@@ -73,7 +73,7 @@ namespace Gambling.Tests
             Site site = Site.LogOn();
             int player = NewPlayer(site);
             Assert.Equal("True", site.Post("/Sports/Player/Delete", SportsSetup.Form("Id", player)).Body);
-            Assert.Equal(0, (int)SportsSetup.Scalar("SELECT COUNT(*) FROM dbo.BanPlayers WHERE Id = @p", "@p", player));
+            Assert.Equal(0, (int)LotteryData.Scalar("SELECT COUNT(*) FROM dbo.BanPlayers WHERE Id = @p0", player));
         }
 
         [Fact]
@@ -81,7 +81,7 @@ namespace Gambling.Tests
         {
             Site site = Site.LogOn();
             int player = NewPlayer(site);
-            string name = (string)SportsSetup.Scalar("SELECT Name FROM dbo.BanPlayers WHERE Id = @p", "@p", player);
+            string name = (string)LotteryData.Scalar("SELECT Name FROM dbo.BanPlayers WHERE Id = @p0", player);
             string errors = SportsSetup.Errors(site.Post("/Sports/Player/Create", Form(name, SportsSetup.References().PlayerType)));
             Assert.Contains("Este nombre ya ha sido usado", errors);
             Assert.Contains("Este nombre mostrado ya ha sido usado", errors);

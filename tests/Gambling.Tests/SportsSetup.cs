@@ -24,23 +24,6 @@ namespace Gambling.Tests
 
         public static Dictionary<string, string> Form(params object[] pairs) => SportsFixture.Form(pairs);
 
-        public static object Scalar(string sql, params object[] parameters)
-        {
-            using (var connection = new SqlConnection(Site.Database))
-            using (var command = new SqlCommand(sql, connection))
-            {
-                connection.Open();
-                for (int i = 0; i < parameters.Length; i += 2)
-                {
-                    command.Parameters.AddWithValue((string)parameters[i], parameters[i + 1] ?? DBNull.Value);
-                }
-                object value = command.ExecuteScalar();
-                return value is DBNull ? null : value;
-            }
-        }
-
-        public static int Insert(string sql, params object[] parameters) => Convert.ToInt32(Scalar(sql + "; SELECT CAST(SCOPE_IDENTITY() AS int)", parameters));
-
         /// <summary>
         /// The full-game period ("Juego", which takes the extra period) and a goal type, seeded or made
         /// here, and the bet types the tests grade: the team winner (base team score against the
@@ -52,43 +35,46 @@ namespace Gambling.Tests
             if (reference != null) return reference;
             var r = new Reference();
             string name = Site.Unique("");
-            r.GoalType = Convert.ToInt32(Scalar("SELECT MIN(Id) FROM dbo.BanGoalsTypes") ?? Insert("INSERT INTO BanGoalsTypes (Name, Status) VALUES ('Carreras', 1)"));
-            r.Period = Convert.ToInt32(Scalar("SELECT MIN(Id) FROM dbo.BanBetTypePeriods WHERE Frequency = 1 AND PeriodIndex = 1") ??
-                Insert("INSERT INTO BanBetTypePeriods (Name, Frequency, PeriodIndex, IncludeExtraPeriod, Status) VALUES ('Juego', 1, 1, 1, 1)"));
+            r.GoalType = Convert.ToInt32(LotteryData.Scalar("SELECT MIN(Id) FROM dbo.BanGoalsTypes") ?? LotteryData.Insert("INSERT INTO BanGoalsTypes (Name, Status) VALUES ('Carreras', 1)"));
+            r.Period = Convert.ToInt32(LotteryData.Scalar("SELECT MIN(Id) FROM dbo.BanBetTypePeriods WHERE Frequency = 1 AND PeriodIndex = 1") ??
+                LotteryData.Insert("INSERT INTO BanBetTypePeriods (Name, Frequency, PeriodIndex, IncludeExtraPeriod, Status) VALUES ('Juego', 1, 1, 1, 1)"));
             r.Winner = BetType(r.Period, "Ganador" + name, 1, 2, 3, false, false, true, false);
             r.Spread = BetType(r.Period, "Spread" + name, 1, 2, 2, true, false, true, false);
             r.Total = BetType(r.Period, "Total" + name, 5, 15, 1, false, true, true, false);
             r.PlayerWinner = BetType(r.Period, "Jugador" + name, 1, 2, 3, false, false, false, true);
-            r.PlayerType = Insert("INSERT INTO BanPlayerTypes (Type, Status, CreationDate, CreatedBy, ModifiedDate, ModifiedBy) VALUES (@n, 1, GETDATE(), 'admin', GETDATE(), 'admin')",
-                "@n", "Lanzador" + name);
-            Scalar("INSERT INTO BanBetTypesPlayerTypes (PlayerTypeId, BetTypeId) VALUES (@p, @b)", "@p", r.PlayerType, "@b", r.PlayerWinner);
+            r.PlayerType = LotteryData.Insert("INSERT INTO BanPlayerTypes (Type, Status, CreationDate, CreatedBy, ModifiedDate, ModifiedBy) VALUES (@p0, 1, GETDATE(), 'admin', GETDATE(), 'admin')",
+                "Lanzador" + name);
+            LotteryData.Scalar("INSERT INTO BanBetTypesPlayerTypes (PlayerTypeId, BetTypeId) VALUES (@p0, @p1)", r.PlayerType, r.PlayerWinner);
             return reference = r;
         }
 
         private static int BetType(int period, string name, int baseScore, int targetScore, int op, bool baseOverScore, bool totals, bool team, bool player)
         {
-            return Insert(@"INSERT INTO BanBetTypes (Name, DisplayName, Shortcut, Maximum, Status, CalcBaseScore, CalcTargetScore, CalcOperator, DisplayOrder,
+            return LotteryData.Insert(@"INSERT INTO BanBetTypes (Name, DisplayName, Shortcut, Maximum, Status, CalcBaseScore, CalcTargetScore, CalcOperator, DisplayOrder,
                 AlterPrize, AppliestoTotals, ApplyPrize, BoughtPoints, CalcBaseScoreBetModifier, CalcBaseScoreOverScore, CalcTargetScoreBetModifier,
                 CalcTargetScoreOverScore, IsStandard, Player, Team, Teasers, UseExchangeUnit, UseGlobalPriceOver, UseGlobalPriceUnder, UseGlobalScore,
                 UseIndividualPrice, UseIndividualPriceOver, UseIndividualPriceUnder, UseIndividualScore, UseIndividualSpread, UsePropositionPrice,
                 ValidOffLine, CreationDate, CreatedBy, ModifiedDate, ModifiedBy, PeriodId)
-                VALUES (@n, @n, 'X', 1000, 1, @b, @t, @o, 1, 0, @tot, 0, 0, 0, @bo, 0, 0, 1, @pl, @tm, 0, 0, 0, 0, 0, 1, 0, 0, 0, 0, 0, 1,
-                GETDATE(), 'admin', GETDATE(), 'admin', @p)",
-                "@n", name, "@b", baseScore, "@t", targetScore, "@o", op, "@tot", totals, "@bo", baseOverScore, "@pl", player, "@tm", team, "@p", period);
+                VALUES (@p0, @p0, 'X', 1000, 1, @p1, @p2, @p3, 1, 0, @p4, 0, 0, 0, @p5, 0, 0, 1, @p6, @p7, 0, 0, 0, 0, 0, 1, 0, 0, 0, 0, 0, 1,
+                GETDATE(), 'admin', GETDATE(), 'admin', @p8)",
+                name, baseScore, targetScore, op, totals, baseOverScore, player, team, period);
         }
 
         /// <summary>
-        /// A new sport (Sport/Create) with the reference bet types and a range of 20 board codes no
-        /// other sport holds (a range an earlier run took is tried again elsewhere); returns its id.
+        /// A new sport (Sport/Create) with the reference bet types, or the fields given, and a range of
+        /// 20 board codes no other sport holds (a range an earlier run took is tried again elsewhere);
+        /// returns its id.
         /// </summary>
-        public static int NewSport(Site site, string name = null, int periods = 2)
+        public static int NewSport(Site site, string name = null, int periods = 2, params object[] fields)
         {
             name = name ?? Site.Unique("Dep");
             for (int attempt = 1; ; attempt++)
             {
                 int start = random.Next(0, 99981);
-                Site.Response response = site.Post("/Sports/Sport/Create", SportForm(name, start, start + 19, periods));
-                if (response.Status == 302) return Id("SELECT Id FROM dbo.BanSports WHERE Name = @n", name);
+                var form = SportForm(name, start, start + 19, periods);
+                foreach (var field in Form(fields)) form[field.Key] = field.Value;
+                Site.Response response = site.Post("/Sports/Sport/Create", form);
+                if (response.Status == 302) return Id("SELECT Id FROM dbo.BanSports WHERE Name = @p0", name);
                 Assert.True(attempt < 10, "Sport/Create: " + Errors(response));
             }
         }
@@ -107,7 +93,7 @@ namespace Gambling.Tests
             name = name ?? Site.Unique("Div");
             Site.Response response = site.Post("/Sports/Division/Create", DivisionForm(sport, name));
             Assert.True(response.Status == 302, "Division/Create: " + Errors(response));
-            return Id("SELECT Id FROM dbo.BanDivision WHERE Name = @n", name);
+            return Id("SELECT Id FROM dbo.BanDivision WHERE Name = @p0", name);
         }
 
         public static Dictionary<string, string> DivisionForm(int sport, string name, string shortName = "DV")
@@ -123,12 +109,12 @@ namespace Gambling.Tests
             Site.Response response = site.Post("/Sports/Team/Create", Form("Team.Name", name, "Team.LogoURL", "", "Team.SportId", sport,
                 "Team.DivisionId", division, "TeamAlias.PrintName", name.ToUpper(), "TeamAlias.DisplayName", name.Substring(name.Length - 8)));
             Assert.True(response.Status == 302, "Team/Create: " + Errors(response));
-            return Id("SELECT a.Id FROM dbo.BanTeamsAlias a JOIN dbo.BanTeams t ON t.Id = a.TeamId WHERE t.Name = @n", name);
+            return Id("SELECT a.Id FROM dbo.BanTeamsAlias a JOIN dbo.BanTeams t ON t.Id = a.TeamId WHERE t.Name = @p0", name);
         }
 
-        public static int AliasCode(int alias) => Convert.ToInt32(Scalar("SELECT Code FROM dbo.BanTeamsAlias WHERE Id = @a", "@a", alias));
+        public static int AliasCode(int alias) => Convert.ToInt32(LotteryData.Scalar("SELECT Code FROM dbo.BanTeamsAlias WHERE Id = @p0", alias));
 
-        public static int TeamOf(int alias) => Convert.ToInt32(Scalar("SELECT TeamId FROM dbo.BanTeamsAlias WHERE Id = @a", "@a", alias));
+        public static int TeamOf(int alias) => Convert.ToInt32(LotteryData.Scalar("SELECT TeamId FROM dbo.BanTeamsAlias WHERE Id = @p0", alias));
 
         public class GameSetup
         {
@@ -156,7 +142,7 @@ namespace Gambling.Tests
             Line(form, 2, r.Spread, "SpreadVisitor", "-1.5", "SpreadLocal", "1.5", "Visitor", "-110", "Local", "-110");
             Site.Response response = site.Post("/Sports/Game/Create", form);
             Assert.Equal(302, response.Status);
-            g.Game = Id("SELECT MAX(Id) FROM dbo.BanGames WHERE TeamAsAId = @n", g.Visitor);
+            g.Game = Id("SELECT MAX(Id) FROM dbo.BanGames WHERE TeamAsAId = @p0", g.Visitor);
             return g;
         }
 
@@ -175,12 +161,12 @@ namespace Gambling.Tests
         public static int NewTerminal(out string sportBookName)
         {
             sportBookName = Site.Unique("Banca");
-            int sportBook = Insert(@"INSERT INTO BanSportBooks (Name, Address, Phone, Contact, Email, Maximum, Status, CreationDate, CreatedBy,
-                ModifiedDate, ModifiedBy, SportBookId, LottoExchangeUnit) VALUES (@n, 'Calle 1', '555', 'Ana', 'a@b.c', 1000, 1, GETDATE(), 'admin',
-                GETDATE(), 'admin', 0, 1)", "@n", sportBookName);
-            return Insert(@"INSERT INTO BanTerminals (Mac, Serial, Status, TerminalId, CreationDate, CreatedBy, ModifiedDate, ModifiedBy, Maximum,
-                ShowReceiptLogo, UseDetailedReport, IsIndependent, SportBookId) VALUES (@m, @m, 1, 1, GETDATE(), 'admin', GETDATE(), 'admin', 1000, 0, 0, 0, @s)",
-                "@m", Site.Unique("T"), "@s", sportBook);
+            int sportBook = LotteryData.Insert(@"INSERT INTO BanSportBooks (Name, Address, Phone, Contact, Email, Maximum, Status, CreationDate, CreatedBy,
+                ModifiedDate, ModifiedBy, SportBookId, LottoExchangeUnit) VALUES (@p0, 'Calle 1', '555', 'Ana', 'a@b.c', 1000, 1, GETDATE(), 'admin',
+                GETDATE(), 'admin', 0, 1)", sportBookName);
+            return LotteryData.Insert(@"INSERT INTO BanTerminals (Mac, Serial, Status, TerminalId, CreationDate, CreatedBy, ModifiedDate, ModifiedBy, Maximum,
+                ShowReceiptLogo, UseDetailedReport, IsIndependent, SportBookId) VALUES (@p0, @p0, 1, 1, GETDATE(), 'admin', GETDATE(), 'admin', 1000, 0, 0, 0, @p1)",
+                Site.Unique("T"), sportBook);
         }
 
         /// <summary>
@@ -189,15 +175,14 @@ namespace Gambling.Tests
         /// </summary>
         public static int NewTicket(int terminal, int game, params object[] details)
         {
-            int bet = Insert(@"INSERT INTO BanGamesBets (Time, BetAmmount, PayAmmount, Status, Date, CreationDate, CreatedBy, ModifiedDate, ModifiedBy,
+            int bet = LotteryData.Insert(@"INSERT INTO BanGamesBets (Time, BetAmmount, PayAmmount, Status, Date, CreationDate, CreatedBy, ModifiedDate, ModifiedBy,
                 BetDetailsHash, SecurityCode, IsTeaser, TeaserPick, AuditNumber, IsOffLine, TerminalId, SportBookId)
-                VALUES (@time, 10, 0, 1, @date, GETDATE(), 'admin', GETDATE(), 'admin', @hash, '1', 0, 0, 1, 0, @t,
-                (SELECT SportBookId FROM dbo.BanTerminals WHERE Id = @t))", "@t", terminal, "@time", DateTime.Now.TimeOfDay, "@date", DateTime.Today,
-                "@hash", new byte[] { 0 });
+                VALUES (@p1, 10, 0, 1, @p2, GETDATE(), 'admin', GETDATE(), 'admin', @p3, '1', 0, 0, 1, 0, @p0,
+                (SELECT SportBookId FROM dbo.BanTerminals WHERE Id = @p0))", terminal, DateTime.Now.TimeOfDay, DateTime.Today, new byte[] { 0 });
             for (int i = 0; i < details.Length; i += 3)
             {
-                Insert(@"INSERT INTO BanGamesBetsDetails (Amount, EntityId, Mode, OverScore, Points, PaymentFactor, Status, BetTypeId, GameBetId, GameId)
-                    VALUES (10, @e, 0, @o, @o, 1, 1, @b, @bet, @g)", "@e", details[i + 1], "@o", details[i + 2], "@b", details[i], "@bet", bet, "@g", game);
+                LotteryData.Insert(@"INSERT INTO BanGamesBetsDetails (Amount, EntityId, Mode, OverScore, Points, PaymentFactor, Status, BetTypeId, GameBetId, GameId)
+                    VALUES (10, @p0, 0, @p1, @p1, 1, 1, @p2, @p3, @p4)", details[i + 1], details[i + 2], details[i], bet, game);
             }
             return bet;
         }
@@ -216,7 +201,7 @@ namespace Gambling.Tests
             }
         }
 
-        public static int Id(string sql, object name) => Convert.ToInt32(Scalar(sql, "@n", name));
+        public static int Id(string sql, object name) => Convert.ToInt32(LotteryData.Scalar(sql, name));
 
         /// <summary>The validation summary of a page, or its status when it has none.</summary>
         public static string Errors(Site.Response response)

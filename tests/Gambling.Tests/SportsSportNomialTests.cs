@@ -16,7 +16,7 @@ namespace Gambling.Tests
 
         private static int Nomial(int division, int male)
         {
-            return SportsSetup.Id("SELECT Id FROM dbo.BanSportsNomials WHERE DivisionId = @n AND Male = " + male + " AND Status <> 0", division);
+            return SportsSetup.Id("SELECT Id FROM dbo.BanSportsNomials WHERE DivisionId = @p0 AND Male = " + male + " AND Status <> 0", division);
         }
 
         [Fact]
@@ -54,12 +54,12 @@ namespace Gambling.Tests
             Assert.Equal("150", site.Ajax(lookup + "-160").Body);
             Assert.Equal("-170", site.Ajax(lookup + "160").Body);
             Assert.Equal("0", site.Ajax(lookup + "-999").Body);
-            string divisionName = (string)SportsSetup.Scalar("SELECT Name FROM dbo.BanDivision WHERE Id = @d", "@d", division);
+            string divisionName = (string)LotteryData.Scalar("SELECT Name FROM dbo.BanDivision WHERE Id = @p0", division);
             Assert.Contains("\"" + divisionName + "\"", site.Ajax("/Sports/SportNomial/AutoComplete?q=" + divisionName).Body);
 
             site.Post("/Sports/SportNomial/CopyNomialsToSport", SportsSetup.Form("SportCodeA", sport, "SportCodeB", sport,
                 "DivisionA", division, "DivisionB", other));
-            Assert.Equal(3, (int)SportsSetup.Scalar("SELECT COUNT(*) FROM dbo.BanSportsNomials WHERE DivisionId = @d AND Status <> 0", "@d", other));
+            Assert.Equal(3, (int)LotteryData.Scalar("SELECT COUNT(*) FROM dbo.BanSportsNomials WHERE DivisionId = @p0 AND Status <> 0", other));
         }
 
         [Fact]
@@ -74,7 +74,7 @@ namespace Gambling.Tests
             Assert.Contains("El precio del macho ya fue usado", errors);
             Assert.Contains("El precio de la hembra ya fue usado", errors);
             Assert.Contains("El precio debe estar entre", SportsSetup.Errors(site.Post("/Sports/SportNomial/Create", Form(sport, division, -50, 120))));
-            Assert.Equal(1, (int)SportsSetup.Scalar("SELECT COUNT(*) FROM dbo.BanSportsNomials WHERE DivisionId = @d", "@d", division));
+            Assert.Equal(1, (int)LotteryData.Scalar("SELECT COUNT(*) FROM dbo.BanSportsNomials WHERE DivisionId = @p0", division));
         }
     }
 }

@@ -33,7 +33,7 @@ namespace Gambling.Tests
             Assert.Contains("name=\"EnabledBetTypes\" value=\"" + SportsSetup.References().Spread + "\" checked", page.Body);
 
             string name = Site.Unique("Dep");
-            int start = (int)SportsSetup.Scalar("SELECT StartCode FROM dbo.BanSports WHERE Id = @s", "@s", sport);
+            int start = (int)LotteryData.Scalar("SELECT StartCode FROM dbo.BanSports WHERE Id = @p0", sport);
             var form = SportsSetup.SportForm(name, start, start + 19, 3);
             form["Status"] = "1";
             form.Remove("EnabledBetTypes[1]");
@@ -61,14 +61,14 @@ namespace Gambling.Tests
             Site site = Site.LogOn();
             string name = Site.Unique("Dep");
             int sport = SportsSetup.NewSport(site, name);
-            int start = (int)SportsSetup.Scalar("SELECT StartCode FROM dbo.BanSports WHERE Id = @s", "@s", sport);
+            int start = (int)LotteryData.Scalar("SELECT StartCode FROM dbo.BanSports WHERE Id = @p0", sport);
 
             // Same name in other case, range overlapping the first sport's last code.
             Site.Response response = site.Post("/Sports/Sport/Create", SportsSetup.SportForm(name.ToUpper(), start + 19, start + 30));
             Assert.Equal(200, response.Status);
             Assert.Contains("Este deporte ya existe", SportsSetup.Errors(response));
             Assert.Contains("Rango de códigos inválido", SportsSetup.Errors(response));
-            Assert.Equal(1, (int)SportsSetup.Scalar("SELECT COUNT(*) FROM dbo.BanSports WHERE Name = @n", "@n", name));
+            Assert.Equal(1, (int)LotteryData.Scalar("SELECT COUNT(*) FROM dbo.BanSports WHERE Name = @p0", name));
         }
 
         [Fact]

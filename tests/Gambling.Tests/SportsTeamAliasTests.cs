@@ -26,7 +26,7 @@ namespace Gambling.Tests
 
             Assert.Equal(200, site.Get("/Sports/TeamAlias/Create").Status);
             Assert.Equal(302, site.Post("/Sports/TeamAlias/Create", Form(sport, team, print, print.Substring(5))).Status);
-            int alias = SportsSetup.Id("SELECT Id FROM dbo.BanTeamsAlias WHERE PrintName = @n", print);
+            int alias = SportsSetup.Id("SELECT Id FROM dbo.BanTeamsAlias WHERE PrintName = @p0", print);
             Assert.Equal(SportsSetup.AliasCode(first) + 1, SportsSetup.AliasCode(alias));
             Assert.Contains("\"" + print + "\"", SportsSetup.Search(site, "/Sports/TeamAlias/JsonSearch", print, "Code"));
         }
@@ -59,10 +59,10 @@ namespace Gambling.Tests
             int sport = SportsSetup.NewSport(site);
             int division = SportsSetup.NewDivision(site, sport);
             int alias = SportsSetup.NewTeam(site, sport, division);
-            string print = (string)SportsSetup.Scalar("SELECT PrintName FROM dbo.BanTeamsAlias WHERE Id = @a", "@a", alias);
+            string print = (string)LotteryData.Scalar("SELECT PrintName FROM dbo.BanTeamsAlias WHERE Id = @p0", alias);
             Assert.Contains("\"id\":" + alias + ",", SportsSetup.Search(site, "/Sports/TeamAlias/JsonSearch", print, "Code"));
             Assert.Equal("True", site.Post("/Sports/TeamAlias/Delete", SportsSetup.Form("Id", alias)).Body);
-            Assert.Null(SportsSetup.Scalar("SELECT Code FROM dbo.BanTeamsAlias WHERE Id = @a", "@a", alias));
+            Assert.Null(LotteryData.Scalar("SELECT Code FROM dbo.BanTeamsAlias WHERE Id = @p0", alias));
             Assert.DoesNotContain("\"id\":" + alias + ",", SportsSetup.Search(site, "/Sports/TeamAlias/JsonSearch", print, "Code"));
         }
 
@@ -73,8 +73,8 @@ namespace Gambling.Tests
             int sport = SportsSetup.NewSport(site);
             int division = SportsSetup.NewDivision(site, sport);
             int alias = SportsSetup.NewTeam(site, sport, division);
-            string print = (string)SportsSetup.Scalar("SELECT PrintName FROM dbo.BanTeamsAlias WHERE Id = @a", "@a", alias);
-            string display = (string)SportsSetup.Scalar("SELECT DisplayName FROM dbo.BanTeamsAlias WHERE Id = @a", "@a", alias);
+            string print = (string)LotteryData.Scalar("SELECT PrintName FROM dbo.BanTeamsAlias WHERE Id = @p0", alias);
+            string display = (string)LotteryData.Scalar("SELECT DisplayName FROM dbo.BanTeamsAlias WHERE Id = @p0", alias);
             int other = SportsSetup.TeamOf(SportsSetup.NewTeam(site, sport, division));
 
             string errors = SportsSetup.Errors(site.Post("/Sports/TeamAlias/Create", Form(sport, other, print, display)));

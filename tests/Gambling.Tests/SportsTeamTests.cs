@@ -15,7 +15,7 @@ namespace Gambling.Tests
         {
             Site site = Site.LogOn();
             int sport = SportsSetup.NewSport(site);
-            int start = (int)SportsSetup.Scalar("SELECT StartCode FROM dbo.BanSports WHERE Id = @s", "@s", sport);
+            int start = (int)LotteryData.Scalar("SELECT StartCode FROM dbo.BanSports WHERE Id = @p0", sport);
             int division = SportsSetup.NewDivision(site, sport);
             string name = Site.Unique("Eq");
             int alias = SportsSetup.NewTeam(site, sport, division, name);
@@ -32,7 +32,7 @@ namespace Gambling.Tests
         {
             Site site = Site.LogOn();
             int sport = SportsSetup.NewSport(site);
-            int start = (int)SportsSetup.Scalar("SELECT StartCode FROM dbo.BanSports WHERE Id = @s", "@s", sport);
+            int start = (int)LotteryData.Scalar("SELECT StartCode FROM dbo.BanSports WHERE Id = @p0", sport);
             int division = SportsSetup.NewDivision(site, sport);
             int first = SportsSetup.NewTeam(site, sport, division);
             int second = SportsSetup.NewTeam(site, sport, division);
@@ -41,7 +41,7 @@ namespace Gambling.Tests
 
             // Deleting the second team frees its code, the next team takes it.
             Assert.Equal("True", site.Post("/Sports/Team/JsonDelete", SportsSetup.Form("Id", SportsSetup.TeamOf(second))).Body);
-            Assert.Null(SportsSetup.Scalar("SELECT Code FROM dbo.BanTeamsAlias WHERE Id = @a", "@a", second));
+            Assert.Null(LotteryData.Scalar("SELECT Code FROM dbo.BanTeamsAlias WHERE Id = @p0", second));
             Assert.Equal(start + 1, SportsSetup.AliasCode(SportsSetup.NewTeam(site, sport, division)));
             Assert.Equal(start + 3, SportsSetup.AliasCode(SportsSetup.NewTeam(site, sport, division)));
         }
@@ -61,7 +61,7 @@ namespace Gambling.Tests
                 "1", "Team.Name", name, "Team.LogoURL", "", "Team.SportId", sport, "Team.DivisionId", other));
             Assert.Equal(302, response.Status);
             Assert.Contains("{\"Item1\":\"" + name + "\",\"Item2\":" + team + "}", site.Ajax("/Sports/Team/FilterTeamsBySport?selected=" + sport).Body);
-            Assert.Equal(other, (int)SportsSetup.Scalar("SELECT DivisionId FROM dbo.BanTeams WHERE Id = @t AND Status = 1", "@t", team));
+            Assert.Equal(other, (int)LotteryData.Scalar("SELECT DivisionId FROM dbo.BanTeams WHERE Id = @p0 AND Status = 1", team));
         }
 
         [Fact]
@@ -94,7 +94,7 @@ namespace Gambling.Tests
             Assert.Equal(200, response.Status);
             string errors = SportsSetup.Errors(response);
             Assert.Contains("Este nombre impreso ya ha sido usado", errors);
-            Assert.Equal(1, (int)SportsSetup.Scalar("SELECT COUNT(*) FROM dbo.BanTeams WHERE Name = @n", "@n", name));
+            Assert.Equal(1, (int)LotteryData.Scalar("SELECT COUNT(*) FROM dbo.BanTeams WHERE Name = @p0", name));
         }
     }
 }
