@@ -130,24 +130,15 @@ namespace Gambling.Tests
         }
 
         /// <summary>
-        /// A storing center, sportbook, enabled terminal and seller, the places a terminal's ticket
-        /// names. Returns their ids.
+        /// A storing center, sportbook and enabled terminal made through the root pages (RootData) and a
+        /// seller (Account/Create), the places and user a terminal's ticket names. Returns their ids.
         /// </summary>
         public static Seller NewSeller()
         {
-            var seller = new Seller();
-            int companyId = Insert("INSERT INTO BanPartnerships (Name, Maximum, Surplus, LottoMaximum, Status, CreationDate, CreatedBy, ModifiedDate, ModifiedBy) " +
-                "VALUES (@p0, 100000, 0, 100000, 1, GETDATE(), 'tests', GETDATE(), 'tests')", Site.Unique("Consorcio"));
-            seller.StoringCenterId = Insert("INSERT INTO BanStoringCenters (Name, Address, Phone, Contact, Email, OpenTime, CloseTime, Status, CreationDate, CreatedBy, ModifiedDate, ModifiedBy, StoringCenterId, PartnershipId) " +
-                "VALUES (@p0, 'Calle 1', '809-555-0000', 'Encargado', 'centro@localhost', '08:00', '22:00', 1, GETDATE(), 'tests', GETDATE(), 'tests', 0, @p1)", Site.Unique("Centro"), companyId);
-            seller.SportBookName = Site.Unique("Banca");
-            seller.SportBookId = Insert("INSERT INTO BanSportBooks (Name, Address, Phone, Contact, Email, Maximum, Status, CreationDate, CreatedBy, ModifiedDate, ModifiedBy, SportBookId, LottoExchangeUnit, StoringCenterId) " +
-                "VALUES (@p0, 'Calle 1', '809-555-0000', 'Encargado', 'banca@localhost', 0, 1, GETDATE(), 'tests', GETDATE(), 'tests', 0, 1, @p1)", seller.SportBookName, seller.StoringCenterId);
-            seller.TerminalId = Insert("INSERT INTO BanTerminals (Mac, Serial, Status, TerminalId, CreationDate, CreatedBy, ModifiedDate, ModifiedBy, Maximum, ShowReceiptLogo, UseDetailedReport, IsIndependent, SportBookId, StoringCenterId) " +
-                "VALUES ('00:00', @p0, 1, @p1, GETDATE(), 'tests', GETDATE(), 'tests', 0, 0, 0, 0, @p2, @p3)", Site.Unique("SER"), new Random().Next(10000, 99999999), seller.SportBookId, seller.StoringCenterId);
-            seller.UserId = Insert("INSERT INTO BanUsers (Name, Status, ForeignSaler, MaximumSales, CreationDate, CreatedBy, ModifiedDate, ModifiedBy, ForceOTP, StoringCenterId, SportBookId, TerminalId) " +
-                "VALUES (@p0, 1, 0, 0, GETDATE(), 'tests', GETDATE(), 'tests', 0, @p1, @p2, @p3)", Site.Unique("Vendedor"), seller.StoringCenterId, seller.SportBookId, seller.TerminalId);
-            return seller;
+            RootData data = RootData.All(Site.LogOn());
+            string user = NewLotteryAdmin(data.Site, "0000", role: "Vendedor Loterias");
+            return new Seller { StoringCenterId = data.CenterId, SportBookId = data.SportBookId, TerminalId = data.TerminalId, SportBookName = data.SportBookName,
+                UserId = Convert.ToInt32(Scalar("SELECT Id FROM BanUsers WHERE Name = @p0", user)) };
         }
 
         public class Seller

@@ -47,9 +47,10 @@ namespace Gambling.Tests
         }
 
         /// <summary>
-        /// A new bet type (team); returns its id. Its name is returned through name.
+        /// A new bet type (team, unless the fields given say otherwise); returns its id. Its name is
+        /// returned through name.
         /// </summary>
-        public static int NewBetType(Site site, int period, bool totals, bool teasers, out string name, string flags = "UseIndividualPrice,UseIndividualSpread")
+        public static int NewBetType(Site site, int period, bool totals, bool teasers, out string name, string flags = "UseIndividualPrice,UseIndividualSpread", params object[] fields)
         {
             name = Site.Unique("bt");
             var form = Form("Name", name, "DisplayName", Code(6), "Shortcut", Code(5), "POSCode", Code(6), "DisplayOrder", 1,
@@ -59,6 +60,7 @@ namespace Gambling.Tests
             {
                 form[flag] = "true";
             }
+            foreach (var field in Form(fields)) form[field.Key] = field.Value;
             Site.Response created = site.Post("/Sports/BetType/Create", form);
             Assert.True(created.Status == 302, "Bet type not created: " + created.Body);
             string grid = site.Ajax("/Sports/BetType/JsonSearch", Form("page", 1, "rows", 10, "sidx", "Name", "sord", "asc", "SearchText", name)).Body;

@@ -7,15 +7,16 @@ using Xunit;
 namespace Gambling.Tests
 {
     /// <summary>
-    /// What the Sports tests build on. Sports, divisions, teams, players and games are made through
-    /// the program's own pages; goal types, bet type periods, bet types, player types and tickets
-    /// (which come from terminals) have no page that creates them and go straight into the database.
+    /// What the Sports tests build on. Bet types, sports, divisions, teams, players and games are made
+    /// through the program's own pages, sportbooks and terminals through the root pages (RootData);
+    /// goal types and bet type periods are seeded; player types and tickets (which come from
+    /// terminals) have no page that creates them and go straight into the database.
     /// </summary>
     public static class SportsSetup
     {
         public class Reference
         {
-            public int GoalType, Period, Winner, Spread, Total, PlayerWinner, PlayerType;
+            public int Winner, Spread, Total, PlayerWinner, PlayerType;
         }
 
         private static Reference reference;
@@ -25,39 +26,25 @@ namespace Gambling.Tests
         public static Dictionary<string, string> Form(params object[] pairs) => SportsFixture.Form(pairs);
 
         /// <summary>
-        /// The full-game period ("Juego", which takes the extra period) and a goal type, seeded or made
-        /// here, and the bet types the tests grade: the team winner (base team score against the
+        /// The bet types the tests grade, made through BetType/Create on the seeded full-game period
+        /// ("Juego", which takes the extra period): the team winner (base team score against the
         /// opponent's, ties are ties), the spread (the line's over score added to the base), a game
-        /// total and a player winner; a player type whose players take the player winner.
+        /// total and a player winner, taken by a player type (no page makes one) of the tests' own.
         /// </summary>
         public static Reference References()
         {
             if (reference != null) return reference;
             var r = new Reference();
-            string name = Site.Unique("");
-            r.GoalType = Convert.ToInt32(LotteryData.Scalar("SELECT MIN(Id) FROM dbo.BanGoalsTypes") ?? LotteryData.Insert("INSERT INTO BanGoalsTypes (Name, Status) VALUES ('Carreras', 1)"));
-            r.Period = Convert.ToInt32(LotteryData.Scalar("SELECT MIN(Id) FROM dbo.BanBetTypePeriods WHERE Frequency = 1 AND PeriodIndex = 1") ??
-                LotteryData.Insert("INSERT INTO BanBetTypePeriods (Name, Frequency, PeriodIndex, IncludeExtraPeriod, Status) VALUES ('Juego', 1, 1, 1, 1)"));
-            r.Winner = BetType(r.Period, "Ganador" + name, 1, 2, 3, false, false, true, false);
-            r.Spread = BetType(r.Period, "Spread" + name, 1, 2, 2, true, false, true, false);
-            r.Total = BetType(r.Period, "Total" + name, 5, 15, 1, false, true, true, false);
-            r.PlayerWinner = BetType(r.Period, "Jugador" + name, 1, 2, 3, false, false, false, true);
+            Site site = Site.LogOn();
+            string name;
+            r.Winner = SportsFixture.NewBetType(site, SportsFixture.Game, false, false, out name, "UseIndividualPrice", "CalcOperator", 3);
+            r.Spread = SportsFixture.NewBetType(site, SportsFixture.Game, false, false, out name, "UseIndividualPrice,CalcBaseScoreOverScore", "CalcOperator", 2);
+            r.Total = SportsFixture.NewBetType(site, SportsFixture.Game, true, false, out name, "UseIndividualPrice", "CalcBaseScore", 5, "CalcTargetScore", 15);
             r.PlayerType = LotteryData.Insert("INSERT INTO BanPlayerTypes (Type, Status, CreationDate, CreatedBy, ModifiedDate, ModifiedBy) VALUES (@p0, 1, GETDATE(), 'admin', GETDATE(), 'admin')",
-                "Lanzador" + name);
-            LotteryData.Scalar("INSERT INTO BanBetTypesPlayerTypes (PlayerTypeId, BetTypeId) VALUES (@p0, @p1)", r.PlayerType, r.PlayerWinner);
+                Site.Unique("Lanzador"));
+            r.PlayerWinner = SportsFixture.NewBetType(site, SportsFixture.Game, false, false, out name, "UseIndividualPrice", "CalcOperator", 3, "EntityType", "Player",
+                "SelectedPlayerTypes", r.PlayerType);
             return reference = r;
-        }
-
-        private static int BetType(int period, string name, int baseScore, int targetScore, int op, bool baseOverScore, bool totals, bool team, bool player)
-        {
-            return LotteryData.Insert(@"INSERT INTO BanBetTypes (Name, DisplayName, Shortcut, Maximum, Status, CalcBaseScore, CalcTargetScore, CalcOperator, DisplayOrder,
-                AlterPrize, AppliestoTotals, ApplyPrize, BoughtPoints, CalcBaseScoreBetModifier, CalcBaseScoreOverScore, CalcTargetScoreBetModifier,
-                CalcTargetScoreOverScore, IsStandard, Player, Team, Teasers, UseExchangeUnit, UseGlobalPriceOver, UseGlobalPriceUnder, UseGlobalScore,
-                UseIndividualPrice, UseIndividualPriceOver, UseIndividualPriceUnder, UseIndividualScore, UseIndividualSpread, UsePropositionPrice,
-                ValidOffLine, CreationDate, CreatedBy, ModifiedDate, ModifiedBy, PeriodId)
-                VALUES (@p0, @p0, 'X', 1000, 1, @p1, @p2, @p3, 1, 0, @p4, 0, 0, 0, @p5, 0, 0, 1, @p6, @p7, 0, 0, 0, 0, 0, 1, 0, 0, 0, 0, 0, 1,
-                GETDATE(), 'admin', GETDATE(), 'admin', @p8)",
-                name, baseScore, targetScore, op, totals, baseOverScore, player, team, period);
         }
 
         /// <summary>
@@ -83,7 +70,7 @@ namespace Gambling.Tests
         {
             var r = References();
             return Form("Name", name, "Maximum", 1000, "Periods", periods, "StartCode", start, "FinalCode", final, "SubstituteForPicking", 0,
-                "AllowsTeasers", false, "CalcPointsFromTable", false, "GoalTypeId", r.GoalType, "DefaultBetTypeId", r.Winner,
+                "AllowsTeasers", false, "CalcPointsFromTable", false, "GoalTypeId", 1, "DefaultBetTypeId", r.Winner,
                 "DefaultBetTypeForTotalsId", r.Total, "EnabledBetTypes[0]", r.Winner, "EnabledBetTypes[1]", r.Spread, "EnabledBetTypes[2]", r.Total);
         }
 
@@ -156,17 +143,13 @@ namespace Gambling.Tests
         }
 
         /// <summary>
-        /// A sportbook and a terminal of its own, for the tickets below (neither is a Sports job).
+        /// A sportbook and a terminal of its own (RootData), for the tickets below (neither is a Sports job).
         /// </summary>
         public static int NewTerminal(out string sportBookName)
         {
-            sportBookName = Site.Unique("Banca");
-            int sportBook = LotteryData.Insert(@"INSERT INTO BanSportBooks (Name, Address, Phone, Contact, Email, Maximum, Status, CreationDate, CreatedBy,
-                ModifiedDate, ModifiedBy, SportBookId, LottoExchangeUnit) VALUES (@p0, 'Calle 1', '555', 'Ana', 'a@b.c', 1000, 1, GETDATE(), 'admin',
-                GETDATE(), 'admin', 0, 1)", sportBookName);
-            return LotteryData.Insert(@"INSERT INTO BanTerminals (Mac, Serial, Status, TerminalId, CreationDate, CreatedBy, ModifiedDate, ModifiedBy, Maximum,
-                ShowReceiptLogo, UseDetailedReport, IsIndependent, SportBookId) VALUES (@p0, @p0, 1, 1, GETDATE(), 'admin', GETDATE(), 'admin', 1000, 0, 0, 0, @p1)",
-                Site.Unique("T"), sportBook);
+            RootData data = RootData.All(Site.LogOn());
+            sportBookName = data.SportBookName;
+            return data.TerminalId;
         }
 
         /// <summary>
