@@ -85,16 +85,25 @@ namespace Gambling.Tests
             return this;
         }
 
-        /// <summary>A commission, a value-payment and a limit profile (the lottery area's own create actions).</summary>
+        private static int[] profiles;
+
+        /// <summary>
+        /// A commission, a value-payment and a limit profile (the lottery area's own create actions),
+        /// made once: nothing here changes them, and making them is slow (a row per lottery and play type).
+        /// </summary>
         public RootData Profiles()
         {
-            string name = Site.Unique("Perfil");
-            foreach (string profile in new[] { "Commission", "ValuePayment", "LimitBetType" })
-                Assert.Equal(302, Site.Post("/Lottery/" + profile + "/Create", Form("Profile", name)).Status);
-            string page = Site.Get("/StoringCenter/Create").Body;
-            CommissionId = Option(page, "CommissionProfileId", name);
-            ValuePaymentId = Option(page, "ValuePaymentProfileId", name);
-            LimitId = Option(page, "LimitBetTypeProfileId", name);
+            if (profiles == null)
+            {
+                string name = Site.Unique("Perfil");
+                foreach (string profile in new[] { "Commission", "ValuePayment", "LimitBetType" })
+                    Assert.Equal(302, Site.Post("/Lottery/" + profile + "/Create", Form("Profile", name)).Status);
+                string page = Site.Get("/StoringCenter/Create").Body;
+                profiles = new[] { Option(page, "CommissionProfileId", name), Option(page, "ValuePaymentProfileId", name), Option(page, "LimitBetTypeProfileId", name) };
+            }
+            CommissionId = profiles[0];
+            ValuePaymentId = profiles[1];
+            LimitId = profiles[2];
             return this;
         }
 
