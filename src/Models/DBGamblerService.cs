@@ -112,16 +112,16 @@ namespace Gambling.Models
 
         public bool AddGambler(Gambler GamblerToAdd)
         {
+            // Tracking data is set before validation so those fields are checked too.
+            GamblerToAdd.SetTrackingData();
+
+            if(!ValidateGambler(GamblerToAdd))
+            {
+                return false;
+            }
+
             try
             {
-                // Tracking data is set before validation so those fields are checked too.
-                GamblerToAdd.SetTrackingData();
-
-               if(!ValidateGambler(GamblerToAdd))
-               {
-                   return false;
-               }
-
                 _db.AddToGamblerSet(GamblerToAdd);
                 int result = _db.SaveChanges();
 
@@ -136,6 +136,11 @@ namespace Gambling.Models
 
         public bool UpdateGambler(Gambler GamblerToEdit)
         {
+            if (!ValidateGambler(GamblerToEdit))
+            {
+                return false;
+            }
+
             try
             {
                 // load the original DB item
@@ -144,11 +149,6 @@ namespace Gambling.Models
                 // dbGambler is null for an unknown Id, which ends up in the catch and returns
                 // false.
                 GamblerToEdit.SetTrackingData(dbGambler);
-
-                if (!ValidateGambler(GamblerToEdit))
-                {
-                    return false;
-                }
 
                 // The stored name always overwrites the submitted one, so an update never renames
                 // a gambler.

@@ -174,6 +174,7 @@ namespace Gambling.Models
         /// </summary>
         public IEnumerable<Game> GetGamesForToday()
         {
+            var Today = DateTime.Now.Date;
 
             return DB.GameSet
                 .Include("TeamAsA")
@@ -183,7 +184,7 @@ namespace Gambling.Models
                 .Include("TeamAsA.Team.Division")
                 .Include("TeamAsB.Team")
                 .Include("AvailableBets.BetType.Period")
-                .Where(c => c.StartDate.Year >= DateTime.Now.Year && c.StartDate.Month >= DateTime.Now.Month && c.StartDate.Day >= DateTime.Now.Day);
+                .Where(c => c.StartDate >= Today);
 
         }
 
@@ -431,8 +432,8 @@ namespace Gambling.Models
             // becomes a TimeSpan with zero seconds.
             var Hours = int.Parse(Form["Hours"]);
             var Minutes = int.Parse(Form["Minutes"]);
+            if (Hours == 12) Hours = 0;
             if (Form["Meridian"] == "PM") Hours += 12;
-            if (Hours == 24) Hours = 0;
             gameToUpdate.StartTime = new TimeSpan(Hours, Minutes, 0);
 
             //Set available bets to match the received ones

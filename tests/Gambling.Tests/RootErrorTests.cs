@@ -18,6 +18,17 @@ namespace Gambling.Tests
         }
 
         [Fact]
+        public void UnknownControllerAndActionLeadToTheErrorPages()
+        {
+            Site.Response controller = new Site().Get("/NoSuch/Thing");
+            Site.Response action = new Site().Get("/Home/NoSuchAction");
+
+            Assert.EndsWith("/Home/Error?aspxerrorpath=/NoSuch/Thing", controller.Location);
+            Assert.Contains("Se produjo un error al procesar su solicitud", new Site().Get("/Home/Error").Body);
+            Assert.EndsWith("/Error/NotFound?aspxerrorpath=/Home/NoSuchAction", action.Location);
+        }
+
+        [Fact]
         public void ElmahTestErrorIsHandledAndListedOnElmahAxd()
         {
             Site site = Site.LogOn();

@@ -27,6 +27,11 @@ namespace Gambling.Tests
             Assert.Contains("selected=\"selected\" value=\"1981\"", site.Get("/Gambler/Edit/" + id).Body);
             Assert.Contains("Apostador " + id, site.Get("/Gambler/Details?id=" + id).Body);
 
+            // The rules show in the form and nothing is stored.
+            Assert.Contains("Debes ingresar un nombre", site.Post("/Gambler/Create", RootData.With(form, "Name", "")).Body);
+            Assert.Contains("Introduzca un tel", site.Post("/Gambler/Edit/" + id, RootData.With(form, "Phone", "12")).Body);
+            Assert.Contains("\"809-555-9000\"", data.Search("Gambler", name));
+
             Assert.Equal("True", site.Post("/Gambler/Delete", RootData.Form("id", id.ToString())).Body);
             Assert.DoesNotContain(name, data.Search("Gambler", name));
         }

@@ -39,6 +39,7 @@ namespace Gambling.Tests
             form["Id"] = division.ToString();
             form["Status"] = "1";
             form["DefaultPicking"] = "-105";
+            Assert.Contains("Debes ingresar un nombre", site.Post("/Sports/Division/Edit/" + division, RootData.With(form, "Name", "")).Body);
             Assert.Equal(302, site.Post("/Sports/Division/Edit/" + division, form).Status);
             Assert.Contains("\"DefaultPicking\":\"-105\"", site.Ajax("/Sports/Division/GetDivisionData?divisionId=" + division).Body);
             Assert.Contains(name + " (NV)", site.Get("/Sports/Division/Details/" + division).Body);

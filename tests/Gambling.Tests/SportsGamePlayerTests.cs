@@ -49,6 +49,7 @@ namespace Gambling.Tests
             Assert.Contains(name, index);
             Assert.Equal(-115, Convert.ToInt32(SportsSetup.Scalar("SELECT PriceVisitor FROM dbo.BanGameAvailableBetsWork WHERE GamePlayerId = @m", "@m", m.Id)));
             Assert.Contains(name, site.Get("/Sports/GamePlayer/ShowAllMatchups").Body);
+            Assert.Contains("href=\"/Sports/GamePlayer/ShowAllMatchups\">Jugadores por juego", site.Get("/").Body);
             Assert.Contains(name, site.Get("/Sports/GamePlayer/FilterMatchups?date=" + DateTime.Now.ToString("MM/dd/yyyy") + "&sportId=" +
                 m.Game.Sport + "&divisionId=" + m.Game.Division).Body);
         }

@@ -50,7 +50,8 @@ namespace Gambling.Tests
             Site site = Site.LogOn();
             var r = SportsSetup.References();
             var g = SportsSetup.NewGame(site);
-            var form = SportsSetup.Form("Id", g.Game.ToString(), "StartDate", DateTime.Now.AddDays(1).ToString("MM/dd/yyyy"), "Hours", "11", "Minutes", "50",
+            // 12:30 PM on the 1st of next month: a later month still lists the game from today on.
+            var form = SportsSetup.Form("Id", g.Game.ToString(), "StartDate", DateTime.Today.AddDays(1 - DateTime.Today.Day).AddMonths(1).ToString("MM/dd/yyyy"), "Hours", "12", "Minutes", "30",
                 "Meridian", "PM", "PublicationStatus", "0");
             SportsSetup.Line(form, 0, r.Winner, "Visitor", "-135", "Local", "125");
             SportsSetup.Line(form, 1, r.Total, "Score", "9.5", "PriceOver", "-115", "PriceUnder", "-105");
@@ -60,9 +61,11 @@ namespace Gambling.Tests
             string edit = site.Get("/Sports/Game/Edit/" + g.Game).Body;
             Assert.Contains("value=\"-135\"", edit);
             Assert.Contains("value=\"9.5\"", edit);
-            Assert.Contains("<option selected=\"selected\">11</option>", edit);
-            Assert.Contains("<option value=\"50\" selected=\"selected\">", edit);
-            Assert.Contains("Privado", SportsSetup.Search(site, "/Sports/Game/JsonSearch", "", "Id", "desc"));
+            Assert.Contains("<option value=\"30\" selected=\"selected\">", edit);
+            string grid = SportsSetup.Search(site, "/Sports/Game/JsonSearch", "", "Id", "desc");
+            Assert.Contains("Privado", grid);
+            Assert.Matches("\"id\":" + g.Game + ",\"cell\":[^}]*\"12:30:00\"", grid);
+            Assert.Equal("1", site.Ajax("/Sports/Game/GetTodayFilteredGamesCount?sportId=" + g.Sport + "&divisionId=" + g.Division).Body);
         }
 
         [Fact]
@@ -173,6 +176,7 @@ namespace Gambling.Tests
             // Only the first period is in while the game is open: the winner stays pending.
             Assert.Equal("true", SaveResult(site, g.Game, 3, 1, 0));
             Assert.Equal(new[] { 1 }, SportsSetup.DetailStatuses(winner));
+            Assert.Equal(1, Convert.ToInt32(SportsSetup.Scalar("SELECT Status FROM dbo.BanGamesBets WHERE Id = @b", "@b", winner)));
             // An entity that is not in the game is void (null).
             Assert.Equal(new[] { 5 }, SportsSetup.DetailStatuses(unknownTeam));
 

@@ -62,6 +62,7 @@ namespace Gambling.Tests
             form["Id"] = player.ToString();
             form["Code"] = player.ToString();
             form["Status"] = "1";
+            Assert.Contains("Debes ingresar un nombre", site.Post("/Sports/Player/Edit/" + player, RootData.With(form, "Name", "")).Body);
             Assert.Equal(302, site.Post("/Sports/Player/Edit/" + player, form).Status);
             Assert.Contains("var stored = [{\"id\":" + second + ",", site.Get("/Sports/Player/Edit/" + player).Body);
             Assert.Equal(1, (int)SportsSetup.Scalar("SELECT COUNT(*) FROM dbo.BanPlayers WHERE Id = @p AND Name = @n AND Status = 1 AND Code = @p", "@p", player, "@n", name));

@@ -57,8 +57,9 @@ namespace Gambling.Tests
             Assert.Contains("name=\"Team.Status\" type=\"hidden\" value=\"1\"", site.Get("/Sports/Team/Edit/" + team).Body);
 
             string name = Site.Unique("Eq");
-            Site.Response response = site.Post("/Sports/Team/Edit/" + team, SportsSetup.Form("Team.Id", team, "Team.Status",
-                "1", "Team.Name", name, "Team.LogoURL", "", "Team.SportId", sport, "Team.DivisionId", other));
+            var form = SportsSetup.Form("Team.Id", team, "Team.Status", "1", "Team.Name", name, "Team.LogoURL", "", "Team.SportId", sport, "Team.DivisionId", other);
+            Assert.Contains("Debes ingresar un nombre", site.Post("/Sports/Team/Edit/" + team, RootData.With(form, "Team.Name", "")).Body);
+            Site.Response response = site.Post("/Sports/Team/Edit/" + team, form);
             Assert.Equal(302, response.Status);
             Assert.Contains("{\"Item1\":\"" + name + "\",\"Item2\":" + team + "}", site.Ajax("/Sports/Team/FilterTeamsBySport?selected=" + sport).Body);
             Assert.Equal(other, (int)SportsSetup.Scalar("SELECT DivisionId FROM dbo.BanTeams WHERE Id = @t AND Status = 1", "@t", team));

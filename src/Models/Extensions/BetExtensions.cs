@@ -90,7 +90,8 @@ namespace Gambling.Models.Extensions
 
         /// <summary>
         /// A loss in the first IFItems details decides the bet at once. Otherwise any loss makes it
-        /// Lost, all Draw or Refunded makes it Draw, and anything else makes it Won.
+        /// Lost, all Draw or Refunded makes it Draw, and all decided (Won, Draw or Refunded) makes it
+        /// Won; a bet with a pending detail keeps its status.
         /// </summary>
         public static Bet UpdateStatus( this Bet BaseBet )
         {
@@ -114,7 +115,7 @@ namespace Gambling.Models.Extensions
                 // Because All is true on an empty set, a bet with no details ends up as Draw.
                 BaseBet.Status = ( int )GameStatuses.Draw;
             }
-            else if( BaseBet.BetDetails.All( Detail => ( int? )Detail.Status != ( int )GameStatuses.Lost ) )
+            else if( BaseBet.BetDetails.All( Detail => ( int? )Detail.Status == ( int )GameStatuses.Won || ( int? )Detail.Status == ( int )GameStatuses.Draw || ( int? )Detail.Status == ( int )GameStatuses.Refunded ) )
             {
                 BaseBet.Status = ( int )GameStatuses.Won;
             }

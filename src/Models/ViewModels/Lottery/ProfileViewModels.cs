@@ -1,14 +1,10 @@
 using System.Collections.Generic;
-using System.ComponentModel.DataAnnotations;
 using BrineRia.Model.Lotto;
 
 namespace Gambling.Models.ViewModels.Lottery
 {
     public class CommissionProfileCreateViewModel
     {
-        // An empty name reaches the service as "", which refuses it with its message; as null the
-        // entity's non-nullable Profile would throw while being mapped.
-        [DisplayFormat(ConvertEmptyStringToNull = false)]
         public string Profile { get; set; }
     }
 
@@ -20,7 +16,6 @@ namespace Gambling.Models.ViewModels.Lottery
 
     public class ValuePaymentProfileCreateViewModel
     {
-        [DisplayFormat(ConvertEmptyStringToNull = false)]
         public string Profile { get; set; }
     }
 
@@ -32,7 +27,6 @@ namespace Gambling.Models.ViewModels.Lottery
 
     public class LimitBetTypeProfileCreateViewModel
     {
-        [DisplayFormat(ConvertEmptyStringToNull = false)]
         public string Profile { get; set; }
     }
 
