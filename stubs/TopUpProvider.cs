@@ -1,7 +1,8 @@
 // Stand-in for the mobile top-up provider: the outside recharge platform the partnership buys
 // Claro/Orange/Viva/Tricom balance from, reached with the RechargeUser/RechargePassword settings.
-// It keeps the provider's balance per product for each provider account, refuses unknown
-// credentials, and voids the recharges it has processed. Its state is in the database
+// It keeps the provider's balance per product for each provider account, with the commission
+// percent it pays on that product, refuses unknown credentials, and voids the recharges it has
+// processed. Its state is in the database
 // (db/35-topup-provider.sql: TopUpProviderAccounts, TopUpProviderBalances, TopUpProviderRecharges),
 // reached through the BrineRia_TrunkConnectionString connection string.
 using System;
@@ -27,18 +28,25 @@ namespace TopUp
             _connectionString = connectionString;
         }
 
+        /// <summary>A product's balance held at the provider, and the commission percent it pays on it.</summary>
+        public class Balance
+        {
+            public decimal Amount;
+            public decimal CommissionPercent;
+        }
+
         /// <summary>Balance per product id held at the provider, or null when the credentials are refused.</summary>
-        public IDictionary<byte, decimal> GetBalances(string user, string password)
+        public IDictionary<byte, Balance> GetBalances(string user, string password)
         {
             using (var connection = Open())
             {
                 if (!Authenticate(connection, user, password))
                     return null;
-                var balances = new Dictionary<byte, decimal>();
-                using (var command = Command(connection, "SELECT [ProductId], [Balance] FROM [dbo].[TopUpProviderBalances] WHERE [UserName] = @user", user))
+                var balances = new Dictionary<byte, Balance>();
+                using (var command = Command(connection, "SELECT [ProductId], [Balance], [CommissionPercent] FROM [dbo].[TopUpProviderBalances] WHERE [UserName] = @user", user))
                 using (var reader = command.ExecuteReader())
                     while (reader.Read())
-                        balances[Convert.ToByte(reader[0])] = Convert.ToDecimal(reader[1]);
+                        balances[Convert.ToByte(reader[0])] = new Balance { Amount = Convert.ToDecimal(reader[1]), CommissionPercent = Convert.ToDecimal(reader[2]) };
                 return balances;
             }
         }

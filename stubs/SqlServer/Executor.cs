@@ -1,6 +1,7 @@
 // Part of the stand-in for Microsoft SQL Server: runs SQL batches, sp_executesql, stored procedure
 // calls and transaction requests of one TDS connection on its PostgreSQL connection.
 using System.Text;
+using System.Text.RegularExpressions;
 using Npgsql;
 using NpgsqlTypes;
 
@@ -129,7 +130,14 @@ class Executor : IDisposable
             {
                 string stmt = prms.Count > 0 ? prms[0].Value as string : "";
                 var vars = prms.Skip(2).ToList();
-                parts.Add(Run(w => { RunBatch(w, stmt, vars, true); w.B(0x79); w.I32(0); w.Done(0xFE, 0, 0, 0); }, true));
+                parts.Add(Run(w =>
+                {
+                    // The stand-in hands every date and time column back as datetime, which starts at
+                    // 1753-01-01: like SQL Server for a datetime column, it refuses to store an earlier value.
+                    if (Regex.IsMatch(stmt ?? "", @"^\s*(insert|update)\b", RegexOptions.IgnoreCase) && vars.Any(v => v.Value is DateTime d && d < new DateTime(1753, 1, 1)))
+                        throw new TdsError(242, "The conversion of a datetime2 data type to a datetime data type resulted in an out-of-range value.");
+                    RunBatch(w, stmt, vars, true); w.B(0x79); w.I32(0); w.Done(0xFE, 0, 0, 0);
+                }, true));
             }
             else if (name != null)
                 parts.Add(Run(w => CallProcRpc(w, name, prms), true));

@@ -71,6 +71,15 @@ namespace Gambling.Tests
         }
 
         [Fact]
+        public void UnparsableDateStoresNothing()
+        {
+            Add(setup.SportBookA, "no es fecha", NewCode(), "10");
+
+            Assert.Equal(0, Aggregates(setup.SportBookA));
+            Assert.Equal(200, setup.Admin.Ajax("/Accounting/Expense/GetDynamicExpenseData", Grid()).Status);
+        }
+
+        [Fact]
         public void AmountAndCodeAreChecked()
         {
             string code = NewCode();

@@ -28,6 +28,7 @@ namespace Gambling.Tests
             string index = partner.Get("/Recargas/Recarga").Body;
             Assert.Contains("Balance pendiente en el proveedor", index);
             Assert.Contains(pending.ToString("#,##0.00", System.Globalization.CultureInfo.InvariantCulture), index);
+            Assert.Contains("<tr><td>Comisión (%)</td><td>" + Scalar("SELECT CommissionPercent FROM dbo.TopUpProviderBalances WHERE UserName = 'recargas' AND ProductId = 1") + "</td>", index);
 
             Assert.EndsWith("/Recargas/Recarga", partner.Post("/Recargas/Recarga/IncluirBalancePendiente").Location);
             Assert.Equal(pending, setup.Claro(partner, setup.CompanyName, "Consorcio"));

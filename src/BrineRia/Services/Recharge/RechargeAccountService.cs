@@ -90,7 +90,7 @@ namespace BrineRia.Services.Recharge
                 return new List<RechargeBalance>();
             return balances.Where(balance => Enum.IsDefined(typeof(RechargeProducts), balance.Key))
                            .OrderBy(balance => balance.Key)
-                           .Select(balance => new RechargeBalance { Product = (RechargeProducts)balance.Key, Amount = balance.Value })
+                           .Select(balance => new RechargeBalance { Product = (RechargeProducts)balance.Key, Amount = balance.Value.Amount, CommissionPercent = balance.Value.CommissionPercent })
                            .ToList();
         }
 
