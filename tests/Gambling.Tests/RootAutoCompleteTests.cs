@@ -23,6 +23,7 @@ namespace Gambling.Tests
                 site.Post("/Lottery/" + kind + "/Create", RootData.Form("Profile", profile));
 
             Assert.Contains("\"" + data.CompanyName + "\"", Suggest(site, "ByCompanyName", data.CompanyName));
+            Assert.Contains("setAutocomplete('#SearchText', '/AutoComplete/ByCompanyName')", site.Get("/Company").Body);
             Assert.Contains("\"" + data.RouteName + "\"", Suggest(site, "ByRouteName", data.RouteName));
             Assert.Contains("\"" + data.SportBookName + "\"", Suggest(site, "BySportBook", data.SportBookName));
             Assert.Contains("\"" + data.CenterName + "\"", Suggest(site, "ByStoringCenter", data.CenterName));

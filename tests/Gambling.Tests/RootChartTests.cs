@@ -39,6 +39,16 @@ namespace Gambling.Tests
         }
 
         [Fact]
+        public void DashboardLoadsTheChartsOfTheUsersLines()
+        {
+            string dashboard = site.Get("/").Body;
+
+            Assert.Contains("data-url=\"/Chart/GetSportBetShares\"", dashboard);
+            Assert.Contains("data-url=\"/Chart/GetLotteryBetShares?StartDate=", dashboard);
+            Assert.StartsWith("{\"cols\":[{\"id\":\"Title\"", site.Get("/Chart/GetSportBetShares").Body);
+        }
+
+        [Fact]
         public void EachChartIsForTheAdministratorsOfItsLine()
         {
             string admin = NewLotteryAdmin(site, "1234");

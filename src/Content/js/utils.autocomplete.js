@@ -1,5 +1,5 @@
 // The project's autocomplete helper: the AutoComplete actions take q by POST and answer a JSON
-// array of strings.
+// array of strings (or of {name, id}: name is shown, the item is the suggestion's data).
 function setAutocomplete(selector, url, onSelect) {
     $(selector).devbridgeAutocomplete({
         serviceUrl: url,
@@ -8,7 +8,7 @@ function setAutocomplete(selector, url, onSelect) {
         dataType: 'json',
         minChars: 1,
         transformResult: function (response) {
-            return { suggestions: $.map(response, function (item) { return { value: item, data: item }; }) };
+            return { suggestions: $.map(response, function (item) { return { value: item.name || item, data: item }; }) };
         },
         onSelect: onSelect || function () { }
     });

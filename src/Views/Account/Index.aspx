@@ -43,6 +43,7 @@
             }, 'text');
         }
         $(function () {
+            setAutocomplete('#SearchText', '<%= Url.Action("ByUserName", "AutoComplete") %>');
             jqGridUtils.searchGrid('#grid', '#pager', '<%= Url.Action("JsonSearch") %>',
                 ['Usuario', 'Terminal', 'Banca', 'Centro de acopio', 'Aprobado', 'Bloqueado', '', ''],
                 [{ name: 'UserName' }, { name: 'Terminal', sortable: false }, { name: 'SportBook', sortable: false }, { name: 'StoringCenter', sortable: false },

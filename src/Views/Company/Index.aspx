@@ -13,6 +13,7 @@
     <div id="pager"></div>
     <script type="text/javascript">
         $(function () {
+            setAutocomplete('#SearchText', '<%= Url.Action("ByCompanyName", "AutoComplete") %>');
             jqGridUtils.searchGrid('#grid', '#pager', '<%= Url.Action("JsonSearch") %>',
                 ['Nombre', 'Dirección', 'Teléfono', 'Gerente', 'Presidente', ''],
                 [{ name: 'Name' }, { name: 'Address' }, { name: 'Phone' }, { name: 'Manager' }, { name: 'Ceo' },

@@ -13,6 +13,7 @@
     <div id="pager"></div>
     <script type="text/javascript">
         $(function () {
+            setAutocomplete('#SearchText', '<%= Url.Action("ByGamblerName", "AutoComplete") %>');
             jqGridUtils.searchGrid('#grid', '#pager', '<%= Url.Action("JsonSearch") %>',
                 ['Código', 'Nombre', 'Dirección', 'Teléfono', 'Correo electrónico', 'Total apostado', 'Total pagado', ''],
                 [{ name: 'Id', width: 60 }, { name: 'Name' }, { name: 'Address' }, { name: 'Phone' }, { name: 'Email' },

@@ -6,4 +6,5 @@
     <h2>Panel de loterías</h2>
     <p>Bienvenido a la administración de loterías.</p>
     <% Html.RenderPartial("DashboardResults"); %>
+    <% Html.RenderPartial("DashboardCharts"); %>
 </asp:Content>

@@ -6,4 +6,5 @@
     <h2>Panel de deportivas</h2>
     <p>Bienvenido a la administración de apuestas deportivas.</p>
     <% Html.RenderPartial("DashboardResults"); %>
+    <% Html.RenderPartial("DashboardCharts"); %>
 </asp:Content>

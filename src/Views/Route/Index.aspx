@@ -13,6 +13,7 @@
     <div id="pager"></div>
     <script type="text/javascript">
         $(function () {
+            setAutocomplete('#SearchText', '<%= Url.Action("ByRouteName", "AutoComplete") %>');
             jqGridUtils.searchGrid('#grid', '#pager', '<%= Url.Action("JsonSearch") %>',
                 ['Código', 'Nombre', 'Persona 1', 'Persona 2', 'Empresa', '', ''],
                 [{ name: 'Id', width: 60 }, { name: 'Name' }, { name: 'Person1' }, { name: 'Person2' }, { name: 'Company', index: 'Company.Name' },

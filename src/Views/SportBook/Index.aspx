@@ -31,6 +31,7 @@
 
     <script type="text/javascript">
         $(function () {
+            setAutocomplete('#SearchText', '<%= Url.Action("BySportBook", "AutoComplete") %>');
             jqGridUtils.searchGrid('#grid', '#pager', '<%= Url.Action("JsonSearch") %>',
                 ['Código', 'Nombre', 'Dirección', 'Teléfono', 'Contacto', 'Centro de acopio', '', ''],
                 [{ name: 'SportBookId', width: 60 }, { name: 'Name' }, { name: 'Address' }, { name: 'Phone' }, { name: 'Contact' },

@@ -13,6 +13,7 @@
     <div id="pager"></div>
     <script type="text/javascript">
         $(function () {
+            setAutocomplete('#SearchText', '<%= Url.Action("ByTerminal", "AutoComplete") %>');
             jqGridUtils.searchGrid('#grid', '#pager', '<%= Url.Action("JsonSearch") %>',
                 ['Terminal', 'MAC', 'Serie', 'Fabricante', 'Modelo', 'Banca', 'Estado', '', ''],
                 [{ name: 'TerminalId' }, { name: 'Mac' }, { name: 'Serial' }, { name: 'Maker', index: 'TerminalMaker.Name' }, { name: 'Model', index: 'TerminalModel.Name' },

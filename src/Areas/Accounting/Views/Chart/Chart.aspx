@@ -17,15 +17,11 @@
     </div>
     <% } %>
     <script type="text/javascript">
-        // The data actions of the root Chart controller answer a Google DataTable: {cols: [{label}], rows: [{c: [{v}]}]}.
+        // The data actions of the root Chart controller answer a Google DataTable, drawn by drawDataTable (chartTable.js).
         function showChart(chart) {
             var box = $('#' + chart);
             $.getJSON('/Chart/Get' + chart, { StartDate: box.find('[name=StartDate]').val(), EndDate: box.find('[name=EndDate]').val() }, function (data) {
-                var html = '<tr>' + $.map(data.cols || [], function (c) { return '<th>' + (c.label || c.id) + '</th>'; }).join('') + '</tr>';
-                $.each(data.rows || [], function (i, r) {
-                    html += '<tr>' + $.map(r.c, function (c) { return '<td>' + (c == null || c.v == null ? '' : (c.f || c.v)) + '</td>'; }).join('') + '</tr>';
-                });
-                box.find('table.data').html(html);
+                drawDataTable(box.find('table.data'), data);
             });
         }
     </script>

@@ -13,6 +13,7 @@
     <div id="pager"></div>
     <script type="text/javascript">
         $(function () {
+            setAutocomplete('#SearchText', '<%= Url.Action("ByLimitBetTypeProfile", "AutoComplete", new { area = "" }) %>');
             jqGridUtils.searchGrid('#grid', '#pager', '<%= Url.Action("JsonSearch") %>',
                 ['Perfil', 'Fecha de creación', 'Asignaciones', '', ''],
                 [{ name: 'Profile' }, { name: 'CreationDate' }, { name: 'Associations', sortable: false },

@@ -13,6 +13,7 @@
     <div id="pager"></div>
     <script type="text/javascript">
         $(function () {
+            setAutocomplete('#SearchText', '<%= Url.Action("ByValuePaymentProfile", "AutoComplete", new { area = "" }) %>');
             jqGridUtils.searchGrid('#grid', '#pager', '<%= Url.Action("JsonSearch") %>',
                 ['Perfil', 'Fecha de creación', 'Centros de acopio', '', ''],
                 [{ name: 'Profile' }, { name: 'CreationDate' }, { name: 'StoringCenters', sortable: false },

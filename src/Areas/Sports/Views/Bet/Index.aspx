@@ -14,7 +14,7 @@
         <input type="button" id="LoadTotals" value="Calcular" />
         <p>Total: <span id="Totals"></span> | Entrante: <span id="IncomingTotals"></span> | Pendiente de pago: <span id="PendingTotals"></span>
            | Anulado: <span id="VoidTotals"></span> | Resultado: <span id="XreTotals"></span></p>
-        <p>Cantidades: <span id="Quantities"></span></p>
+        Cantidades: <table id="Quantities" border="1"></table>
     </fieldset>
     <script type="text/javascript">
         $(function () {
@@ -39,7 +39,7 @@
                 $.post('<%= Url.Action("GetTicketCashTotals") %>', data, function (t) {
                     $.each(['Totals', 'IncomingTotals', 'PendingTotals', 'VoidTotals', 'XreTotals'], function (i, k) { $('#' + k).text(t[k]); });
                 }, 'json');
-                $.post('<%= Url.Action("GetTicketQuantityTotals") %>', data, function (text) { $('#Quantities').text(text); }, 'text');
+                $.post('<%= Url.Action("GetTicketQuantityTotals") %>', data, function (table) { drawDataTable('#Quantities', table); }, 'json');
             });
         });
     </script>

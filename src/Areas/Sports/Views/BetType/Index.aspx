@@ -21,6 +21,7 @@
 
     <script type="text/javascript">
         $(function () {
+            setAutocomplete('#SearchText', '<%= Url.Action("ByBetTypeName", "AutoComplete", new { area = "" }) %>');
             jqGridUtils.searchGrid('#grid', '#pager', '<%= Url.Action("JsonSearch") %>',
                 ['Nombre', 'Periodo', 'Atajo', 'Precio individual', '', 'Línea individual', 'Aplica a totales', 'Máximo', '', ''],
                 [{ name: 'Name' }, { name: 'Period.Name' }, { name: 'Shortcut' }, { name: 'UseIndividualPrice' }, { name: 'Dup', hidden: true },

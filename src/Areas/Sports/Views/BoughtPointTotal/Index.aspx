@@ -15,6 +15,7 @@
     <p>De: <select id="divisionFrom"></select> A: <select id="divisionTo"></select> <input type="button" id="CopyButton" value="Copiar" /></p>
     <script type="text/javascript">
         $(function () {
+            setAutocomplete('#SearchText', '<%= Url.Action("ByDivisionName", "AutoComplete", new { area = "" }) %>');
             jqGridUtils.searchGrid('#grid', '#pager', '<%= Url.Action("JsonSearch") %>',
                 ['Liga', 'Tope inferior', 'Tope superior', 'Puntos', 'Macho', 'Hembra', ''],
                 [{ name: 'Division.Name' }, { name: 'UnderTop' }, { name: 'UpperTop' }, { name: 'BoughtPoints' }, { name: 'Male' }, { name: 'Female' },

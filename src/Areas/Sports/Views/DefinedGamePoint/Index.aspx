@@ -13,6 +13,7 @@
     <div id="pager"></div>
     <script type="text/javascript">
         $(function () {
+            setAutocomplete('#SearchText', '<%= Url.Action("ByPeriod", "AutoComplete", new { area = "" }) %>');
             jqGridUtils.searchGrid('#grid', '#pager', '<%= Url.Action("JsonSearch") %>',
                 ['Liga', 'Puntos base', 'Precio base', 'Dirección', 'Periodo', 'Total de puntos', 'Precio over', 'Precio under', ''],
                 [{ name: 'Division.Name' }, { name: 'BasePoints' }, { name: 'BasePrice' }, { name: 'Type' }, { name: 'BetTypePeriod.Name' },

@@ -17,3 +17,6 @@
     <p><label for="DefaultPicking">Picking por defecto:</label> <%= Html.TextBox("DefaultPicking") %></p>
     <p><label for="LogoURL">Logo (URL):</label> <%= Html.TextBox("LogoURL") %></p>
 </fieldset>
+<script type="text/javascript">
+    $(function () { setAutocomplete('#Name', '<%= Url.Action("ByTeamOrDivision", "AutoComplete", new { area = "" }) %>'); });
+</script>

@@ -13,6 +13,7 @@
     <div id="pager"></div>
     <script type="text/javascript">
         $(function () {
+            setAutocomplete('#SearchText', '<%= Url.Action("BySportAndDivision", "AutoComplete", new { area = "" }) %>');
             jqGridUtils.searchGrid('#grid', '#pager', '<%= Url.Action("JsonSearch") %>',
                 ['Nombre', 'Inicio de temporada', 'Fin de temporada', 'Deporte', '', ''],
                 [{ name: 'Name' }, { name: 'MonthStartSeason' }, { name: 'MonthEndSeason' }, { name: 'Sport', sortable: false },

@@ -20,6 +20,7 @@
     </fieldset>
     <script type="text/javascript">
         $(function () {
+            setAutocomplete('#SearchText', '<%= Url.Action("SearchGameByTeams") %>', function (game) { location = '<%= Url.Action("Edit") %>/' + game.data.id; });
             jqGridUtils.searchGrid('#grid', '#pager', '<%= Url.Action("JsonSearch") %>',
                 ['Visitante', 'Local', 'Deporte', 'División', 'Hora', 'Fecha', 'Estado', ''],
                 [{ name: 'TeamAsA', sortable: false }, { name: 'TeamAsB', sortable: false }, { name: 'Sport', sortable: false },

@@ -13,6 +13,7 @@
     <div id="pager"></div>
     <script type="text/javascript">
         $(function () {
+            setAutocomplete('#SearchText', '<%= Url.Action("ByPlayerName", "AutoComplete", new { area = "" }) %>');
             jqGridUtils.searchGrid('#grid', '#pager', '<%= Url.Action("JsonSearch") %>',
                 ['Código', 'Foto', 'Nombre', 'Tipo', 'Equipos', '', ''],
                 [{ name: 'Id', width: 60 }, { name: 'LogoURL', sortable: false }, { name: 'Name' }, { name: 'PlayerType', sortable: false },

@@ -15,6 +15,7 @@
     <p>De: <select id="divisionFrom"></select> A: <select id="divisionTo"></select> <input type="button" id="CopyButton" value="Copiar" /></p>
     <script type="text/javascript">
         $(function () {
+            setAutocomplete('#SearchText', '<%= Url.Action("BySportDivisionPeriodAndBetType", "AutoComplete", new { area = "" }) %>');
             jqGridUtils.searchGrid('#grid', '#pager', '<%= Url.Action("JsonSearch") %>',
                 ['Deporte', 'Liga', 'Periodo', 'Tipo de apuesta', 'Selecciones', 'Puntos', ''],
                 [{ name: 'Division.Sport.Name' }, { name: 'Division.Name' }, { name: 'BetType.Period.Name' }, { name: 'BetType.Name' }, { name: 'PickItems' }, { name: 'Points' },

@@ -13,6 +13,7 @@
     <div id="pager"></div>
     <script type="text/javascript">
         $(function () {
+            setAutocomplete('#SearchText', '<%= Url.Action("AutoComplete") %>');
             jqGridUtils.searchGrid('#grid', '#pager', '<%= Url.Action("JsonSearch") %>',
                 ['Nombre', 'Máximo', 'Periodos', 'Código inicial', 'Código final', ''],
                 [{ name: 'Name' }, { name: 'Maximum' }, { name: 'Periods' }, { name: 'StartCode' }, { name: 'FinalCode' },

@@ -27,3 +27,6 @@
         <%= Html.Encode(betType.Name) %></label><br />
     <% } %>
 </fieldset>
+<script type="text/javascript">
+    $(function () { setAutocomplete('#Name', '<%= Url.Action("BySport", "AutoComplete", new { area = "" }) %>'); });
+</script>

@@ -34,6 +34,7 @@
             }, 'json');
         }
         $(function () {
+            setAutocomplete('#SearchText', '<%= Url.Action("AutoComplete") %>');
             var grid = jqGridUtils.searchGrid('#grid', '#pager', '<%= Url.Action("JsonSearch") %>',
                 ['Id', 'Deporte', 'División', 'Macho', 'Hembra', ''],
                 [{ name: 'Id', width: 50 }, { name: 'Sport', sortable: false }, { name: 'Division', sortable: false }, { name: 'Male' }, { name: 'Female' },

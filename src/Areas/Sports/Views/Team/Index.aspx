@@ -13,6 +13,7 @@
     <div id="pager"></div>
     <script type="text/javascript">
         $(function () {
+            setAutocomplete('#SearchText', '<%= Url.Action("ByTeamSportAndDivisionName", "AutoComplete", new { area = "" }) %>');
             jqGridUtils.searchGrid('#grid', '#pager', '<%= Url.Action("JsonSearch") %>',
                 ['Nombre', 'Deporte', 'División', ''],
                 [{ name: 'Name' }, { name: 'Sport', sortable: false }, { name: 'Division', sortable: false },

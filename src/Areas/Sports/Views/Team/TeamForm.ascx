@@ -13,6 +13,7 @@
 </fieldset>
 <script type="text/javascript">
     $(function () {
+        setAutocomplete('#Team_Name', '<%= Url.Action("ByTeamName", "AutoComplete", new { area = "" }) %>');
         $('#Team_SportId').change(function () {
             $.post('<%= Url.Action("GetDivisionsBySport", "Division") %>', { SportCode: $(this).val() }, function (divisions) {
                 var list = $('#Team_DivisionId').empty();

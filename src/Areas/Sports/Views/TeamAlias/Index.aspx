@@ -13,6 +13,7 @@
     <div id="pager"></div>
     <script type="text/javascript">
         $(function () {
+            setAutocomplete('#SearchText', '<%= Url.Action("ByTeamAliasOrTeamOrSportOrDivisionName", "AutoComplete", new { area = "" }) %>');
             jqGridUtils.searchGrid('#grid', '#pager', '<%= Url.Action("JsonSearch") %>',
                 ['Id', 'Código', 'Nombre impreso', 'Equipo', 'División', 'Deporte', ''],
                 [{ name: 'Id', width: 50 }, { name: 'Code', width: 60 }, { name: 'PrintName' }, { name: 'Team', sortable: false },

@@ -38,6 +38,7 @@
             }, 'json');
         }
         $(function () {
+            setAutocomplete('#SearchText', '<%= Url.Action("BySportAndDivision", "AutoComplete", new { area = "" }) %>');
             jqGridUtils.searchGrid('#grid', '#pager', '<%= Url.Action("JsonSearch") %>',
                 ['Deporte', 'Liga', 'Apuesta base', 'Línea base', ''],
                 [{ name: 'BetTemplate.Sport.Name' }, { name: 'BetTemplate.Division.Name' }, { name: 'BetType', sortable: false },
