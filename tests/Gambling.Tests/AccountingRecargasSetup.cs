@@ -33,8 +33,8 @@ namespace Gambling.Tests
                 "Surplus", "1", "LottoMaximum", "1000", "LogoURL", "")));
             CompanyId = IdIn(Admin.Ajax("/Company/JsonSearch", Grid(CompanyName)));
 
-            string[] profiles = Profiles.Value;
-            string commission = profiles[0], payment = profiles[1], limits = profiles[2];
+            RootData profiles = new RootData(Admin).Profiles();
+            string commission = profiles.CommissionId.ToString(), payment = profiles.ValuePaymentId.ToString(), limits = profiles.LimitId.ToString();
 
             CenterName = Site.Unique("Centro ");
             var center = Form("StoringCenterId", Code(), "Name", CenterName, "Address", "Calle 2", "Phone", "809-555-0001", "Contact", "Juan",
@@ -57,20 +57,6 @@ namespace Gambling.Tests
             SportBookA = SportBook(SportBookAName, routeId, commission, payment, limits);
             SportBookB = SportBook(SportBookBName, routeId, commission, payment, limits);
         }
-
-        /// <summary>
-        /// The lottery commission, payment and limit profiles storing centers and sportbooks are made
-        /// with; nothing here changes them, so one set serves every setup (making them is slow).
-        /// </summary>
-        private static readonly System.Lazy<string[]> Profiles = new System.Lazy<string[]>(() =>
-        {
-            Site admin = Site.LogOn();
-            string profile = Site.Unique("Perfil ");
-            foreach (string controller in new[] { "Commission", "ValuePayment", "LimitBetType" })
-                Ok(admin.Post("/Lottery/" + controller + "/Create", Form("Profile", profile)));
-            string page = admin.Get("/StoringCenter/Create").Body;
-            return new[] { Option(page, "CommissionProfileId", profile), Option(page, "ValuePaymentProfileId", profile), Option(page, "LimitBetTypeProfileId", profile) };
-        });
 
         private int SportBook(string name, string routeId, string commission, string payment, string limits)
         {
@@ -152,13 +138,6 @@ namespace Gambling.Tests
             Match row = Regex.Match(grid.Body, pattern);
             Assert.True(row.Success, "No grid row " + text + " in " + grid.Body);
             return int.Parse(row.Groups[1].Value);
-        }
-
-        /// <summary>The value of the option showing the text in the named select of a page.</summary>
-        public static string Option(string page, string select, string text)
-        {
-            string list = Regex.Match(page, "<select[^>]*name=\"" + Regex.Escape(select) + "\".*?</select>", RegexOptions.Singleline).Value;
-            return Regex.Match(list, "<option[^>]*value=\"(\\d+)\"[^>]*>" + Regex.Escape(text) + "<").Groups[1].Value;
         }
 
         public static void Ok(Site.Response response)
