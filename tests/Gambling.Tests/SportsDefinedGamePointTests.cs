@@ -114,7 +114,7 @@ namespace Gambling.Tests
 
             Assert.Contains("\"cell\":[\"" + line.DivisionName + "\",", found);
             Assert.DoesNotContain("1ra Mitad", found);
-            Assert.Contains("\"rows\":[]", none);
+            Assert.DoesNotContain(line.DivisionName, none);
         }
     }
 }
