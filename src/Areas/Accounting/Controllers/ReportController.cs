@@ -36,7 +36,7 @@ namespace Gambling.Areas.Accounting.Controllers
 				public ActionResult Export(string reportName, string reportFolder, string format, string parameters)
 				{
 					var reportFormat = format == "Excel" ? ReportDownloadFormat.Excel : ReportDownloadFormat.Pdf;
-					var report = ReportsHelper.GetReports(reportFolder).First(c => c.Name.Contains(reportName));
+					var report = ReportsHelper.GetReports(reportFolder).First(c => c.Name.Equals(reportName));
 					if (!AuthorizationHelper.ValidateReportPathAuthorization(report.Path))
 						return View("CantRender");
 
@@ -54,7 +54,7 @@ namespace Gambling.Areas.Accounting.Controllers
 				[AcceptVerbs(HttpVerbs.Post)]
 				public ActionResult RenderReport(string reportName, string reportFolder, string parameters)
 				{
-					var report = ReportsHelper.GetReports(reportFolder).First(c => c.Name.Contains(reportName));
+					var report = ReportsHelper.GetReports(reportFolder).First(c => c.Name.Equals(reportName));
 					if (!AuthorizationHelper.ValidateReportPathAuthorization(report.Path))
 						return View("CantRender");
 
