@@ -84,6 +84,12 @@ namespace Gambling.Areas.Lottery.Controllers
             // throws FormatException for non-numeric text.
             resultToCreate.Lottery = new BrineRia.Model.Lottery { Id = Convert.ToInt32(Request.Form["LottoId"]) };
 
+            if (!ModelState.IsValid)
+            {
+                ViewData["LottoId"] = new System.Web.Mvc.SelectList(LottoService.GetLotteries(), "Id", "Name", Request.Form["LottoId"]);
+                return View(resultToCreate);
+            }
+
             try
             {
                 ResultService.AddResult(resultToCreate);
@@ -94,7 +100,7 @@ namespace Gambling.Areas.Lottery.Controllers
                 ruleException.AddModelStateErrors(ModelState, "resultToCreate");
             }
 
-            // This also covers binding errors raised before the save, not only rule violations.
+            // Rule violations raised by the save are reported here.
             if (!ModelState.IsValid)
             {
                 return View(resultToCreate);
