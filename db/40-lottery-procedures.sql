@@ -8,7 +8,7 @@ set search_path = dbo, pg_catalog, public;
 -- from the date's results (first/second/third prize per lottery, Quiniela, P3G/Tripleta, Super Pale),
 -- winning details get Status 2 and WinnerAmount from the prize column of their place, the other pending
 -- details of lotteries with results get Status 3, and the bets get their status and winner amount.
--- Super Pale keys (two or four different one-digit lottery ids with results) are taken from the tickets
+-- Super Pale keys (two or four different lottery ids with results) are taken from the tickets
 -- of the day instead of ~/CompatibleSuperPaleLotteries.txt, which only the web application can read.
 -- Where the controller's SingleOrDefault would throw (repeated numbers in the matrix), the best place wins.
 create function dbo."spLottoScrutiny"("scrutinyDate" text, out return_value integer) language plpgsql as $$
@@ -34,14 +34,14 @@ begin
   -- No result for the date: the controller's transaction fails and changes nothing; so does this.
   if not exists (select 1 from scrutiny_matrix) then return; end if;
 
-  -- Super Pale: only first prizes of one-character lottery ids take part, as in the controller.
+  -- Super Pale: the first prizes of the key's lottery ids take part, as in the controller.
   insert into scrutiny_matrix
   select k.key, n.numbers, 1
   from (select distinct det."LottoId"::text as key, string_to_array(det."LottoId"::text, ' ') as ids
         from dbo."LotBetDetails" det join dbo."LotBets" b on b."Id" = det."BetId"
         where b."DateDrawing" = d and det."Status" = 1) k
   cross join lateral (select array_agg((select m.numbers from scrutiny_matrix m
-                                         where m.lotto = i and m.place = 1 and length(m.lotto) = 1 limit 1) order by o) as w
+                                         where m.lotto = i and m.place = 1 limit 1) order by o) as w
                       from unnest(k.ids) with ordinality as u(i, o)) f
   cross join lateral (select unnest(case when cardinality(k.ids) = 2 then array[w[1] || w[2], w[2] || w[1]]
                                          else array[w[1] || w[2], w[3] || w[4], w[2] || w[1], w[4] || w[3]] end) as numbers) n

@@ -99,9 +99,9 @@ namespace Gambling.Areas.Lottery.Controllers
         void CalculateWinningMatrixSuperPalePossibilities(IEnumerable<string> distinctLottos)
         {
             #region Obtener muy bien el Super Pale
-            // Only place-1 entries whose key is a single character are kept. Quiniela and P3G keys
-            // contain spaces, so the first prize of single-character lotto ids is what remains.
-            List<WinnerNumber> lastWinsFromLottosInSuperPale = _possibleWinners.Where(x => x.Place == 1 && x.LotteryID.Length == 1).ToList();
+            // Only place-1 entries whose key has no space are kept. Quiniela and P3G keys
+            // contain spaces, so the first prize of each single lotto id is what remains.
+            List<WinnerNumber> lastWinsFromLottosInSuperPale = _possibleWinners.Where(x => x.Place == 1 && !x.LotteryID.Contains(" ")).ToList();
 
             if (lastWinsFromLottosInSuperPale.Count() > 0)
             {
