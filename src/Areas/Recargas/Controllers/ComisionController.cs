@@ -248,12 +248,14 @@ namespace Gambling.Areas.Recargas.Controllers
             return result;
         }
 
+        [Authorize(Roles = "Administrador Recargas")]
         [AcceptVerbs(HttpVerbs.Post)]
         public bool JsonDelete(int id)
         {
             return RechargeCommissionProfileProvider.DeleteRechargeCommissionProfile(id);
         }
 
+        [Authorize(Roles = "Administrador Recargas")]
         public JsonResult JsonSearch(int page, int rows, string sidx, string sord, string searchText)
         {
             int records;
