@@ -246,6 +246,7 @@ namespace Gambling.Areas.Recargas.Controllers
         }
         #endregion
 
+        [Authorize(Roles = "Administrador Recargas")]
         public JsonResult JsonSearch(int page, int rows, string sidx, string sord, string searchText)
         {
             int totalRecods;
