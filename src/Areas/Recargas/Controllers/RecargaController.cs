@@ -304,6 +304,7 @@ namespace Gambling.Areas.Recargas.Controllers
             return RedirectToAction("Index");
         }
 
+        [Authorize(Roles = "Administrador Recargas,Reportes Recargas")]
         public JsonResult GetRecarga(int code)
         {
             var recharge = RechargeProvider.GetRecharge(code);
@@ -388,7 +389,7 @@ namespace Gambling.Areas.Recargas.Controllers
                     storingCenterId = user.StoringCenter.Id;
                 }
 
-                var account = RechargeAccountProvider.GetStoringCenterAccounts(storingCenterId).FirstOrDefault(x => x.RechargeAccountId == RechargeAccountId);
+                var account = RechargeAccountProvider.GetStoringCenterAccounts(storingCenterId).FirstOrDefault();
 
                 if (account != null)
                     RechargeAccountId = account.RechargeAccountId;
