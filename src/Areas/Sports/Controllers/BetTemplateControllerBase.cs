@@ -292,7 +292,7 @@ namespace Gambling.Areas.Sports.Controllers
             if (!(!Code.HasValue ? // Si el parámetro es null entonces se agrega una nueva plantilla
             BetTemplateProvider.AddBetTemplate(SportCode, DivisionCode, templatesFieldViewModels, templatePeriodViewModels) :
             BetTemplateProvider.UpdateBetTemplate(Code.Value,SportCode, DivisionCode, templatesFieldViewModels, templatePeriodViewModels)))
-                return View("CreateBetTemplate");
+                return Create();
 
             return RedirectToAction("Index");
         }
@@ -395,9 +395,9 @@ namespace Gambling.Areas.Sports.Controllers
             if (BetTemplateProvider.UpdateBetTemplate(Code, SportCode, DivisionCode, templatesFieldViewModels, templatePeriodViewModels))
                 return RedirectToAction("Index");
 
-            // When the update fails the view is returned with no model, so the form comes back
-            // without the template's data.
-            return View("EditBetTemplate");
+            // When the update fails the form is shown again with the template's stored data and
+            // its lookup lists.
+            return Edit(Code);
         }
 
         [AuthorizeAttribute(Roles = "Administrador Deportivas")]
