@@ -159,6 +159,12 @@ namespace Gambling.Areas.Sports.Controllers
                 return RedirectToAction("Index");
             }
 
+            DefinedGamePoint storedPoint = DefinedGamePointProvider.GetDefinedGamePoint(DefinedGamePoint.Id);
+            Sport sport = storedPoint.Division.Sport;
+            ViewData["DivisionsList"] = this.DivisionService.GetDivisionsBySport(sport.Id).OrderBy(c => c.Name).ToDictionary(c => c.Id, c => c.Name);
+            ViewData["DivisionId"] = storedPoint.Division.Id;
+            ViewData["SportId"] = sport.Id;
+
             SetSelectLists(null, Request.Form);
             return View("Edit", DefinedGamePoint);
         }
