@@ -126,8 +126,8 @@ namespace Gambling.Tests
             // The division's scores run from 1 to 30, both included.
             Assert.Equal("true", site.Ajax("/Sports/Game/TotalIsValid?divisionId=" + g.Division + "&TotalPoints=30").Body);
             Assert.Equal("false", site.Ajax("/Sports/Game/TotalIsValid?divisionId=" + g.Division + "&TotalPoints=31").Body);
-            Assert.Equal("true", site.Ajax("/Sports/Game/DateIsValid?FauxDateInput=" + DateTime.Now.AddDays(1).ToString("MM/dd/yyyy")).Body);
-            Assert.Equal("false", site.Ajax("/Sports/Game/DateIsValid?FauxDateInput=" + DateTime.Now.ToString("MM/dd/yyyy")).Body);
+            Assert.Equal("true", site.Ajax("/Sports/Game/DateIsValid?FauxDateInput=" + DateTime.Now.ToString("MM/dd/yyyy")).Body);
+            Assert.Equal("false", site.Ajax("/Sports/Game/DateIsValid?FauxDateInput=" + DateTime.Now.AddDays(-1).ToString("MM/dd/yyyy")).Body);
         }
 
         [Fact]

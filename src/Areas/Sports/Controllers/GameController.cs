@@ -479,9 +479,9 @@ namespace Gambling.Areas.Sports.Controllers
 
         public JsonResult DateIsValid(string FauxDateInput)
         {
-            DateTime today = DateTime.Now;
-            // Compares against the current time, not today's date. A date-only input for today
-            // parses to midnight and is judged invalid for the rest of the day.
+            DateTime today = DateTime.Now.Date;
+            // Compares against today's date at midnight. A date-only input for today parses to
+            // midnight and is judged valid for the whole day.
             bool result = DateTime.Parse(FauxDateInput) >= today;
             return Json(result);
         }
