@@ -246,9 +246,9 @@ namespace Gambling.Areas.Sports.Controllers
                 ViewData["PeriodId"] = form["PeriodId"];
                 ViewData["BetTypeId"] = form["BetTypeId"];
 
-                // The divisions list is filled from the SportCode field while the selected sport
-                // comes from SportId. Convert.ToInt32 returns 0 for a missing field.
-                ViewData["Divisions"] = DivisionProvider.GetDivisionsBySport(Convert.ToInt32(form["SportCode"])).ToDictionary(C => C.Id.ToString(), C => C.Name);
+                // The divisions list is filled from the selected sport in the SportId field.
+                // Convert.ToInt32 returns 0 for a missing field.
+                ViewData["Divisions"] = DivisionProvider.GetDivisionsBySport(Convert.ToInt32(form["SportId"])).ToDictionary(C => C.Id.ToString(), C => C.Name);
                 ViewData["BetTypes"] = BetTypeProvider.GetBetTypesForPeriodAndSport(Convert.ToInt32(form["PeriodId"]), Convert.ToInt32(form["SportId"])).Where(betType => betType.Teasers).ToDictionary(C => C.Id.ToString(), C => C.Name);
             }
 

@@ -4,7 +4,6 @@
 <fieldset>
     <legend>Teaser</legend>
     <p><label for="SportId">Deporte:</label> <%= Html.DropDownList("SportId", new SelectList((Dictionary<string, string>)ViewData["Sports"], "Key", "Value"), "Seleccione un deporte") %>
-       <%= Html.Hidden("SportCode", ViewData["SportId"]) %>
        <label for="DivisionId">Liga:</label> <%= Html.DropDownList("DivisionId", new SelectList((Dictionary<string, string>)ViewData["Divisions"], "Key", "Value")) %></p>
     <p><label for="PeriodId">Periodo:</label> <%= Html.DropDownList("PeriodId", new SelectList((Dictionary<string, string>)ViewData["Periods"], "Key", "Value"), "Seleccione un periodo") %>
        <label for="BetTypeId">Tipo de apuesta:</label> <%= Html.DropDownList("BetTypeId", new SelectList((Dictionary<string, string>)ViewData["BetTypes"], "Key", "Value")) %></p>
@@ -22,7 +21,6 @@
         }
         $('#SportId').change(function () {
             var divisions = $('#DivisionId').empty();
-            $('#SportCode').val($(this).val());
             $.post('<%= Url.Action("GetDivisionsBySport", "Division") %>', { SportCode: $(this).val() }, function (items) {
                 $.each(items, function (i, item) { divisions.append($('<option/>').val(item.Code).text(item.Name)); });
             }, 'json');
