@@ -170,7 +170,7 @@ namespace Gambling.Areas.Sports.Controllers
             var LatestNomial = SportNomialProvider.GetLatestSportNomials(1).FirstOrDefault();
             List<SportNomial> latestNomials;
             if (LatestNomial != null)                                    
-                latestNomials = SportNomialProvider.GetLatestSportNomials(5, LatestNomial.Sport.Id, LatestNomial.Division.Id);            
+                latestNomials = SportNomialProvider.GetLatestSportNomials(5, LatestNomial.Sport.Id, (LatestNomial.Division != null) ? LatestNomial.Division.Id : 0);            
             else
                 latestNomials = SportNomialProvider.GetLatestSportNomials(5);
 
