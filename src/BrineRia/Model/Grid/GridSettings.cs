@@ -23,7 +23,7 @@ namespace BrineRia.Model.Grid {
             try {
                 DataContractJsonSerializer serializer = new DataContractJsonSerializer(typeof(Filter));
                 StringReader sr = new StringReader(jsonData);
-                return serializer.ReadObject(new MemoryStream(Encoding.Default.GetBytes(jsonData))) as Filter;
+                return serializer.ReadObject(new MemoryStream(Encoding.UTF8.GetBytes(jsonData))) as Filter;
             } catch {
                 return null;
             }
