@@ -31,7 +31,8 @@ namespace Gambling.Controllers
 
             try
             {
-                SettingsService.SaveApplicationSettings(settings);
+                if (ModelState.IsValid)
+                    SettingsService.SaveApplicationSettings(settings);
             }
             catch (RulesException ex)
             {
