@@ -73,7 +73,7 @@ namespace Gambling.Helpers
         /// </summary>
         public static ReportParameter[] GetReportParameters(string ReportName, string ReportFolder)
         {
-            if (!ReportFolder.EndsWith("/"))
+            if (ReportFolder != string.Empty && !ReportFolder.EndsWith("/"))
             {
                 ReportFolder += "/";
             }
