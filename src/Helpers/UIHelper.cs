@@ -483,8 +483,8 @@ namespace Gambling.Helpers
                 string ItemValue = System.Web.UI.DataBinder.GetPropertyValue(Enumerator.Current, DataValueProperty).ToString();
                 TagBuilder Option = new TagBuilder("option");
                 Option.MergeAttribute("value", ItemValue);
-                // Item text goes in as raw HTML, not encoded.
-                Option.InnerHtml = ItemText;
+                // Item text goes in HTML-encoded.
+                Option.SetInnerText(ItemText);
                 // Every caller passes an empty SelectedValue, so normally no option is
                 // pre-selected and the browser shows the first one.
                 if (ItemValue == SelectedValue)
