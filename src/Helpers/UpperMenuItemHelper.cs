@@ -24,7 +24,7 @@ namespace Gambling.Helpers
 			var actionInUse = (string)helper.ViewContext.RouteData.Values["action"];
 
 			var item = new TagBuilder("li");
-			if (controllerInUse.Equals(controllerName, StringComparison.CurrentCultureIgnoreCase) &&
+			if (controllerInUse.Equals(controllerName ?? controllerInUse, StringComparison.CurrentCultureIgnoreCase) &&
 				actionInUse.Equals(actionName, StringComparison.CurrentCultureIgnoreCase))
 			{
 				// This replaces any htmlAttributes passed in, so the active link loses the
