@@ -8,14 +8,14 @@ using System.Configuration;
 namespace Gambling.Infrastructure.SqlHelper
 {
 	/// <summary>
-	/// Thin ADO.NET helpers that swallow database errors and hand back empty or zero results.
+	/// Thin ADO.NET helpers that pass database errors on to the caller.
 	/// </summary>
 	public class SqlHelperFunctions
 	{
 
 		/// <summary>
 		/// Takes ownership of cmd: it is bound to a new connection and disposed before return. On
-		/// any error an empty or partly filled table comes back instead of an exception.
+		/// any error the exception is passed on to the caller.
 		/// </summary>
 		public DataTable GetData(SqlCommand cmd)
 		{
@@ -35,10 +35,6 @@ namespace Gambling.Infrastructure.SqlHelper
 				sda.Fill(dt);
 				return dt;
 			}
-			catch
-			{
-				return dt;
-			}
 			finally
 			{
 				SqlConnection.Close();
@@ -51,7 +47,7 @@ namespace Gambling.Infrastructure.SqlHelper
 
 		/// <summary>
 		/// The caller owns and must open the connection; this method never opens or closes it. A
-		/// failure returns 0, the same as no rows affected. useTransaction is never read.
+		/// failure is thrown to the caller. useTransaction is never read.
 		/// </summary>
 		public int ExecuteNonQuery(ref SqlConnection _SqlConnection, string _SQL, Boolean useTransaction)
 		{
@@ -67,7 +63,7 @@ namespace Gambling.Infrastructure.SqlHelper
 			catch (Exception Ex)
 			{
 				Console.WriteLine(Ex.Message);
-				return 0;
+				throw;
 			}
 			
 			return operationResult;
