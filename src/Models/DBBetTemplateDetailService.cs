@@ -67,10 +67,10 @@ namespace Gambling.Models
                                                             int DivisionCode, out int RecordsFound)
         {
             //Get the count
-            RecordsFound = _db.BetTemplatesFieldSet.Include("BetTemplate.Sport.DefaultBetType").Include("BetTemplate.Sport.DefaultBetTypeForTotalsId").Include("BetTemplate.Division").Include("BetType").Include("BetTemplate.BetTemplateFields.BetType")
+            RecordsFound = _db.BetTemplatesFieldSet.Include("BetTemplate.Sport.DefaultBetType").Include("BetTemplate.Sport.DefaultBetTypeForTotals").Include("BetTemplate.Division").Include("BetType").Include("BetTemplate.BetTemplateFields.BetType")
                 .Where("it.BetType.Id = @BetTypeCode and it.BetTemplate.Sport.Id = @SportCode and it.BetTemplate.Division.Id = @DivisionCode", new ObjectParameter("BetTypeCode", BetTypeCode), new ObjectParameter("SportCode", SportCode), new ObjectParameter("DivisionCode", DivisionCode)).Count();
 
-            ObjectQuery<BetTemplatesField> queryForFields = _db.BetTemplatesFieldSet.Include("BetType").Include("BetTemplate.Sport.DefaultBetType").Include("BetTemplate.Sport.DefaultBetTypeForTotalsId").Include("BetTemplate.Division").Include("BetTemplate.BetTemplateFields.BetType")
+            ObjectQuery<BetTemplatesField> queryForFields = _db.BetTemplatesFieldSet.Include("BetType").Include("BetTemplate.Sport.DefaultBetType").Include("BetTemplate.Sport.DefaultBetTypeForTotals").Include("BetTemplate.Division").Include("BetTemplate.BetTemplateFields.BetType")
                 .Where("it.BetType.Id = @BetTypeCode and it.BetTemplate.Sport.Id = @SportCode and it.BetTemplate.Division.Id = @DivisionCode", new ObjectParameter("BetTypeCode", BetTypeCode), new ObjectParameter("SportCode", SportCode), new ObjectParameter("DivisionCode", DivisionCode));
 
             IQueryable<BetTemplatesField> field = _db.BetTemplatesFieldSet.Where(B => B.BetTemplate.Sport.DefaultBetType == B.BetType
