@@ -86,8 +86,9 @@ namespace Gambling.Models
                 .Include("Sport.DefaultBetTypeForTotals")
                 .Include("TemplatePeriods")
                 .Include("TemplatePeriods.BetTypePeriod")
+                .AsEnumerable()
                 .Where(Template =>
-                (Template.BetTemplateFields.Where(Field => Field.BetType.Id == Template.Sport.GetDefaultBetType(this.BetTemplateTypeFilter).Id).FirstOrDefault().LocalMale == DefaultMale))
+                Template.BetTemplateFields.Any(Field => Field.BetType.Id == Template.Sport.GetDefaultBetType(this.BetTemplateTypeFilter).Id && Field.LocalMale == DefaultMale))
                 .FirstOrDefault();
         }
 
@@ -121,23 +122,17 @@ namespace Gambling.Models
                 .Include("Sport")
                 .Where("it.Sport.Name like @SearchText or it.Division.Name like @SearchText", new ObjectParameter("SearchText", "%" + SearchText + "%"));
 
-            // Keeps only fields whose bet type is the sport's default or default-for-totals bet
-            // type. Each template is joined once per such field, which makes the default field
-            // columns available for sorting.
-            var DefaultBetTemplates = DB.BetTemplatesFieldSet.Where(B => B.BetTemplate.Sport.DefaultBetType == B.BetType || B.BetTemplate.Sport.DefaultBetTypeForTotals == B.BetType);
-            var templates = BetTemplates.Join(
+            // Keeps only the field whose bet type is the template type's default bet type, one per
+            // template. It stands under both names, so GetOrdering can accept paths under either
+            // property.
+            var DefaultBetTemplates = this.BetTemplateTypeFilter == BetTemplateType.PeriodTotals
+                ? DB.BetTemplatesFieldSet.Where(B => B.BetTemplate.Sport.DefaultBetTypeForTotals == B.BetType)
+                : DB.BetTemplatesFieldSet.Where(B => B.BetTemplate.Sport.DefaultBetType == B.BetType);
+            List<BetTemplate> result = BetTemplates.Join(
                 DefaultBetTemplates,
                 B => B,
                 T => T.BetTemplate,
-                (B, T) => new BetTemplateAndDefaultBetTemplateField { BetTemplate = B, DefaultBetTemplate = T, DefaultBetTemplateForTotals = T });
-            // Second join over the same filter. Each row then carries a default field and a totals
-            // field, so GetOrdering can accept paths under either property.
-            var DefaultBetTemplatesForTotals = DB.BetTemplatesFieldSet.Where(B => B.BetTemplate.Sport.DefaultBetType == B.BetType || B.BetTemplate.Sport.DefaultBetTypeForTotals == B.BetType);
-            List<BetTemplate> result = templates.Join(
-                DefaultBetTemplatesForTotals,
-                B => B.BetTemplate,
-                T => T.BetTemplate,
-                (B, T) => new BetTemplateAndDefaultBetTemplateField { BetTemplate = B.BetTemplate, DefaultBetTemplate = B.DefaultBetTemplate, DefaultBetTemplateForTotals = T })
+                (B, T) => new BetTemplateAndDefaultBetTemplateField { BetTemplate = B, DefaultBetTemplate = T, DefaultBetTemplateForTotals = T })
                 .AsQueryable().OrderBy(GetOrdering(SortColumnName, SortColumnOrder))
                 .Skip(PageIndex * PageSize).Take(PageSize)
                 .Select(C => C.BetTemplate).ToList();
@@ -310,9 +305,9 @@ namespace Gambling.Models
                 // add new periods (limited for 2 periods)
                 foreach (var PeriodViewModel in TemplatePeriodViewModels)
                 {
-                    // This runs after the update loop. A new period is only added while fewer than
-                    // two rows share its BetTypePeriod.
-                    if (template.TemplatePeriods.Where(Period => Period.BetTypePeriod.Id == PeriodViewModel.BetTypePeriodId).Count() < 2)
+                    // This runs after the update loop. A new period is only added when no row
+                    // shares both its BetTypePeriod and IsInteger.
+                    if (template.TemplatePeriods.Where(Period => Period.BetTypePeriod.Id == PeriodViewModel.BetTypePeriodId && Period.IsInteger == PeriodViewModel.IsInteger).FirstOrDefault() == null)
                     {
                         var period = new TemplatePeriod();
                         ((ITrackable)period).SetTrackingData();

@@ -59,9 +59,12 @@ namespace Gambling.Tests
             SportsLine line = NewLine(site);
 
             Assert.Contains("<option value=\"" + line.Sport + "\">" + line.SportName + "</option>", site.Get("/Sports/BetTemplate/Create").Body);
-            string id = NewTemplate(site, line, line.Division, -110);
+            // It also holds a field for the sport's totals bet type, and is still listed once.
+            string id = NewTemplate(site, line, line.Division, -110, Field + "[1].BetTypeId", line.Total, Field + "[1].LocalValueMale", 7);
 
-            Assert.Contains("{\"id\":" + id + ",\"cell\":[\"" + line.SportName + "\",\"" + line.DivisionName + "\",\"" + line.SpreadName + "\",\"-110\"]}", Grid(site, "BetTemplate", line.DivisionName));
+            string grid = Grid(site, "BetTemplate", line.DivisionName);
+            Assert.Contains("{\"id\":" + id + ",\"cell\":[\"" + line.SportName + "\",\"" + line.DivisionName + "\",\"" + line.SpreadName + "\",\"-110\"]}", grid);
+            Assert.Single(System.Text.RegularExpressions.Regex.Matches(grid, "\"id\":" + id + ","));
         }
 
         [Fact]
