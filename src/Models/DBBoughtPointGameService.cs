@@ -186,9 +186,9 @@ namespace Gambling.Models {
         /// <returns>The operation result holing a success value, or a skipped-entities value</returns>
         public CopyEntitiesResult CopyBoughtPointsByDivision(int sourceDivisionId, int targetDivisionId) {
             try {
-                // Both lists include deleted rows; deleted target rows are ignored by the overlap
-                // check below.
-                var sourceBoughtPoints = GetBoughtPointsByDivision(sourceDivisionId).ToList();
+                // The source list excludes deleted rows; deleted target rows are ignored by the
+                // overlap check below.
+                var sourceBoughtPoints = GetBoughtPointsByDivision(sourceDivisionId).Where(BoughtPoint => BoughtPoint.Status != (byte)EntityStatus.Deleted).ToList();
                 var targetBoughtPoints = GetBoughtPointsByDivision(targetDivisionId).ToList();
                 var targetDivision = DivisionProvider.GetDivision(targetDivisionId);
 
@@ -215,7 +215,7 @@ namespace Gambling.Models {
                              && BoughtPoint.FinalSpread >= currentBoughtPoints.FinalSpread))
                         && BoughtPoint.BoughtPoints.Equals(currentBoughtPoints.BoughtPoints)
                         ).Any()) {
-                        // Deleted source rules are copied too and become Active in the target.
+                        // Copied rules become Active in the target.
                         var boughtPointTocopy = new BoughtPointGame {
                             BoughtPoints = currentBoughtPoints.BoughtPoints,
                             Division = targetDivision,
