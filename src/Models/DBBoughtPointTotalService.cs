@@ -128,7 +128,7 @@ namespace Gambling.Models
         {
             try
             {
-                List<BoughtPointTotal> sourceBoughtPoints = GetBoughtPointsByDivision(sourceDivisionId).ToList();
+                List<BoughtPointTotal> sourceBoughtPoints = GetBoughtPointsByDivision(sourceDivisionId).Where(BoughtPoint => BoughtPoint.Status != 0).ToList();
                 List<BoughtPointTotal> targetBoughtPoints = GetBoughtPointsByDivision(targetDivisionId).ToList();
                 Division targetDivision = DivisionProvider.GetDivision(targetDivisionId);
 
