@@ -264,12 +264,12 @@ namespace Gambling.Models {
             decimal SaleAmount = Bets.Count() > 0 ? Bets.Sum(B => B.BetAmmount) : 0;
 
             // Example: 250 sold against a Maximum of 1000 gives UsedLimitPercentage 25. A Maximum
-            // of 0 makes the decimal division throw DivideByZeroException. Bets match only on an
+            // of 0 gives a UsedLimitPercentage of 0. Bets match only on an
             // exactly equal Date value, time part included.
             return new SaleLimit() {
                 Limit = FoundCompany.Maximum,
                 UsedLimit = SaleAmount,
-                UsedLimitPercentage = (Double)(SaleAmount / FoundCompany.Maximum) * 100
+                UsedLimitPercentage = FoundCompany.Maximum == 0 ? 0 : (Double)(SaleAmount / FoundCompany.Maximum) * 100
             };
         }
 
