@@ -50,12 +50,11 @@ namespace Gambling.Models
 
         public List<Gambler> GetGamblers(int PageIndex, int PageSize, out int RecordsFound)
         {
-            // This count includes deleted gamblers, unlike the other listing methods.
-            RecordsFound = _db.GamblerSet.Select(C => C).Count();
+            RecordsFound = _db.GamblerSet.Where(C => C.Status != 0).Count();
 
             // Pages are zero-based: PageIndex 2 with PageSize 10 skips 20 rows.
             return _db.GamblerSet
-               .Select(C => C).OrderBy(C => C.Id)
+               .Where(C => C.Status != 0).OrderBy(C => C.Id)
                .Skip(PageIndex * PageSize)
                .Take(PageSize)
                .ToList();
