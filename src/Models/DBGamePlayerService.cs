@@ -251,9 +251,12 @@ namespace Gambling.Models {
                 }
             } else if (GamePlayerToUpdate.ForeignPlayer.PlayerType.Id != MatchupViewModel.PlayerTypeId) {
                 
-                // Player type changed: every existing line is detached from this GamePlayer and
-                // new ones are built from the posted lines. Clear only removes the links; it does
-                // not set Status to 0 the way DeleteGamePlayer does.
+                // Player type changed: every existing line is deactivated with Status 0, the way
+                // DeleteGamePlayer does, and detached from this GamePlayer; new ones are built from
+                // the posted lines.
+                foreach (GameAvailableBet OldBet in GamePlayerToUpdate.GameAvailableBets) {
+                    OldBet.Status = 0;
+                }
                 GamePlayerToUpdate.GameAvailableBets.Clear();
                 if (BetLineViewModels != null) {
                     foreach (BetLineViewModel ViewModel in BetLineViewModels) {
