@@ -159,7 +159,7 @@ namespace Gambling.Models
         {
             try
             {
-                List<SetupTeaser> sourceSetupTeasers = GetSetupTeasersByDivision(sourceDivisionId).ToList();
+                List<SetupTeaser> sourceSetupTeasers = GetSetupTeasersByDivision(sourceDivisionId).Where(setupTeaser => setupTeaser.Status != 0).ToList();
                 List<SetupTeaser> targetSetupTeasers = GetSetupTeasersByDivision(targetDivisionId).ToList();
                 Division targetDivision = DivisionProvider.GetDivision(targetDivisionId);
 
