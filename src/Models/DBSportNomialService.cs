@@ -41,6 +41,7 @@ namespace Gambling.Models
                                                 .Include("Division")
                                                 .Where(S => S.Sport.Id == SportNomialToValidate.Sport.Id 
                                                     && S.Division.Id == SportNomialToValidate.Division.Id
+                                                    && S.Status != (int)RowStatus.Deleted
                                                     && (S.Female == SportNomialToValidate.Female || S.Male == SportNomialToValidate.Male))
                                                 .FirstOrDefault();
                 if (existingSportNomial != null)
@@ -116,7 +117,7 @@ namespace Gambling.Models
                 .Include("Division")
 
                 .Where("( it.Sport.Name like @SearchText or it.Division.Name like @SearchText ) and it.Status != @DeletedStatus",
-                    new ObjectParameter("SearchText", "%" + SearchText ?? "%"), new ObjectParameter("DeletedStatus", (int)RowStatus.Deleted));
+                    new ObjectParameter("SearchText", "%" + (SearchText ?? string.Empty) + "%"), new ObjectParameter("DeletedStatus", (int)RowStatus.Deleted));
 
             RecordsFound = SportNomials.Count();
 
@@ -360,6 +361,7 @@ namespace Gambling.Models
                 // Copies scalar values from the detached entity onto the tracked one found by Id;
                 // if that Id does not exist the null reference ends in the catch and false.
                 _db.ApplyPropertyChanges(existingSportNomial.EntityKey.EntitySetName, SportNomialToEdit);
+                existingSportNomial.Division = this.DivisionProvider.GetDivision(DivisionCode);
 
                 return _db.SaveChanges() > 0;
             }
