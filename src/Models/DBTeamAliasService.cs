@@ -147,9 +147,10 @@ namespace Gambling.Models {
             // never taken.
             if (ValidateTeamAlias(TeamAliasToAdd,TeamProvider.GetTeam(TeamCode).Division.Id)) {
                 int NextTeamAliasCode;
-                // The code sequence is kept per sport. If GetNextTeamAliasId fails, its result is
-                // ignored and the alias is saved with code 0.
-                GetNextTeamAliasId(out NextTeamAliasCode,TeamAliasToAdd.Team.Sport.Id);
+                // The code sequence is kept per sport. If GetNextTeamAliasId fails, the alias is
+                // not saved.
+                if (!GetNextTeamAliasId(out NextTeamAliasCode,TeamAliasToAdd.Team.Sport.Id))
+                    return false;
                 TeamAliasToAdd.Code = NextTeamAliasCode;
                 TeamAliasToAdd.Status = (byte)Enums.Status.Active;
                 TeamAliasToAdd.SetTrackingData();
