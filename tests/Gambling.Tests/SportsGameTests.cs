@@ -142,6 +142,8 @@ namespace Gambling.Tests
             int onLocal = SportsSetup.NewTicket(terminal, g.Game, r.Winner, g.LocalCode, 0.0);
             // The visitor wins by 2: giving 1.5 still wins, giving 2.5 loses.
             int parlay = SportsSetup.NewTicket(terminal, g.Game, r.Winner, g.VisitorCode, 0.0, r.Spread, g.VisitorCode, -1.5);
+            int teaser = SportsSetup.NewTicket(terminal, g.Game, r.Winner, g.VisitorCode, 0.0, r.Spread, g.VisitorCode, -1.5);
+            LotteryData.Scalar("UPDATE dbo.BanGamesBets SET IsTeaser = 1, TeaserPick = 2 WHERE Id = @p0", teaser);
             int spreadLost = SportsSetup.NewTicket(terminal, g.Game, r.Spread, g.VisitorCode, -2.5);
             int over = SportsSetup.NewTicket(terminal, g.Game, r.Total, g.VisitorCode, 8.5);
 
@@ -157,6 +159,8 @@ namespace Gambling.Tests
             Assert.Equal(2, Convert.ToInt32(LotteryData.Scalar("SELECT Status FROM dbo.BanGamesBets WHERE Id = @p0", onVisitor)));
             Assert.Equal(3, Convert.ToInt32(LotteryData.Scalar("SELECT Status FROM dbo.BanGamesBets WHERE Id = @p0", onLocal)));
             Assert.Equal(40m, Convert.ToDecimal(LotteryData.Scalar("SELECT PayAmmount FROM dbo.BanGamesBets WHERE Id = @p0", parlay)));
+            // A teaser of one group of two won details adds the amount times the factor per detail.
+            Assert.Equal(40m, Convert.ToDecimal(LotteryData.Scalar("SELECT PayAmmount FROM dbo.BanGamesBets WHERE Id = @p0", teaser)));
 
             // The stored scores show again on the results page.
             Assert.Contains("name=\"GameDetails[0].ScoreForeignTeam\" size=\"3\" type=\"text\" value=\"3\"", site.Get("/Sports/Game/Results?Id=" + g.Game).Body);

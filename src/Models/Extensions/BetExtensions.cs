@@ -25,8 +25,8 @@ namespace Gambling.Models.Extensions
                 // none of its details is Lost or Refunded.
                 for( int Cardinal = 0; BaseBet.TeaserPick * Cardinal <= BaseBet.BetDetails.Count; Cardinal++ )
                 {
-                    var Details = BaseBet.BetDetails.Take( ( int )BaseBet.TeaserPick ).Skip( Cardinal * BaseBet.TeaserPick );
-                    if( !Details.Select( betDetail => ( int? )betDetail.Status == ( int )GameStatuses.Lost || ( int? )betDetail.Status == ( int )GameStatuses.Refunded ).Any() )
+                    var Details = BaseBet.BetDetails.Skip( Cardinal * BaseBet.TeaserPick ).Take( ( int )BaseBet.TeaserPick );
+                    if( !Details.Any( betDetail => ( int? )betDetail.Status == ( int )GameStatuses.Lost || ( int? )betDetail.Status == ( int )GameStatuses.Refunded ) )
                     {
                         foreach( var BD in Details )
                             NewTotal += NewTotal *
