@@ -233,9 +233,12 @@ namespace Gambling.Models
             {
                 // Id is the key property. Changing it on an entity already attached to a context
                 // raises an error at this point rather than producing an update.
-                this.ReportPropertyChanging("Id");
-                _Id = StructuralObject.SetValidValue(value);
-                this.ReportPropertyChanged("Id");
+                if (_Id != value)
+                {
+                    this.ReportPropertyChanging("Id");
+                    _Id = StructuralObject.SetValidValue(value);
+                    this.ReportPropertyChanged("Id");
+                }
             }
         }
         private global::System.Int32 _Id;
