@@ -1429,6 +1429,7 @@ namespace Gambling.Models
             var Details = GameDetails.Where(D => (D.GameDetailType == (byte)Constants.GameDetailType.PropositionResult) &&
                                                  D.BetType != null &&
                                                  D.BetType.Id == BetTypeId &&
+                                                 D.PropositionScore.HasValue &&
                                                  D.PropositionScore != 0);
             if (Details.Count() != 1)
             {
