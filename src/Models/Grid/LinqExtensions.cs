@@ -185,6 +185,11 @@ namespace Gambling.Models.Grid
                 }
             }
 
+            if (WhereClause == null)
+            {
+                return Query;
+            }
+
             var whereExpression = Expression.Lambda(WhereClause, Param);
 
             MethodCallExpression ResultExpression = Expression.Call(typeof(Queryable), "Where",
