@@ -50,11 +50,14 @@ namespace Gambling.Models
             }
             set
             {
-                this.OnIdChanging(value);
-                this.ReportPropertyChanging("Id");
-                _Id = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
-                this.ReportPropertyChanged("Id");
-                this.OnIdChanged();
+                if (_Id != value)
+                {
+                    this.OnIdChanging(value);
+                    this.ReportPropertyChanging("Id");
+                    _Id = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                    this.ReportPropertyChanged("Id");
+                    this.OnIdChanged();
+                }
             }
         }
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Entity.Design.EntityClassGenerator", "4.0.0.0")]
