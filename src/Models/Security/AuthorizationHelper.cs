@@ -70,7 +70,8 @@ namespace Gambling.Models.Security
                             iAttribute.Order = Attribute.Order;
                             iAttribute.Roles = Attribute.Roles;
                             iAttribute.Users = Attribute.Users;
-                            return iAttribute.IsAuthorized(AuthContext.HttpContext);
+                            if (!iAttribute.IsAuthorized(AuthContext.HttpContext))
+                                return false;
 
                         }
                         catch {
@@ -96,7 +97,11 @@ namespace Gambling.Models.Security
 
             string roles = string.Join(",", Roles.GetRolesForUser());
 
-            return string.Format("{0};{1};{2};{3}", Area ?? string.Empty, ControllerName, ActionName, roles);
+            IPrincipal CurrentUser = HttpContext.Current != null ? HttpContext.Current.User : null;
+            bool IsAuthenticated = CurrentUser != null && CurrentUser.Identity != null && CurrentUser.Identity.IsAuthenticated;
+            string UserName = IsAuthenticated ? CurrentUser.Identity.Name : string.Empty;
+
+            return string.Format("{0};{1};{2};{3};{4};{5}", Area ?? string.Empty, ControllerName, ActionName, roles, IsAuthenticated, UserName);
         }
 
 
