@@ -198,9 +198,12 @@ namespace Gambling.Models
             }
             set
             {
-                ReportPropertyChanging("Id");
-                _Id = StructuralObject.SetValidValue(value);
-                ReportPropertyChanged("Id");
+                if (_Id != value)
+                {
+                    ReportPropertyChanging("Id");
+                    _Id = StructuralObject.SetValidValue(value);
+                    ReportPropertyChanged("Id");
+                }
             }
         }
         [GeneratedCode("System.Data.Entity.Design.EntityClassGenerator", "4.0.0.0")]
