@@ -3,6 +3,12 @@ namespace Gambling.Uploadify {
     using System.Web;
 
     public class Upload : IHttpHandler {
+        private static readonly string[] BlockedExtensions = {
+            ".aspx", ".asp", ".ashx", ".asmx", ".axd", ".asa", ".asax", ".ascx", ".master",
+            ".cshtml", ".vbhtml", ".svc", ".soap", ".rem", ".config", ".cer", ".cdx",
+            ".shtml", ".shtm", ".stm", ".php", ".cs", ".vb", ".dll", ".exe", ".bat", ".cmd"
+        };
+
         public void ProcessRequest(HttpContext context) {
             HttpPostedFile file = context.Request.Files["Filedata"];
 
@@ -11,7 +17,12 @@ namespace Gambling.Uploadify {
             string newFileName = Guid.NewGuid().ToString();
             string baseName = file.FileName.Substring(file.FileName.LastIndexOfAny(new[] { '\\', '/', ':' }) + 1);
             int dotIndex = baseName.LastIndexOf('.');
-            string ext = dotIndex >= 0 ? baseName.Substring(dotIndex) : string.Empty;
+            string ext = dotIndex >= 0 ? baseName.Substring(dotIndex).TrimEnd('.', ' ') : string.Empty;
+
+            if(Array.Exists(BlockedExtensions, e => string.Equals(e, ext, StringComparison.OrdinalIgnoreCase))) {
+                context.Response.StatusCode = 400;
+                return;
+            }
 
             if(!System.IO.Directory.Exists(sPath)) {
                 System.IO.Directory.CreateDirectory(sPath);
