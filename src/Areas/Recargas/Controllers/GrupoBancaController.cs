@@ -171,6 +171,7 @@ namespace Gambling.Areas.Recargas.Controllers
             return RechargeBanSportBookGroupProvider.DeleteRechargeBanSportBookGroup(id, User.Identity.Name);
         }
 
+        [Authorize(Roles = "Administrador Recargas")]
         public JsonResult JsonSearch(int page, int rows, string sidx, string sord, string searchText)
         {
             int totalRecods;
