@@ -29,7 +29,7 @@ class Catalog
         using (var rd = cmd.ExecuteReader())
             while (rd.Read())
             {
-                uint rel = (uint)rd.GetFieldValue<uint>(0);
+                uint rel = rd.GetFieldValue<uint>(0);
                 r.Add(rel); n.TryAdd(rd.GetString(1), rd.GetString(1)); n.TryAdd(rd.GetString(3), rd.GetString(3));
                 if (rd.GetBoolean(4)) t.Add((rel, rd.GetInt16(2)));
             }
@@ -114,7 +114,6 @@ class Executor : IDisposable
 
     public byte[] Rpc(byte[] payload)
     {
-        var w0 = new TdsWriter();
         var r = new TdsReader(payload);
         r.SkipAllHeaders();
         var parts = new List<byte[]>();
@@ -279,13 +278,13 @@ class Executor : IDisposable
                 var args = new List<(string name, List<Token> expr)>();
                 while (i < sig.Count)
                 {
-                    string an = null;
-                    if (sig[i].Kind == Tk.Var && i + 1 < sig.Count && sig[i + 1].Is("=")) { an = sig[i].Text; i += 2; }
+                    string argName = null;
+                    if (sig[i].Kind == Tk.Var && i + 1 < sig.Count && sig[i + 1].Is("=")) { argName = sig[i].Text; i += 2; }
                     int s = i, d = 0;
                     while (i < sig.Count && !(d == 0 && sig[i].Is(","))) { if (sig[i].Is("(")) d++; else if (sig[i].Is(")")) d--; i++; }
                     var expr = sig.GetRange(s, i - s);
                     if (expr.Count > 0 && (expr[^1].Is("output") || expr[^1].Is("out"))) expr.RemoveAt(expr.Count - 1);
-                    args.Add((an, expr)); i++;
+                    args.Add((argName, expr)); i++;
                 }
                 var prm = new List<NpgsqlParameter>();
                 var argSql = args.Select(a => (a.name, Rewriter.Rewrite(a.expr, n => Ref(n, vars, prm), rowCount, Cat))).ToList();
@@ -431,14 +430,14 @@ class Executor : IDisposable
         var proc = FindProc(name);
         var call = new List<string>();
         int pos = 0;
-        foreach (var (an, sql) in args)
+        foreach (var (argName, sql) in args)
         {
-            if (an == null)
+            if (argName == null)
             {
                 if (pos < proc.Inputs.Count) { call.Add($"\"{proc.Inputs[pos].name}\" => ({sql})::{proc.Inputs[pos].type}"); pos++; }
                 continue;
             }
-            string bare = an.TrimStart('@');
+            string bare = argName.TrimStart('@');
             var input = proc.Inputs.FirstOrDefault(x => string.Equals(x.name, bare, StringComparison.OrdinalIgnoreCase));
             if (input.name != null) call.Add($"\"{input.name}\" => ({sql})::{input.type}");
         }
@@ -476,8 +475,8 @@ class Executor : IDisposable
                 if (rpcParams != null) { w.B(0x79); w.I32(status); }
                 foreach (var cur in cursors)
                 {
-                    using var fc = new NpgsqlCommand($"FETCH ALL FROM \"{cur.Replace("\"", "\"\"")}\"", Pg());
-                    using var rd = fc.ExecuteReader();
+                    using var fetch = new NpgsqlCommand($"FETCH ALL FROM \"{cur.Replace("\"", "\"\"")}\"", Pg());
+                    using var rd = fetch.ExecuteReader();
                     long n = WriteResult(w, rd);
                     w.Done(doneTok, 0x11, 0xC1, n);
                 }

@@ -164,7 +164,7 @@ class TdsWriter
         else if (clr == typeof(decimal))
         {
             c.Kind = ColKind.Decimal;
-            c.Scale = scale ?? values.OfType<decimal>().Select(d => (int)((decimal.GetBits(d)[3] >> 16) & 0xFF)).DefaultIfEmpty(0).Max();
+            c.Scale = scale ?? values.OfType<decimal>().Select(d => (decimal.GetBits(d)[3] >> 16) & 0xFF).DefaultIfEmpty(0).Max();
             c.Scale = Math.Min(c.Scale, 18);
         }
         else if (clr == typeof(byte[]))
