@@ -174,13 +174,13 @@ namespace Gambling.Models
             SetNavigationProperties(UserData, Model);
             ValidateEntity(UserData);
             MembershipCreateStatus CreateStatus;
-            var CurrentUser = Provider.CreateUser(Model.UserName, Model.Password, Model.Email, null, null, true, null, out CreateStatus);
+            var CreatedUser = Provider.CreateUser(Model.UserName, Model.Password, Model.Email, null, null, true, null, out CreateStatus);
 
             if (CreateStatus == MembershipCreateStatus.Success)
             {
                 // The profile row is linked to the Membership account through ProviderUserKey,
                 // which this code always casts to Guid.
-                UserData.UserId = (Guid)CurrentUser.ProviderUserKey;
+                UserData.UserId = (Guid)CreatedUser.ProviderUserKey;
                 UserData.Status = (byte)UserStatus.Active;
                 UserData.SetTrackingData();
 
@@ -412,8 +412,8 @@ namespace Gambling.Models
         {
             // Throws when the Guid has no Membership account, unlike the overload that takes a
             // user name.
-            var Membership = System.Web.Security.Membership.GetUser(UserId);
-            var UserGuid = (Guid)Membership.ProviderUserKey;
+            var FoundMembershipUser = System.Web.Security.Membership.GetUser(UserId);
+            var UserGuid = (Guid)FoundMembershipUser.ProviderUserKey;
             var FoundUserData = DB.UserSet
                 .Include("Company")
                 .Include("StoringCenter")
@@ -424,7 +424,7 @@ namespace Gambling.Models
                 .Include("LimitBetTypeProfile")
                                   .FirstOrDefault(CurrentUser => CurrentUser.UserId == UserGuid);
             if (FoundUserData == null)
-                FoundUserData = new User { Name = Membership.UserName };
+                FoundUserData = new User { Name = FoundMembershipUser.UserName };
 
             // Search for user retention
             var RetentionQuery = from Retention in LottoDB.UserBetTypeRetentions.Include("BetType")
@@ -434,7 +434,7 @@ namespace Gambling.Models
             // Build response
             var UserInfo = new UserData
             {
-                User = Membership,
+                User = FoundMembershipUser,
                 Data = FoundUserData,
                 Retentions = RetentionQuery.ToList()
             };

@@ -73,13 +73,13 @@ namespace Gambling.Models
             ObjectQuery<BetTemplatesField> queryForFields = _db.BetTemplatesFieldSet.Include("BetType").Include("BetTemplate.Sport.DefaultBetType").Include("BetTemplate.Sport.DefaultBetTypeForTotals").Include("BetTemplate.Division").Include("BetTemplate.BetTemplateFields.BetType")
                 .Where("it.BetType.Id = @BetTypeCode and it.BetTemplate.Sport.Id = @SportCode and it.BetTemplate.Division.Id = @DivisionCode", new ObjectParameter("BetTypeCode", BetTypeCode), new ObjectParameter("SportCode", SportCode), new ObjectParameter("DivisionCode", DivisionCode));
 
-            IQueryable<BetTemplatesField> field = _db.BetTemplatesFieldSet.Where(B => B.BetTemplate.Sport.DefaultBetType == B.BetType
+            IQueryable<BetTemplatesField> defaultFields = _db.BetTemplatesFieldSet.Where(B => B.BetTemplate.Sport.DefaultBetType == B.BetType
                 || B.BetTemplate.Sport.DefaultBetTypeForTotals == B.BetType);
             // Both joins pair each field with every default-bet-type field of the same template. A
             // template with no such field drops out of the page, and one with several repeats the
             // field. RecordsFound counts neither effect, so the page total can differ from the
             // count.
-            List<BetTemplatesField> fields = queryForFields.Join(field, B => B.BetTemplate, T => T.BetTemplate, (B, T) => new BetTemplateFieldAndDefaultBetTemplateField
+            List<BetTemplatesField> fields = queryForFields.Join(defaultFields, B => B.BetTemplate, T => T.BetTemplate, (B, T) => new BetTemplateFieldAndDefaultBetTemplateField
                                     {BetTemplateDetail = B, DefaultBetTemplateDetail = T, DefaultBetTemplateDetailForTotals = T}).Join(_db.BetTemplatesFieldSet.Where(B => B.BetTemplate.Sport.DefaultBetType == B.BetType
                 || B.BetTemplate.Sport.DefaultBetTypeForTotals == B.BetType), B => B.BetTemplateDetail.BetTemplate, T => T.BetTemplate, (B, T)=>new BetTemplateFieldAndDefaultBetTemplateField 
                 {

@@ -138,15 +138,15 @@ namespace Gambling.Models
                 .Select(C => C.BetTemplate).ToList();
             // The final Select projects past the Include calls, so the related entities are loaded
             // here one by one before the list is returned.
-            foreach (BetTemplate bet in result)
+            foreach (BetTemplate template in result)
             {
-                bet.DivisionReference.Load();
-                bet.SportReference.Load();
-                bet.BetTemplateFields.Load();
-                bet.Sport.DefaultBetTypeReference.Load();
-                bet.Sport.DefaultBetTypeForTotalsReference.Load();
+                template.DivisionReference.Load();
+                template.SportReference.Load();
+                template.BetTemplateFields.Load();
+                template.Sport.DefaultBetTypeReference.Load();
+                template.Sport.DefaultBetTypeForTotalsReference.Load();
 
-                foreach (BetTemplatesField field in bet.BetTemplateFields)
+                foreach (BetTemplatesField field in template.BetTemplateFields)
                 {
                     field.BetTypeReference.Load();
                 }
@@ -373,12 +373,12 @@ namespace Gambling.Models
                         NewField.BetType = Field.BetType;
                         NewBetTemplate.BetTemplateFields.Add(NewField);
                     }
-                    foreach (TemplatePeriod Field in BetTemplate.TemplatePeriods)
+                    foreach (TemplatePeriod Period in BetTemplate.TemplatePeriods)
                     {
-                        var NewField = TemplatePeriodExtensions.DuplicateField(Field);
-                        ((ITrackable)NewField).SetTrackingData();
-                        NewField.Status = 1;
-                        NewBetTemplate.TemplatePeriods.Add(NewField);
+                        var NewPeriod = TemplatePeriodExtensions.DuplicateField(Period);
+                        ((ITrackable)NewPeriod).SetTrackingData();
+                        NewPeriod.Status = 1;
+                        NewBetTemplate.TemplatePeriods.Add(NewPeriod);
                     }
                     DB.AddToBetTemplateSet(NewBetTemplate);
                 }
@@ -502,10 +502,10 @@ namespace Gambling.Models
         private bool ValidateSameDefaultBetType(int SourceDivisionId, int TargetDivisionId)
         {
             var SourceSport = DivisionProvider.GetDivision(SourceDivisionId).Sport;
-            var TragetSport = DivisionProvider.GetDivision(TargetDivisionId).Sport;
+            var TargetSport = DivisionProvider.GetDivision(TargetDivisionId).Sport;
             // Uses == on the entities the divisions' sports return, so the check passes only when
             // both resolve to the same BetType instance.
-            return SourceSport.GetDefaultBetType(this.BetTemplateTypeFilter) == TragetSport.GetDefaultBetType(this.BetTemplateTypeFilter);
+            return SourceSport.GetDefaultBetType(this.BetTemplateTypeFilter) == TargetSport.GetDefaultBetType(this.BetTemplateTypeFilter);
         }
 
         /// <summary>

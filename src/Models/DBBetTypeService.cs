@@ -49,10 +49,10 @@ namespace Gambling.Models
         {
             // The match ignores case and skips deleted rows (Status 0), so "ab" and "AB" clash,
             // but a code freed by a deleted bet type can be reused.
-            var originalBT = _db.BetTypeSet.Where(betType => betType.POSCode.ToUpper() == BetTypeToValidate.POSCode.ToUpper() && betType.Status != 0).FirstOrDefault();
+            var existingBetType = _db.BetTypeSet.Where(betType => betType.POSCode.ToUpper() == BetTypeToValidate.POSCode.ToUpper() && betType.Status != 0).FirstOrDefault();
             // A match with the same Id is the record being edited, not a duplicate; a new bet type
             // has Id 0, so any live match counts.
-            return (originalBT != null && BetTypeToValidate.Id != originalBT.Id);
+            return (existingBetType != null && BetTypeToValidate.Id != existingBetType.Id);
         }
         #endregion
 
@@ -88,9 +88,8 @@ namespace Gambling.Models
         /// <returns>List of betTypes that is valid to be create in offers</returns>
         public IQueryable<SportBetTypePair> GetUsedParentBetTypes()
         {
-            // The Status filter applies to sports despite the lambda name; bet type status is not
-            // checked.
-            var query = _db.SportSet.Include("BetTypes.Period").Where(betType => betType.Status != 0)
+            // The Status filter applies to sports; bet type status is not checked.
+            var query = _db.SportSet.Include("BetTypes.Period").Where(sport => sport.Status != 0)
                 .SelectMany(sport => sport.BetTypes, (sport, betType) => new { sport = sport, betType = betType })
                 .Where(h => h.betType.ParentBetType == null);
             return query.Select(h => new SportBetTypePair { 
@@ -102,7 +101,7 @@ namespace Gambling.Models
 
         public IQueryable<SportBetTypePair> GetUsedBetTypes()
         {
-            return _db.SportSet.Include("BetTypes.Period").Where(betType => betType.Status != 0)
+            return _db.SportSet.Include("BetTypes.Period").Where(sport => sport.Status != 0)
                 .SelectMany(sport => sport.BetTypes, 
                 (sport, betType) => new SportBetTypePair { Sport = sport, BetType = betType, Period = betType.Period});
         }

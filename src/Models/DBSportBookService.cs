@@ -111,11 +111,11 @@ namespace Gambling.Models {
             }
             // Enumerating the grouped query again runs it again against the store. Its keys are
             // the ticket types that already have a total.
-            var TicketTicketsFoundInGroup = GroupedByTicketLimitCollection.Select(Group => Group.Key).ToList();
+            var TicketTypeIdsWithTotal = GroupedByTicketLimitCollection.Select(Group => Group.Key).ToList();
             // Ticket types that no shop has a limit for are added with a total of 0, so the result
             // holds exactly one entry per ticket type.
             var NotFoundTicketTypeInGroup = from TicketType InTicketType in TicketTypeProvider.GetTicketTypes().ToList()
-                                            where !TicketTicketsFoundInGroup.Contains(InTicketType.Id)
+                                            where !TicketTypeIdsWithTotal.Contains(InTicketType.Id)
                                             select InTicketType;
             foreach (var TicketType in NotFoundTicketTypeInGroup) {
                 TicketTypeLimitTotal CompanyTotal = new TicketTypeLimitTotal() {
@@ -316,11 +316,11 @@ namespace Gambling.Models {
        /// of a number.
        /// </summary>
        public bool EntityExists(SportBook SportBookToValidate) {
-            var NotTransientSportBook = DB.SportBookSet.Where(
+            var DuplicateSportBook = DB.SportBookSet.Where(
                 (Sportbook) => Sportbook.Status != 0 &&
                 Sportbook.Id != SportBookToValidate.Id && 
                 Sportbook.SportBookId == SportBookToValidate.SportBookId).FirstOrDefault();
-           if (NotTransientSportBook != null) {
+           if (DuplicateSportBook != null) {
                 return true;
            }
            return false;

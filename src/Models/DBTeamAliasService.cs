@@ -15,7 +15,7 @@ namespace Gambling.Models {
         protected ISportService SportProvider;
         protected GamblingEntities _db;
         private static readonly Func<GamblingEntities, GetTeamAliasesByDivisionQueryParams, IQueryable<TeamAlias>> GetAvailableTeamAliasForDayQuery;
-        private static readonly Func<GamblingEntities, int, TeamAlias> GeTeamAliasQuery;
+        private static readonly Func<GamblingEntities, int, TeamAlias> GetTeamAliasQuery;
 
         public DBTeamAliasService() {
             _db = ServiceLocator.Current.GetInstance<GamblingEntities>();
@@ -81,13 +81,13 @@ namespace Gambling.Models {
                 .ToList();
         }
 
-        public List<TeamAlias> GetTeamAliasesByDisplayName(string printName, int howMany) {
+        public List<TeamAlias> GetTeamAliasesByDisplayName(string displayName, int howMany) {
             return _db
                 .TeamAliasSet
                 .Include("Team")
                 .Include("Team.Sport")
                 .Include("Team.Division")
-                .Where(C => C.DisplayName.Contains(printName) && C.Status != (byte)Enums.Status.Deleted).Take(howMany).ToList();
+                .Where(C => C.DisplayName.Contains(displayName) && C.Status != (byte)Enums.Status.Deleted).Take(howMany).ToList();
         }
 
         /// <summary>
@@ -95,7 +95,7 @@ namespace Gambling.Models {
         /// throw in that case.
         /// </summary>
         public TeamAlias GetTeamAlias(int Id) {
-            return GeTeamAliasQuery(_db,Id);
+            return GetTeamAliasQuery(_db,Id);
         }
         public TeamAlias GetTeamAliasByEntityCode(int Code) {
             return _db.TeamAliasSet.Include("Team").Include("Team.Sport").
@@ -249,7 +249,7 @@ namespace Gambling.Models {
                                                 !Alias.GamesAsA.Any(Game => Game.StartDate==Parameters.Date)
                                                 && !Alias.GamesAsB.Any(Game => Game.StartDate==Parameters.Date)));
 
-            GeTeamAliasQuery = CompiledQuery.Compile<GamblingEntities, int, TeamAlias>(
+            GetTeamAliasQuery = CompiledQuery.Compile<GamblingEntities, int, TeamAlias>(
                                     (Context, TeamAliasId) => Context.TeamAliasSet.Include("Team").Include("Team.Sport").Where(C => C.Id == TeamAliasId && C.Status != (byte)Enums.Status.Deleted).FirstOrDefault());
         }
         #endregion

@@ -61,23 +61,23 @@ namespace Gambling.Models
 
         public void ValidateTerminal(Terminal TerminalToValidate)
         {
-            var RulesException = DataAnnotationsValidation.GetErrors(TerminalToValidate).ToList();
+            var Errors = DataAnnotationsValidation.GetErrors(TerminalToValidate).ToList();
             var TerminalExistence = EntityExists(TerminalToValidate);
 
             if (TerminalExistence != 0)
             {
                 if ((TerminalExistence & TerminalExistence.MacUsed) == TerminalExistence.MacUsed)
-                    RulesException.Add(new xVal.ServerSide.ErrorInfo("Mac", "Esta mac ya fue usada"));
+                    Errors.Add(new xVal.ServerSide.ErrorInfo("Mac", "Esta mac ya fue usada"));
 
                 if ((TerminalExistence & TerminalExistence.TerminalIdUsed) == TerminalExistence.TerminalIdUsed)
-                    RulesException.Add(new xVal.ServerSide.ErrorInfo("TerminalId", "Este terminal Id ya fue usado"));
+                    Errors.Add(new xVal.ServerSide.ErrorInfo("TerminalId", "Este terminal Id ya fue usado"));
 
                 if ((TerminalExistence & TerminalExistence.SerialUsed) == TerminalExistence.SerialUsed)
-                    RulesException.Add(new xVal.ServerSide.ErrorInfo("Serial", "Esta serial ya fue usado"));
+                    Errors.Add(new xVal.ServerSide.ErrorInfo("Serial", "Esta serial ya fue usado"));
 
             }
 
-            if (RulesException.Any()) throw new xVal.ServerSide.RulesException(RulesException);
+            if (Errors.Any()) throw new xVal.ServerSide.RulesException(Errors);
         }
 
         public List<Terminal> GetTerminals()

@@ -11,7 +11,7 @@ namespace Gambling.Models
         Boolean ValidateTeamAlias(TeamAlias TeamAlias, Int32 DivisionId);
         List<TeamAlias> GetTeamAliases();
         List<TeamAlias> GetTeamAliasesByPrintName(String printName, Int32 howMany);
-        List<TeamAlias> GetTeamAliasesByDisplayName(String printName, Int32 howMany);
+        List<TeamAlias> GetTeamAliasesByDisplayName(String displayName, Int32 howMany);
         /// <summary>
         /// Aliases of the division matching QueryString, leaving out OppositeAliasId.
         /// </summary>

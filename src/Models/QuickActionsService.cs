@@ -120,11 +120,11 @@ namespace Gambling.Models
                     ServiceLocator.Current.GetInstance<GamblingEntities>().SaveChanges();
 
                     // First throws if the saved user is not found in the Lotto context.
-                    Users userTheBooies = ServiceLocator.Current.GetInstance<LottoEntities>().UsersSet.First(User => User.Id == UserToAdd.Id);
-                    foreach (UserBetTypeRetention bet in _membershipProvider.GetDefaultRetentions())
+                    Users lottoUser = ServiceLocator.Current.GetInstance<LottoEntities>().UsersSet.First(User => User.Id == UserToAdd.Id);
+                    foreach (UserBetTypeRetention retention in _membershipProvider.GetDefaultRetentions())
                     {
-                        bet.User = userTheBooies;
-                        bet.SetTrackingData();
+                        retention.User = lottoUser;
+                        retention.SetTrackingData();
                     }
                     ServiceLocator.Current.GetInstance<LottoEntities>().SaveChanges();
                 }

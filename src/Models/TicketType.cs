@@ -29,7 +29,7 @@ namespace Gambling.Models
         /// Loads the ticket kind with its game bets regardless of status, so deleted ticket kinds
         /// are still found by id.
         /// </summary>
-        private static readonly Func<GamblingEntities, int, TicketType> GetTicketTypeId =
+        private static readonly Func<GamblingEntities, int, TicketType> GetTicketTypeById =
             CompiledQuery.Compile((GamblingEntities context, int id) =>
                                   context.TicketTypes
                                     .Include("GameBets")
@@ -63,7 +63,7 @@ namespace Gambling.Models
 
         public TicketType GetTicketType(int id)
         {
-            return GetTicketTypeId(_db, id);
+            return GetTicketTypeById(_db, id);
         }
 
         public bool AddTicketType(TicketType ticketTypeToAdd)

@@ -6,16 +6,16 @@ namespace Gambling.Models.EntitiesHelpers
         /// A new template period for the same bet type period with the same values. Template,
         /// status and tracking data are left for the caller to set.
         /// </summary>
-        public static TemplatePeriod DuplicateField(TemplatePeriod Field)
+        public static TemplatePeriod DuplicateField(TemplatePeriod Period)
         {
             return new TemplatePeriod
             {
-                BetTypePeriod = Field.BetTypePeriod,
-                AddToLocalMaleScore = Field.AddToLocalMaleScore,
-                AddToLocalFemaleScore = Field.AddToLocalFemaleScore,
-                AddToVisitorMaleScore = Field.AddToVisitorMaleScore,
-                AddToVisitorFemaleScore = Field.AddToVisitorFemaleScore,
-                IsInteger = Field.IsInteger
+                BetTypePeriod = Period.BetTypePeriod,
+                AddToLocalMaleScore = Period.AddToLocalMaleScore,
+                AddToLocalFemaleScore = Period.AddToLocalFemaleScore,
+                AddToVisitorMaleScore = Period.AddToVisitorMaleScore,
+                AddToVisitorFemaleScore = Period.AddToVisitorFemaleScore,
+                IsInteger = Period.IsInteger
             };
         }
     }
