@@ -186,7 +186,7 @@ namespace Gambling.Models
             // New entities always start with Status 1 and take their type from
             // BetTemplateTypeFilter.
             var template = new BetTemplate { Sport = TemplateSport, Division = DivisionProvider.GetDivision(divisionId), Status = 1, BetTemplateTypeId = (byte)this.BetTemplateTypeFilter };
-            ((ITrackable)template).SetTrackingData();
+            template.SetTrackingData();
             //add default field
             var defaultViewModel = templatesFieldViewModels.Where(FieldViewModel => FieldViewModel.BetTypeId == TemplateSport.GetDefaultBetType(this.BetTemplateTypeFilter).Id).First();
 
@@ -194,7 +194,7 @@ namespace Gambling.Models
             // The default field goes through SetDefaultTemplatesFieldValues, which also copies its
             // local values into the foreign ones.
             SetDefaultTemplatesFieldValues(defaultField, defaultViewModel);
-            ((ITrackable)defaultField).SetTrackingData();
+            defaultField.SetTrackingData();
             defaultField.Status = 1;
             template.BetTemplateFields.Add(defaultField);
             //add the rest of the fields
@@ -203,7 +203,7 @@ namespace Gambling.Models
                 var field = new BetTemplatesField();
                 SetTemplateFieldValues(field, FieldViewModel);
                 field.BetType = DB.BetTypeSet.First(BetType => BetType.Id == FieldViewModel.BetTypeId);
-                ((ITrackable)field).SetTrackingData();
+                field.SetTrackingData();
                 field.Status = 1;
                 template.BetTemplateFields.Add(field);
             }
@@ -215,7 +215,7 @@ namespace Gambling.Models
                 foreach (var PeriodViewModel in templatePeriodViewModels)
                 {
                     var period = new TemplatePeriod();
-                    ((ITrackable)period).SetTrackingData();
+                    period.SetTrackingData();
                     SetTemplatePeriodValues(period, PeriodViewModel);
                     period.Status = 1;
                     period.BetTypePeriod = DB.BetTypePeriodSet.Where(Period => Period.Id == PeriodViewModel.BetTypePeriodId).First();
@@ -230,7 +230,7 @@ namespace Gambling.Models
             var TemplateSport = DB.SportSet.Include("DefaultBetType").Include("DefaultBetTypeForTotals").Where(Sport => Sport.Id == SportId).First();
             // First throws when the Id does not exist or belongs to another template type.
             var template = FilteredBetTemplateSet.Include("BetTemplateFields").Include("BetTemplateFields.BetType").Include("TemplatePeriods").Include("TemplatePeriods.BetTypePeriod").Where(BetTemplate => BetTemplate.Id == Id).First();
-            ((ITrackable)template).SetTrackingData(template);
+            template.SetTrackingData(template);
             template.Sport = TemplateSport;
             template.Division = DB.DivisionSet.Where(Division => Division.Id == DivisionId).First();
             //add default field
@@ -244,7 +244,7 @@ namespace Gambling.Models
                 //add default field
                 BetTemplatesField defaultField = template.GetDefaultBetTemplateField(BetTemplateTypeFilter);
                 defaultField.BetType = BetTypeProvider.GetBetType(TemplateSport.GetDefaultBetType(this.BetTemplateTypeFilter).Id);
-                ((ITrackable)defaultField).SetTrackingData(defaultField);
+                defaultField.SetTrackingData(defaultField);
                 SetDefaultTemplatesFieldValues(defaultField, defaultViewModel);
                 defaultField.Status = 1;
             }
@@ -255,7 +255,7 @@ namespace Gambling.Models
             {
                 var ViewModel = TemplatesFieldViewModels.Where(X => X.BetTypeId == Field.BetType.Id).FirstOrDefault();
                 SetTemplateFieldValues(Field, ViewModel);
-                ((ITrackable)Field).SetTrackingData(Field);
+                Field.SetTrackingData(Field);
                 Field.Status = 1;
             }
 
@@ -270,7 +270,7 @@ namespace Gambling.Models
                     // BetTypePeriod can hold an integer row and a non-integer row.
                     var viewmodel = TemplatePeriodViewModels.Where(PeriodViewModel => PeriodViewModel.BetTypePeriodId == templatePeriod.BetTypePeriod.Id && PeriodViewModel.IsInteger == templatePeriod.IsInteger).FirstOrDefault();
 
-                    ((ITrackable)templatePeriod).SetTrackingData(templatePeriod);
+                    templatePeriod.SetTrackingData(templatePeriod);
                     SetTemplatePeriodValues(templatePeriod, viewmodel);
                     templatePeriod.Status = 1;
                 }
@@ -288,7 +288,7 @@ namespace Gambling.Models
                     var field = new BetTemplatesField();
                     SetTemplateFieldValues(field, FieldViewModel);
                     field.BetType = DB.BetTypeSet.First(BetType => BetType.Id == FieldViewModel.BetTypeId);
-                    ((ITrackable)field).SetTrackingData();
+                    field.SetTrackingData();
                     field.Status = 1;
                     template.BetTemplateFields.Add(field);
                 }
@@ -310,7 +310,7 @@ namespace Gambling.Models
                     if (template.TemplatePeriods.Where(Period => Period.BetTypePeriod.Id == PeriodViewModel.BetTypePeriodId && Period.IsInteger == PeriodViewModel.IsInteger).FirstOrDefault() == null)
                     {
                         var period = new TemplatePeriod();
-                        ((ITrackable)period).SetTrackingData();
+                        period.SetTrackingData();
                         SetTemplatePeriodValues(period, PeriodViewModel);
                         period.Status = 1;
                         period.BetTypePeriod = DB.BetTypePeriodSet.Where(Period => Period.Id == PeriodViewModel.BetTypePeriodId).First();
@@ -362,11 +362,11 @@ namespace Gambling.Models
                         Status = 1,
                         BetTemplateTypeId = (byte)this.BetTemplateTypeFilter
                     };
-                    ((ITrackable)NewBetTemplate).SetTrackingData();
+                    NewBetTemplate.SetTrackingData();
                     foreach (BetTemplatesField Field in BetTemplate.BetTemplateFields)
                     {
                         var NewField = BetTemplateFieldHelper.DuplicateField(Field);
-                        ((ITrackable)NewField).SetTrackingData();
+                        NewField.SetTrackingData();
                         NewField.Status = 1;
                         // The bet type is set to the same BetType entity as the source field, so
                         // both fields point at one row.
@@ -376,7 +376,7 @@ namespace Gambling.Models
                     foreach (TemplatePeriod Period in BetTemplate.TemplatePeriods)
                     {
                         var NewPeriod = TemplatePeriodExtensions.DuplicateField(Period);
-                        ((ITrackable)NewPeriod).SetTrackingData();
+                        NewPeriod.SetTrackingData();
                         NewPeriod.Status = 1;
                         NewBetTemplate.TemplatePeriods.Add(NewPeriod);
                     }
@@ -409,12 +409,12 @@ namespace Gambling.Models
         public bool DeleteBetTemplate(int Code)
         {
             var template = GetBetTemplate(Code);
-            ((ITrackable)template).SetTrackingData(template);
+            template.SetTrackingData(template);
             // ToList takes a snapshot, because DeleteObject removes the item from the collection
             // being enumerated.
             foreach (var Field in template.BetTemplateFields.ToList())
             {
-                ((ITrackable)Field).SetTrackingData(Field);
+                Field.SetTrackingData(Field);
                 DB.DeleteObject(Field);
             }
 
@@ -459,7 +459,7 @@ namespace Gambling.Models
             var BetTypePeriod = TemplatePeriod.BetTypePeriod;
             Mapper.Map<TemplatePeriodViewModel, TemplatePeriod>(TemplatePeriodViewModel, TemplatePeriod);
             TemplatePeriod.BetTypePeriod = BetTypePeriod;
-            ((ITrackable)TemplatePeriod).SetTrackingData(TemplatePeriod);
+            TemplatePeriod.SetTrackingData(TemplatePeriod);
         }
         /// <summary>
         /// Walks each dotted part of SortColumnName through the properties of

@@ -15,7 +15,7 @@ namespace Gambling.Models
         {
             // The context comes from the service locator, so its lifetime is set by the container
             // registration.
-            _db = (GamblingEntities)ServiceLocator.Current.GetInstance<GamblingEntities>();
+            _db = ServiceLocator.Current.GetInstance<GamblingEntities>();
         }
 
         public List<PlayerNomial> GetPlayerNomials()
