@@ -432,14 +432,12 @@ namespace Gambling.Models
                                 select Retention;
 
             // Build response
-            var UserInfo = new UserData
+            return new UserData
             {
                 User = FoundMembershipUser,
                 Data = FoundUserData,
                 Retentions = RetentionQuery.ToList()
             };
-
-            return UserInfo;
         }
 
         public bool SetUserLock(string UserName, bool IsApproved, IPrincipal User)

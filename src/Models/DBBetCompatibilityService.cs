@@ -53,14 +53,14 @@ namespace Gambling.Models {
         public List<BetCompatibility> GetBetCompatibilitiesByBetType(int SportCode, int BetTypeCode) {
             // A compatibility matches whether the bet type is stored as master or slave, so each
             // pair is found from either side.
-            var compatibilities = Db.BetCompatibilitySet
+            return Db.BetCompatibilitySet
                 .Include("Sport")
                 .Include("MasterBetType")
                 .Include("SlaveBetType")
                 .Where(B => 
                     B.Sport.Id.Equals(SportCode)
-                    && (B.MasterBetType.Id.Equals(BetTypeCode) || B.SlaveBetType.Id.Equals(BetTypeCode)));
-            return compatibilities.ToList();
+                    && (B.MasterBetType.Id.Equals(BetTypeCode) || B.SlaveBetType.Id.Equals(BetTypeCode)))
+                .ToList();
         }
         /// <summary>
         /// Add a given bet compatibility to collection

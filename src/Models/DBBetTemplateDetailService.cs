@@ -25,11 +25,8 @@ namespace Gambling.Models
         public BetTemplatesField GetBetTemplatesField(int Id)
         {
             // FirstOrDefault returns null when no field has this Id.
-            BetTemplatesField field =
-                _db.BetTemplatesFieldSet.Include("BetType").Include("BetTemplate").Include("BetTemplate.Sport").Include("BetTemplate.Division").
+            return _db.BetTemplatesFieldSet.Include("BetType").Include("BetTemplate").Include("BetTemplate.Sport").Include("BetTemplate.Division").
                 Where(templateField => templateField.Id == Id).FirstOrDefault();
-            
-            return field;
         }
        
        /// <summary>

@@ -85,12 +85,11 @@ namespace Gambling.Models {
             // Column and direction are spliced into Entity SQL text, so both first go through the
             // whitelist helpers. PageIndex is zero-based: PageIndex 2 with PageSize 10 skips 20
             // rows and returns rows 21 to 30.
-            var retorno = SearchQuery
+            return SearchQuery
                                 .OrderBy("it." + SafeSortColumn(SortColumnName) + " " + SafeSortOrder(SortColumnOrder))
                                 .Skip(PageIndex * PageSize)
                                 .Take(PageSize)
                                 .ToList();
-            return retorno;
         }
 
         /// <summary>
@@ -106,13 +105,12 @@ namespace Gambling.Models {
             // The count and the page are two separate queries over the same filter. Ordering by Id
             // keeps Skip/Take pages stable between requests.
             RecordsFound = _db.CompanySet.Where(C => C.Status != (byte)Status.Deleted).Count();
-            var retorno = _db.CompanySet
+            return _db.CompanySet
                                 .OrderBy(C => C.Id)
                                 .Where(C => C.Status != (byte)Status.Deleted)
                                 .Skip(PageIndex*PageSize)
                                 .Take(PageSize)
                                 .ToList();
-            return retorno;
         }
 
         /// <summary>
@@ -130,13 +128,12 @@ namespace Gambling.Models {
             RecordsFound = _db.CompanySet.Where(C => C.Name.ToUpper().Contains(SearchText.ToUpper()))
                                 .Where(C => C.Status != (byte)Status.Deleted)
                                 .Count();
-            var retorno = _db.CompanySet.Where(C => C.Name.ToUpper().Contains(SearchText.ToUpper()))
+            return _db.CompanySet.Where(C => C.Name.ToUpper().Contains(SearchText.ToUpper()))
                                 .OrderBy(C => C.Id)
                                 .Where(C => C.Status != (byte)Status.Deleted)
                                 .Skip(PageIndex * PageSize)
                                 .Take(PageSize)
                                 .ToList();
-            return retorno;
         }
 
         /// <summary>

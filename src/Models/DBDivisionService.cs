@@ -132,13 +132,12 @@ namespace Gambling.Models {
         public List<Division> GetDivisions(int PageIndex, int PageSize, out int RecordsFound) {
             // Counted without Include, since the count needs no sport data.
             RecordsFound = _db.DivisionSet.Where(S => S.Status != (byte)Status.Deleted).Count();
-            var retorno = _db.DivisionSet.Include("Sport")
+            return _db.DivisionSet.Include("Sport")
                                 .Where(S => S.Status != (byte)Status.Deleted)
                                 .OrderBy(S => S.Id)
                                 .Skip(PageIndex * PageSize)
                                 .Take(PageSize)
                                 .ToList();
-            return retorno;
         }
 
         /// <summary>
@@ -157,13 +156,12 @@ namespace Gambling.Models {
                                 .Include("Sport")
                                 .Where(S => S.Status != (byte)Status.Deleted && S.Name.ToUpper().Contains(SearchText.ToUpper()))
                                 .Count();
-            var retorno = _db.DivisionSet.Include("Sport")
+            return _db.DivisionSet.Include("Sport")
                                 .Where(S => S.Status != (byte)Status.Deleted && S.Name.ToUpper().Contains(SearchText.ToUpper()))
                                 .OrderBy(S => S.Id)
                                 .Skip(PageIndex * PageSize)
                                 .Take(PageSize)
                                 .ToList();
-            return retorno;
         }
 
 
@@ -191,7 +189,7 @@ namespace Gambling.Models {
             RecordsFound = SearchQuery.Count();
             // The filter is rebuilt instead of reusing SearchQuery, so the count and the page run
             // as two separate queries with the same parameters.
-            var retorno = _db.DivisionSet.Include("Sport")
+            return _db.DivisionSet.Include("Sport")
                                 .Where("it.Status != @DeleteStatus and ( it.Sport.Name like @SearchText or it.Name like @SearchText )", 
                                         new System.Data.Objects.ObjectParameter("SearchText", "%" + SearchText + "%"),
                                         new System.Data.Objects.ObjectParameter("DeleteStatus", (byte)Status.Deleted)
@@ -201,7 +199,6 @@ namespace Gambling.Models {
                                 .Take(PageSize)
                                 .Select(C => C)
                                 .ToList();
-            return retorno;
         }
 
         /// <summary>

@@ -122,9 +122,7 @@ namespace Gambling.Models
             try
             {
                 _db.AddToGamblerSet(GamblerToAdd);
-                int result = _db.SaveChanges();
-
-                return result > 0;
+                return _db.SaveChanges() > 0;
             }
             catch
             {
@@ -158,9 +156,7 @@ namespace Gambling.Models
                 // changed columns.
                 _db.ApplyPropertyChanges(dbGambler.EntityKey.EntitySetName, GamblerToEdit);
 
-                int result = _db.SaveChanges();
-
-                return result > 0;
+                return _db.SaveChanges() > 0;
             }
             catch
             {

@@ -239,8 +239,7 @@ namespace Gambling.Models
             RecordsFound = games.Count();
             // The sort column and order come from the caller as names. Page 0 is the first page,
             // so index 3 with size 20 skips 60 rows.
-            var thisPage = games.OrderBy(SortColumnName, SortColumnOrder).Skip(PageIndex * PageSize).Take(PageSize);
-            return thisPage.ToList();
+            return games.OrderBy(SortColumnName, SortColumnOrder).Skip(PageIndex * PageSize).Take(PageSize).ToList();
         }
 
         public List<BetDetail> GetGameBetDetailsForQualify(int Id)
@@ -386,8 +385,7 @@ namespace Gambling.Models
             var Minutes = int.Parse(Form["Minutes"]);
             // This builds text such as "7:30 PM" and keeps only the time of day, so the meridian
             // is handled by DateTime.Parse.
-            TimeSpan Duration = DateTime.Parse(Hours + ":" + Minutes + " " + Form["Meridian"]).TimeOfDay;
-            GameToAdd.StartTime = Duration;
+            GameToAdd.StartTime = DateTime.Parse(Hours + ":" + Minutes + " " + Form["Meridian"]).TimeOfDay;
 
             var AllBetTypes = DB.BetTypeSet.ToList();
 

@@ -198,7 +198,7 @@ namespace Gambling.Models {
                             Skip(PageIndex * PageSize).Take(PageSize).ToList();
         }
         public SportBook GetSportBook(int Id) {
-            var Sportbook = DB.SportBookSet.
+            return DB.SportBookSet.
                     Include("Company").
                     Include("StoringCenter").
                     Include("CommissionProfile").
@@ -207,7 +207,6 @@ namespace Gambling.Models {
                     Include("Route").
                     Include("TicketsLimits.TicketType").
                     Where((S) => S.Id == Id).FirstOrDefault();
-            return Sportbook;
         }
         public List<SportBook> GetSportBooks(List<int> SportBooksIds) {
             // TicketType is loaded with each limit, so the copy can match limits by ticket type

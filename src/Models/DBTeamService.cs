@@ -42,8 +42,7 @@ namespace Gambling.Models
 
             if (errorsList.Any())
             {
-                var errors = new xVal.ServerSide.RulesException(errorsList);
-                throw errors;
+                throw new xVal.ServerSide.RulesException(errorsList);
             }
             return true;
         }

@@ -63,8 +63,7 @@ namespace Gambling.Models.Security
                             }
                             else
                             {
-                                IAuthorizeAttribute internalAuthorize = new InternalAuthorize(Attribute);
-                                iAttribute = internalAuthorize;
+                                iAttribute = new InternalAuthorize(Attribute);
 
                             }
                             iAttribute.Order = Attribute.Order;
