@@ -73,9 +73,9 @@ namespace Gambling.Models
         public IQueryable<Bet> GetBetsByTimeSpan(int numberOfDays)
         {
             // The cutoff uses the server's local time. For example, 7 keeps bets placed after this
-            // same moment one week ago. Only bets with status 1 are kept.
+            // same moment one week ago. Only pending bets are kept.
             var anchorDate = DateTime.Now.AddDays(-numberOfDays);
-            return _db.BetSet.Where(bet => bet.Date > anchorDate && bet.Status == 1);
+            return _db.BetSet.Where(bet => bet.Date > anchorDate && bet.Status == (byte)Constants.BetStatus.Pending);
         }
 
         public IQueryable<BetDetail> GetBetTypesByTimeSpan(int numberOfDays)
@@ -85,7 +85,7 @@ namespace Gambling.Models
             // then runs in memory, not in the database.
             return
                 _db.BetSet.Include("BetDetails").Include("BetDetails.BetType").Where(
-                    bet => bet.Date > anchorDate && bet.Status == 1).ToList().SelectMany(bet => bet.BetDetails).
+                    bet => bet.Date > anchorDate && bet.Status == (byte)Constants.BetStatus.Pending).ToList().SelectMany(bet => bet.BetDetails).
                     AsQueryable();
         }
     }

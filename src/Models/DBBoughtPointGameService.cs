@@ -41,7 +41,7 @@ namespace Gambling.Models {
             // matches the page query without paging; an empty SearchText becomes "%%" and matches
             // every division name.
             RecordsFound = this._db.BoughtPointGameSet.Where("it.Division.Name like @SearchText and it.Status != @DeleteStatus", new System.Data.Objects.ObjectParameter("SearchText", "%" + SearchText + "%"),
-                new System.Data.Objects.ObjectParameter("DeleteStatus", (byte)0))
+                new System.Data.Objects.ObjectParameter("DeleteStatus", (byte)EntityStatus.Deleted))
                 .Select(c => c)
                 .Count();
             // Paging is zero-based: PageIndex 2 with PageSize 25 skips 50 rows and takes the next
@@ -49,7 +49,7 @@ namespace Gambling.Models {
             // the two Safe helpers first.
             return _db.BoughtPointGameSet.Include("Division")
                 .Where("it.Division.Name like @SearchText and it.Status != @DeleteStatus", new System.Data.Objects.ObjectParameter("SearchText", "%" + SearchText + "%"),
-                new System.Data.Objects.ObjectParameter("DeleteStatus", (byte)0))
+                new System.Data.Objects.ObjectParameter("DeleteStatus", (byte)EntityStatus.Deleted))
                 .OrderBy("it." + SafeSortColumn(SortColumnName) + " " + SafeSortOrder(SortColumnOrder))
                 .Skip(PageIndex * PageSize)
                 .Take(PageSize)

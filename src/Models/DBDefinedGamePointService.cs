@@ -17,14 +17,14 @@ namespace Gambling.Models {
         /// </summary>
         private static Func<GamblingEntities, int, DefinedGamePoint> GetDefinedGamePointByID =
             CompiledQuery.Compile<GamblingEntities, int, DefinedGamePoint>
-            ((Context, Id) => Context.DefinedGamePointSet.Include("BetTypePeriod").Include("Division").Include("Division.Sport").FirstOrDefault(Point => Point.Id == Id && Point.Status != 0));
+            ((Context, Id) => Context.DefinedGamePointSet.Include("BetTypePeriod").Include("Division").Include("Division.Sport").FirstOrDefault(Point => Point.Id == Id && Point.Status != (byte)GamblingEntitiesStatuses.ToDelete));
 
         /// <summary>
         /// Lists only rows whose Status is not 0, with period and division loaded.
         /// </summary>
         private static Func<GamblingEntities, IQueryable<DefinedGamePoint>> GetAllDefinedGamePoints =
             CompiledQuery.Compile<GamblingEntities, IQueryable<DefinedGamePoint>>
-            ((context) => context.DefinedGamePointSet.Include("BetTypePeriod").Include("Division").Where(Point => Point.Status != 0).AsQueryable());
+            ((context) => context.DefinedGamePointSet.Include("BetTypePeriod").Include("Division").Where(Point => Point.Status != (byte)GamblingEntitiesStatuses.ToDelete).AsQueryable());
 
         /// <summary>
         /// Newest first by Id, so "recent" means highest Id, not tracking time. A howMany of 0
@@ -32,7 +32,7 @@ namespace Gambling.Models {
         /// </summary>
         private static Func<GamblingEntities, int, IQueryable<DefinedGamePoint>> GetTopRecentDefinedGamePoints =
             CompiledQuery.Compile<GamblingEntities, int, IQueryable<DefinedGamePoint>>
-            ((context, howMany) => context.DefinedGamePointSet.Include("BetTypePeriod").Where(Point => Point.Status != 0)
+            ((context, howMany) => context.DefinedGamePointSet.Include("BetTypePeriod").Where(Point => Point.Status != (byte)GamblingEntitiesStatuses.ToDelete)
               .OrderByDescending(Point => Point.Id).Take(howMany).AsQueryable());
 
         /// <summary>

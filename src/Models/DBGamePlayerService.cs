@@ -37,7 +37,7 @@ namespace Gambling.Models {
                     .Include("LocalPlayer.PlayerType")
                     .Include("ForeignPlayer.PlayerType")
                     .Include("GameAvailableBets.BetType")
-                    .Where(GamePlayer => GamePlayer.Status != (int)(byte)0 && GamePlayer.Game.StartDate == Date
+                    .Where(GamePlayer => GamePlayer.Status != (byte)Constants.GamePlayerStatus.Deleted && GamePlayer.Game.StartDate == Date
                         && GamePlayer.Game.TeamAsA.Team.Sport.Id == SportId
                         && GamePlayer.Game.TeamAsA.Team.Division.Id == DivisionId)
                 );
@@ -51,13 +51,13 @@ namespace Gambling.Models {
                     .Include("LocalPlayer.PlayerType")
                     .Include("ForeignPlayer.PlayerType")
                     .Include("GameAvailableBets.BetType")
-                    .Where(GamePlayer => GamePlayer.Status != (int)(byte)0 && GamePlayer.Game.StartDate == Date)
+                    .Where(GamePlayer => GamePlayer.Status != (byte)Constants.GamePlayerStatus.Deleted && GamePlayer.Game.StartDate == Date)
                 );
 
         private static readonly Func<GamblingEntities, int, GamePlayer>
             GetGamePlayerQuery = CompiledQuery.Compile<GamblingEntities, int, GamePlayer>(
                 (Context, GamePlayerId) =>
-                    Context.GamePlayerSet.FirstOrDefault(GamePlayer => GamePlayer.Id == GamePlayerId && GamePlayer.Status != (int)(byte)0)
+                    Context.GamePlayerSet.FirstOrDefault(GamePlayer => GamePlayer.Id == GamePlayerId && GamePlayer.Status != (byte)Constants.GamePlayerStatus.Deleted)
                 );
 
         private static readonly Func<GamblingEntities, int, IQueryable<GamePlayer>>
@@ -69,7 +69,7 @@ namespace Gambling.Models {
                         .Include("ForeignPlayer.PlayerType")
                         .Include("GameAvailableBets.BetType")
                         .OrderBy(G => G.LocalPlayer.PlayerType.Id)
-                        .Where(G => G.Game.Id == GameId && G.Status != (int)(byte)0)
+                        .Where(G => G.Game.Id == GameId && G.Status != (byte)Constants.GamePlayerStatus.Deleted)
             );
 
         private static readonly Func<GamblingEntities, int, IQueryable<GamePlayer>>
@@ -78,7 +78,7 @@ namespace Gambling.Models {
                     Context.GamePlayerSet
                     .Include("LocalPlayer")
                     .Include("ForeignPlayer")
-                    .Where(G => G.Game.Id == GameId && G.Status != (int)(byte)0)
+                    .Where(G => G.Game.Id == GameId && G.Status != (byte)Constants.GamePlayerStatus.Deleted)
             );
         /// <summary>
         /// Obtiene un GamePlayer mediante su Código
@@ -152,7 +152,7 @@ namespace Gambling.Models {
                 foreach (GameAvailableBet Bet in FoundGamePlayer.GameAvailableBets) {
                     Bet.Status = 0;
                 } 
-                FoundGamePlayer.Status = 0;
+                FoundGamePlayer.Status = (byte)Constants.GamePlayerStatus.Deleted;
                 // Tracking data is written before SaveChanges so the update stamp is stored in the
                 // same save.
                 FoundGamePlayer.SetTrackingData(FoundGamePlayer);
@@ -193,8 +193,7 @@ namespace Gambling.Models {
         /// <param name="BetLineViewModels">ViewModel proveniente de la vista de BetLines</param>
         /// <returns>True en caso de que se haya creado exitosamente, False en caso de falla</returns>
         public bool AddGamePlayer(GamePlayerCreateViewModel MatchupViewModel, List<BetLineViewModel> BetLineViewModels) {
-            // Status 1 is the active value. 0 means deleted and 2 means cancelled.
-            GamePlayer GamePlayerToAdd = new GamePlayer() { Status = 1 };
+            GamePlayer GamePlayerToAdd = new GamePlayer() { Status = (byte)Constants.GamePlayerStatus.Active };
             GamePlayerToAdd.SetTrackingData();
 
             SetTeamsFromViewModel(GamePlayerToAdd, MatchupViewModel);
@@ -291,9 +290,9 @@ namespace Gambling.Models {
             if (GamePlayer == null) {
                 throw new NullReferenceException(String.Format("The GamePlayer with Id:{0} does not exist", GamePlayerId));
             }
-            // 2 marks cancelled; it is still non-zero, so the active queries keep returning it.
-            // Its bet lines are left unchanged.
-            GamePlayer.Status = 2;
+            // Cancelled is not Deleted, so the active queries keep returning it. Its bet lines are
+            // left unchanged.
+            GamePlayer.Status = (byte)Constants.GamePlayerStatus.Cancelled;
             Db.SaveChanges();
         }
         #region Métodos para Cn

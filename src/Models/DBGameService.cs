@@ -29,7 +29,7 @@ namespace Gambling.Models
         /// Ordering by Id makes "next" mean the lowest larger Id, not the next one by date.
         /// </summary>
         private static readonly Func<GamblingEntities, int, Game> GetNextGameQuery = CompiledQuery
-                    .Compile<GamblingEntities, int, Game>((Context, GameId) => Context.GameSet.Where(Game => Game.Id > GameId && Game.Status != 0).OrderBy(Game => Game.Id).FirstOrDefault());
+                    .Compile<GamblingEntities, int, Game>((Context, GameId) => Context.GameSet.Where(Game => Game.Id > GameId && Game.Status != (byte)Constants.GameStatus.Deleted).OrderBy(Game => Game.Id).FirstOrDefault());
 
         // Used to retrieve the game's sport
         private static readonly Func<GamblingEntities, int, Sport> GetGameSportQuery = CompiledQuery
@@ -202,8 +202,8 @@ namespace Gambling.Models
             foreach (var game in games)
             {
                 var scores = game.GameDetails
-                    .Where(gameDetail => gameDetail.GameDetailType == 1 && gameDetail.ScoreForeignTeam != null && gameDetail.ScoreLocalTeam != null);
-                // Only type 1 details with both scores present are summed. Enumerable.Sum over
+                    .Where(gameDetail => gameDetail.GameDetailType == (byte)Constants.GameDetailType.Period && gameDetail.ScoreForeignTeam != null && gameDetail.ScoreLocalTeam != null);
+                // Only Period details with both scores present are summed. Enumerable.Sum over
                 // nullable ints returns 0 for an empty sequence, so Value gives 0:0 for a game
                 // with no scored details. For example, periods of 3 and 4 visitor points give 7.
                 var visitorScore = (scores.Sum(detail => detail.ScoreForeignTeam)).Value;
@@ -231,7 +231,7 @@ namespace Gambling.Models
         {
             var Today = DateTime.Now.Date;
             var games  = DB.GameSet.Include("TeamAsA.Team.Sport").Include("TeamAsA.Team.Division").Include("TeamAsB").
-                    Where("it.Status != @DeleteStatus", new ObjectParameter("DeleteStatus", (byte)0))
+                    Where("it.Status != @DeleteStatus", new ObjectParameter("DeleteStatus", (byte)Constants.GameStatus.Deleted))
                         .Where(Game => Game.StartDate >= Today );
 
             // The total is counted before paging and excludes games with Status 0. StartDate must
@@ -244,7 +244,7 @@ namespace Gambling.Models
 
         public List<BetDetail> GetGameBetDetailsForQualify(int Id)
         {
-            return DB.BetDetailSet.Include("BetType.Period").Where(D => D.Game.Id == Id && D.GameBet.Status != 0 && D.GameBet.Status != 4).ToList();
+            return DB.BetDetailSet.Include("BetType.Period").Where(D => D.Game.Id == Id && D.GameBet.Status != (byte)Constants.BetStatus.Voided && D.GameBet.Status != (byte)Constants.BetStatus.Paid).ToList();
         }
 
         /// <summary>
@@ -365,8 +365,8 @@ namespace Gambling.Models
 
         public void AddGame(Game GameToAdd, NameValueCollection Form, List<BetLineViewModel> betLineViewModels)
         {
-            // New games are always stored with Status 3.
-            GameToAdd.Status = 3;
+            // New games are always stored as Active.
+            GameToAdd.Status = (byte)Constants.GameStatus.Active;
             GameToAdd.SetTrackingData();
 
             var SportId = int.Parse(Form["Sport"]);
@@ -625,8 +625,8 @@ namespace Gambling.Models
                     // new or already present.
                     Mapper.Map(WorkAvailableBet, MatchingAuthorizedBet);
                 }
-                // The game is marked published with value 1 even when it had no bets to copy.
-                Game.PublicationStatus = 1;
+                // The game is marked Public even when it had no bets to copy.
+                Game.PublicationStatus = (byte)Constants.GamePublicationStatus.Public;
             }
             // All games of the division and date are written in one save.
             DB.SaveChanges();

@@ -36,7 +36,7 @@ namespace Gambling.Models
         /// </summary>
         private static Func<GamblingEntities, Int32, IQueryable<Terminal>> GetTerminalsBySportBookId =
             CompiledQuery.Compile<GamblingEntities, Int32, IQueryable<Terminal>>((Context, Id) =>
-                Context.TerminalSet.Where(Terminal => Terminal.SportBook.Id == Id && Terminal.Status != 0));
+                Context.TerminalSet.Where(Terminal => Terminal.SportBook.Id == Id && Terminal.Status != (byte)EntityStatus.Deleted));
 
         public DBTerminalService()
         {
@@ -83,7 +83,7 @@ namespace Gambling.Models
         public List<Terminal> GetTerminals()
         {
             return DB.TerminalSet
-                .Where(Terminal => Terminal.Status != 0).ToList();
+                .Where(Terminal => Terminal.Status != (byte)EntityStatus.Deleted).ToList();
         }
 
         public List<Terminal> GetTerminalsBySportBook(Int32 SportBookId)
@@ -94,7 +94,7 @@ namespace Gambling.Models
         public Int32 GetTerminalId()
         {
             var LastTerminal = DB.TerminalSet
-                .Where(Terminal => Terminal.Status != 0)
+                .Where(Terminal => Terminal.Status != (byte)EntityStatus.Deleted)
                 .OrderByDescending(Terminal => Terminal.TerminalId)
                 .FirstOrDefault();
 
@@ -221,7 +221,7 @@ namespace Gambling.Models
             // The query returns any row that clashes on at least one field. The flags below then
             // work out which fields actually clashed.
             var List = DB.TerminalSet
-                .Where(Terminal => Terminal.Status != 0 &&
+                .Where(Terminal => Terminal.Status != (byte)EntityStatus.Deleted &&
                     Terminal.Id != TerminalToValidate.Id &&
                     (Terminal.Mac.ToUpper() == TerminalToValidate.Mac.ToUpper() ||
                         Terminal.Serial.ToUpper() == TerminalToValidate.Serial.ToUpper() ||
