@@ -49,15 +49,15 @@ namespace Gambling.Models
         public const string RechargeSupportRole = "Soporte Recargas";
 
         /// <summary>
-        /// Read once when the class is first touched. If the setting is missing, Split runs on null
-        /// and the type initializer fails, making every member of Constants unusable. Entries are
-        /// not trimmed, so "a, b" yields "a" and " b".
-        /// </summary>
-        /// <summary>
         /// Status byte of a soft-deleted record.
         /// </summary>
         public const byte InactiveRecordStatus = 0;
 
+        /// <summary>
+        /// Read once when the class is first touched. If the setting is missing, Split runs on null
+        /// and the type initializer fails, making every member of Constants unusable. Entries are
+        /// not trimmed, so "a, b" yields "a" and " b".
+        /// </summary>
         public static string[] StoringCenterEnabledReports = ConfigurationManager.AppSettings["Application.StoringCenterEnabledReports"].Split(',');
 
         /// <summary>
