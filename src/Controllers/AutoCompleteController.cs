@@ -171,8 +171,8 @@ namespace Gambling.Controllers
         {
             int totalRowsCount;
             List<Team> teams = TeamProvider.GetTeams(0, 10, out totalRowsCount, q);
-            List<TeamAlias> teamAliases1 = TeamAliasProvider.GetTeamAliasesByDisplayName(q, 10);
-            List<TeamAlias> teamAliases2 = TeamAliasProvider.GetTeamAliasesByPrintName(q, 10);
+            List<TeamAlias> aliasesByDisplayName = TeamAliasProvider.GetTeamAliasesByDisplayName(q, 10);
+            List<TeamAlias> aliasesByPrintName = TeamAliasProvider.GetTeamAliasesByPrintName(q, 10);
             List<Division> divisions = DivisionProvider.GetDivisions(0, 10, out totalRowsCount, q);
             List<Sport> sports = SportProvider.GetSports(0, 10, out totalRowsCount, q);
 
@@ -182,8 +182,8 @@ namespace Gambling.Controllers
             return Json(teams.Select(Team => Team.Name)
                 .Union(divisions.Select(Division => Division.Name))
                 .Union(sports.Select(Sport => Sport.Name))
-                .Union(teamAliases1.Select(alias => alias.DisplayName))
-                .Union(teamAliases2.Select(alias => alias.PrintName)).Take(10));
+                .Union(aliasesByDisplayName.Select(alias => alias.DisplayName))
+                .Union(aliasesByPrintName.Select(alias => alias.PrintName)).Take(10));
         }
         public JsonResult ByTeamOrDivision(string q)
         {
@@ -293,14 +293,14 @@ namespace Gambling.Controllers
             int count;
             var valuePaymentProfile = ValuePaymentProvider.GetValuePaymentProfiles(0, 10, "Profile", "asc", q, out count);
 
-            return Json(valuePaymentProfile.Select(CommissionProfile => CommissionProfile.Profile));
+            return Json(valuePaymentProfile.Select(Profile => Profile.Profile));
         }
         public JsonResult ByLimitBetTypeProfile(string q)
         {
             int count;
-            var valuePaymentProfile = LimitBetTypeProvider.GetLimitBetTypeProfiles(0, 10, "Profile", "asc", q, out count);
+            var limitBetTypeProfiles = LimitBetTypeProvider.GetLimitBetTypeProfiles(0, 10, "Profile", "asc", q, out count);
 
-            return Json(valuePaymentProfile.Select(Prof => Prof.Profile));
+            return Json(limitBetTypeProfiles.Select(Prof => Prof.Profile));
         }
     }
 }

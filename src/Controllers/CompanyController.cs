@@ -32,7 +32,7 @@ namespace Gambling.Controllers
             int TotalRows;
             // The grid sends a 1-based page number; the service takes a 0-based index, so page 1
             // is requested as 0.
-            var SaleLimits = CompanyProvider.GetCompanies(Page -1, Rows, Sidx, Sord, SearchText, out TotalRows);          
+            var Companies = CompanyProvider.GetCompanies(Page -1, Rows, Sidx, Sord, SearchText, out TotalRows);          
             // Rounds up so a partial last page counts: 45 rows at 20 per page gives 3 pages. A
             // Rows value of 0 yields infinity before the cast.
             var TotalPages = (int) Math.Ceiling((float)TotalRows/(float)Rows);
@@ -43,7 +43,7 @@ namespace Gambling.Controllers
                 total = TotalPages,
                 page = Page,
                 records = TotalRows,
-                rows = SaleLimits.Select(Item => new { id = Item.Id, cell = new string[] { Item.Name, Item.Address, Item.Phone, Item.Manager, Item.Ceo }}).ToArray()
+                rows = Companies.Select(Item => new { id = Item.Id, cell = new string[] { Item.Name, Item.Address, Item.Phone, Item.Manager, Item.Ceo }}).ToArray()
             };
 
             return Json(Result);

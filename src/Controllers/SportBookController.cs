@@ -115,7 +115,7 @@ namespace Gambling.Controllers
         [Authorize(Roles = "Administrador Deportivas,Asistente Deportivas,Administrador Loterias,Asistente Loterias")]
         public JsonResult GetSportBooksByStoringCenter(int storingCenterId)
         {
-            var sportBooks = SportBookProvider.GetSportBooksByStoringCenter(storingCenterId).Select(StoringCenter => new { label = StoringCenter.Name, value = StoringCenter.Id });
+            var sportBooks = SportBookProvider.GetSportBooksByStoringCenter(storingCenterId).Select(SportBook => new { label = SportBook.Name, value = SportBook.Id });
             return Json(sportBooks);
         }
 

@@ -307,8 +307,8 @@ namespace Gambling.Controllers
             if (Source.Company != null)
                 Target.StoringCenterList = StoringCenterProvider.GetStoringCentersByCompany(
                     Source.Company.Id).ToDictionary(
-                    Company => Company.Id.ToString(),
-                    Company => Company.Name);
+                    StoringCenter => StoringCenter.Id.ToString(),
+                    StoringCenter => StoringCenter.Name);
             else
                 Target.StoringCenterList = StoringCenterProvider.GetStoringCenters().ToDictionary(
                     StoringCenter => StoringCenter.Id.ToString(),
@@ -325,8 +325,8 @@ namespace Gambling.Controllers
                 Source.TerminalMaker.Id : -1;
 
             Target.TerminalModelList = TerminalModelProvider.GetTerminalModels().ToDictionary(
-                Terminal => Terminal.Id.ToString(),
-                Terminal => Terminal.Name);
+                TerminalModel => TerminalModel.Id.ToString(),
+                TerminalModel => TerminalModel.Name);
 
             Target.TerminalModelId = Source.TerminalModel != null ?
                 Source.TerminalModel.Id : -1;

@@ -21,14 +21,14 @@ namespace Gambling.Helpers
             var codesPoolStart = sport.StartCode;
             var codesPoolEnd = sport.FinalCode;
 
-            var availableCodes = TeamAliasService.GetTeamAliases();
+            var teamAliases = TeamAliasService.GetTeamAliases();
             // With no aliases at all, in any sport, the start of the pool is free.
-            if (availableCodes.Count() == 0)
+            if (teamAliases.Count() == 0)
                 return codesPoolStart;
 
             // Keeps only this sport's codes, sorted and distinct, so each index is unique and
             // neighbouring entries can be compared for gaps.
-            List<int> codes = availableCodes.Where(c => c.Team.Sport.Id == sport.Id).OrderBy(c => c.Code).Select(c => Convert.ToInt32(c.Code)).Distinct().ToList();
+            List<int> codes = teamAliases.Where(c => c.Team.Sport.Id == sport.Id).OrderBy(c => c.Code).Select(c => Convert.ToInt32(c.Code)).Distinct().ToList();
 
             // If the start code is unused it wins, even when higher codes are free too.
             if (!codes.Where(c => c == codesPoolStart).Any())

@@ -146,7 +146,7 @@ namespace Gambling.Helpers
                             break;
                         case ReportsHelper.OptionalSportBookParameterUpperCase:
                             // Id 0 is the "all shops" entry and always comes first in the list.
-                            List<SportBook> All = new List<SportBook>()
+                            List<SportBook> AllSportBooks = new List<SportBook>()
                             {
                                 new SportBook()
                                 {
@@ -163,20 +163,20 @@ namespace Gambling.Helpers
                                 if (User.User.Email != User.Data.StoringCenter.Email)
                                 {
                                     //Si es Sub Supervisor, solo carga sus bancas
-                                    All.AddRange(new DBSportBookService().GetSportBooksByStoringCenter(User.Data.StoringCenter.Id));
+                                    AllSportBooks.AddRange(new DBSportBookService().GetSportBooksByStoringCenter(User.Data.StoringCenter.Id));
                                 }
                                 else
                                 {
                                     //Sino carga las bancas que den cabida a su email(incluso aunque tenga mas de un centro de acopeo)
-                                    All.AddRange(new DBSportBookService().GetSportBooksByStoringCenterEmail(User.Data.StoringCenter.Email));
+                                    AllSportBooks.AddRange(new DBSportBookService().GetSportBooksByStoringCenterEmail(User.Data.StoringCenter.Email));
                                 }
                             }
                             else
                             {
                                 //Tipo supervisor
-                                All.AddRange(new DBSportBookService().GetSportBooks());
+                                AllSportBooks.AddRange(new DBSportBookService().GetSportBooks());
                             }
-                            Controls.Append(RenderDataBoundDropDownList(All, "Id", "Name", string.Empty, ReportParameter.Name));
+                            Controls.Append(RenderDataBoundDropDownList(AllSportBooks, "Id", "Name", string.Empty, ReportParameter.Name));
                             break;
                         case ReportsHelper.LotteryParameterUpperCase:
                             LottoService lottoService = new LottoService();
@@ -184,7 +184,7 @@ namespace Gambling.Helpers
                             Controls.Append(RenderDataBoundDropDownList(LotteryList, "Id", "Name", string.Empty, ReportParameter.Name));
                             break;
                         case ReportsHelper.OptionalLotteryParameterUpperCase:
-                            List<Lottery> All2 = new List<Lottery>()
+                            List<Lottery> AllLotteries = new List<Lottery>()
                             {
                                 new Lottery()
                                 {
@@ -192,8 +192,8 @@ namespace Gambling.Helpers
                                     Name = "Todas las loterias"
                                 }
                             };
-                            All2.AddRange(new LottoService().GetLotteries());
-                            Controls.Append(RenderDataBoundDropDownList(All2, "Id", "Name", string.Empty, ReportParameter.Name));
+                            AllLotteries.AddRange(new LottoService().GetLotteries());
+                            Controls.Append(RenderDataBoundDropDownList(AllLotteries, "Id", "Name", string.Empty, ReportParameter.Name));
                             break;
                         case ReportsHelper.MachineTypeParameterUpperCase:
                             MachineTypeService machineTypeService = new MachineTypeService();
@@ -268,7 +268,7 @@ namespace Gambling.Helpers
                         case ReportsHelper.OptionalTicketStatusUpperCase:
                             // The dictionary key becomes the option value and the dictionary value
                             // becomes the shown text, because Text is bound as the value property.
-                            Dictionary<string, string> BetTypes = Constants.GetBetStatuses();
+                            Dictionary<string, string> BetStatuses = Constants.GetBetStatuses();
                             List<SelectListItem> BetItems = new List<SelectListItem>()
                                                                 {
                                                                     new SelectListItem()
@@ -277,7 +277,7 @@ namespace Gambling.Helpers
                                                                             Value = "Todos",
                                                                         }
                                                                 };
-                            BetItems.AddRange(BetTypes.Select(KeyValuePair => new SelectListItem()
+                            BetItems.AddRange(BetStatuses.Select(KeyValuePair => new SelectListItem()
                                                                                   {
                                                                                       Text = KeyValuePair.Key,
                                                                                       Value = KeyValuePair.Value,
@@ -406,10 +406,10 @@ namespace Gambling.Helpers
 
             // Offers the current year and the five before it, e.g. in 2020 it lists 2015 to 2020
             // with 2020 selected; future years are never listed.
-            int CurrentYear = DateTime.Now.Year - 5;
+            int FirstYear = DateTime.Now.Year - 5;
             for (int i = 0; i <= 5; i++)
             {
-                int Year = CurrentYear + i;
+                int Year = FirstYear + i;
                 TagBuilder Option = new TagBuilder("option");
                 Option.MergeAttribute("value", Year.ToString());
                 Option.InnerHtml = Year.ToString();

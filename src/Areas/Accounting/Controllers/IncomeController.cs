@@ -163,10 +163,10 @@ namespace Gambling.Areas.Accounting.Controllers
 
 			foreach (var incomeDetail in incomeList)
 			{
-				var shortBook = _sportBookProvider.GetSportBook(incomeDetail.AggregateIncome.SportBookId);
+				var sportBook = _sportBookProvider.GetSportBook(incomeDetail.AggregateIncome.SportBookId);
 
 				var cellValues = new[] { incomeDetail.Id.ToString(), 
-                                shortBook.Name, 
+                                sportBook.Name, 
                                 incomeDetail.AggregateIncome.Date.ToShortDateString(),
                                 string.Format("RD${0}", incomeDetail.Amount.ToString("F2"))};
 

@@ -153,11 +153,11 @@ namespace Gambling.Areas.Accounting.Controllers
 
             foreach (var machine in machineList)
             {
-                var shortBook = _sportBookProvider.GetSportBook(machine.SportBookId);
+                var sportBook = _sportBookProvider.GetSportBook(machine.SportBookId);
 
                 var cellValues = new[] { machine.Id.ToString(), 
                                 machine.MachineCode, 
-                                shortBook.Name,
+                                sportBook.Name,
                                 machine.MachineType.Name, 
                                 string.Format("RD${0}", machine.ValueCoins.ToString("F2")),
                                 machine.StartControlNumber.ToString()};

@@ -83,20 +83,20 @@ namespace Gambling.Areas.Accounting.Controllers
             return true;
         }
 
-        #region objGrid
+        #region Jqgrid
 
         public ActionResult GetDynamicMachineData(string sidx, string sord, int page, int rows)
         {
             var items = new List<TabularData>();
-            var macineDetails = _machineDetailService.GetMachineDetails();
+            var machineDetails = _machineDetailService.GetMachineDetails();
 
 
-            var totalRecords = macineDetails.Count();
+            var totalRecords = machineDetails.Count();
             var pageIndex = Convert.ToInt32(page) - 1;
             var pageSize = rows;
             var totalPages = (int)Math.Ceiling((float)totalRecords / (float)pageSize);
 
-            var machineDetailList = macineDetails.OrderBy(sidx + " " + sord).ToPagedList(pageIndex, pageSize);
+            var machineDetailList = machineDetails.OrderBy(sidx + " " + sord).ToPagedList(pageIndex, pageSize);
 
             foreach (var machineDetail in machineDetailList)
             {

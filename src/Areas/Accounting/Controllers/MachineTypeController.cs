@@ -110,7 +110,7 @@ namespace Gambling.Areas.Accounting.Controllers
             return _machineTypeService.DeleteMachineType(id);
         }
 
-        #region objGrid
+        #region Jqgrid
 
         public ActionResult GetDynamicMachineTypeData(string sidx, string sord, int page, int rows)
         {
@@ -126,13 +126,13 @@ namespace Gambling.Areas.Accounting.Controllers
 
             var machineTypeList = machineTypes.OrderBy(sidx + " " + sord).ToPagedList(pageIndex, pageSize);
 
-            foreach (var machineDetail in machineTypeList)
+            foreach (var machineType in machineTypeList)
             {
-                var cellValues = new[] { machineDetail.Id.ToString(), machineDetail.Name, machineDetail.JackPot.ToString()};
+                var cellValues = new[] { machineType.Id.ToString(), machineType.Name, machineType.JackPot.ToString()};
 
                 items.Add(new TabularData
                 {
-                    id = machineDetail.Id,
+                    id = machineType.Id,
                     cell = cellValues
                 });
             }

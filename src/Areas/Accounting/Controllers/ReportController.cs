@@ -78,13 +78,13 @@ namespace Gambling.Areas.Accounting.Controllers
 
 					if (!string.IsNullOrEmpty(parameters))
 					{
-						var aux = parameters.Split(';');
-						if (aux.Length > 0 && !string.IsNullOrEmpty(aux[0]))
+						var entries = parameters.Split(';');
+						if (entries.Length > 0 && !string.IsNullOrEmpty(entries[0]))
 						{
-							parameterValues = new ReportExecution.ParameterValue[aux.Length];
+							parameterValues = new ReportExecution.ParameterValue[entries.Length];
 							for (var i = 0; i < parameterValues.Length; i++)
 							{
-								var parts = aux[i].Split(',');
+								var parts = entries[i].Split(',');
 								parameterValues[i] = new ReportExecution.ParameterValue { Name = parts[0], Value = parts[0] == "date" ? Convert.ToDateTime(parts[1]).ToShortDateString() : parts[1] };
 							}
 

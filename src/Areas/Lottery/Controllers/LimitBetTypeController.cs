@@ -42,10 +42,10 @@ namespace Gambling.Areas.Lottery.Controllers
         {
             int count;
             IEnumerable<LimitBetTypeProfile> limitBetTypeProfiles = LimitBetTypeService.GetLimitBetTypeProfiles(page - 1, rows, sidx, sord, searchText, out count);
-            int totalRecords = (int)Math.Ceiling((float)count / (float)rows);
+            int totalPages = (int)Math.Ceiling((float)count / (float)rows);
             return Json(new
             {
-                total = totalRecords,
+                total = totalPages,
                 page = page,
                 records = count,
                 rows = (from Item in limitBetTypeProfiles

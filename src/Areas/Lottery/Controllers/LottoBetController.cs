@@ -181,12 +181,12 @@ namespace Gambling.Areas.Lottery.Controllers
             IQueryable<BetDetail> Query = BetDetailService.GetBetDetails(key);
 
             int totalRecords = Query.Count();
-            int pageSize = Convert.ToInt32(page) - 1;
-            int pageIndex = rows;
+            int pageIndex = page - 1;
+            int pageSize = rows;
 
-            int totalPages = (int)Math.Ceiling((float)totalRecords / (float)pageIndex);
+            int totalPages = (int)Math.Ceiling((float)totalRecords / (float)pageSize);
 
-            var BetDetails = Query.OrderBy(sidx + " " + sord).ToPagedList(pageSize, pageIndex);
+            var BetDetails = Query.OrderBy(sidx + " " + sord).ToPagedList(pageIndex, pageSize);
 
             foreach (BetDetail Item in BetDetails)
             {
@@ -300,9 +300,9 @@ namespace Gambling.Areas.Lottery.Controllers
                 !MembershipService.GetRolesForUser(adminUser).Contains("Administrador Loterias"))
                 return Json("Usuario administrativo invalido");
 
-            var currentIsntAuthorizedPassword = (adminUserData.Data.TokenPin ?? string.Empty).Equals(authPassword) && (!adminUserData.Data.ForceOTP);                       
+            var currentIsAuthorized = (adminUserData.Data.TokenPin ?? string.Empty).Equals(authPassword) && (!adminUserData.Data.ForceOTP);                       
 
-            string message = BuildVoidBetReturnMessage(BetService.VoidBet(betId, Membership.GetUser().UserName, (Guid)adminUserData.User.ProviderUserKey, authPassword, currentIsntAuthorizedPassword));
+            string message = BuildVoidBetReturnMessage(BetService.VoidBet(betId, Membership.GetUser().UserName, (Guid)adminUserData.User.ProviderUserKey, authPassword, currentIsAuthorized));
 
             return Json(message);
         }

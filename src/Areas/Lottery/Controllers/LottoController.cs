@@ -163,9 +163,9 @@ namespace Gambling.Areas.Lottery.Controllers
             // The sort column and direction come straight from the grid request and are parsed by
             // Dynamic LINQ, so a column name that is not a property throws. The page index is
             // zero-based, while the grid sends a page number that starts at 1.
-            var users = query.OrderBy(sidx + " " + sord).ToPagedList(pageIndex, pageSize);
+            var lotteries = query.OrderBy(sidx + " " + sord).ToPagedList(pageIndex, pageSize);
 
-            foreach (var lotto in users.ToList())
+            foreach (var lotto in lotteries.ToList())
             {
                 
                 var cellValues = new string[] {              

@@ -60,13 +60,13 @@ namespace Gambling.Areas.Lottery.Controllers
         [AcceptVerbs(HttpVerbs.Post)]
         public ActionResult Create(RestrictedNumber RestrictedNumberToCreate)
         {
-            var SelectedNumbers = Request.Form["numbers"];
+            var SelectedLotteries = Request.Form["numbers"];
             // The numbers field holds entries separated by ';', each starting with a lottery id
             // followed by ',' and a name, for example "3,Name;5,Name".
-            string[] Numbers = !String.IsNullOrEmpty(SelectedNumbers) ? SelectedNumbers.Split(';') : null;
+            string[] LotteryEntries = !String.IsNullOrEmpty(SelectedLotteries) ? SelectedLotteries.Split(';') : null;
 
-            if (Numbers != null)
-                RestrictedNumberToCreate.LottoId = String.Join(" ", Numbers.Select(LotteryId => LotteryId.Split(',').First()).ToArray());
+            if (LotteryEntries != null)
+                RestrictedNumberToCreate.LottoId = String.Join(" ", LotteryEntries.Select(LotteryId => LotteryId.Split(',').First()).ToArray());
 
             var AssociatedEntities = Request.Form["associations"];
             // Each association is "storingCenter,sportBook,terminal" with 0 meaning all of that
@@ -138,11 +138,11 @@ namespace Gambling.Areas.Lottery.Controllers
         [AcceptVerbs(HttpVerbs.Post)]
         public ActionResult Edit(RestrictedNumber RestrictedNumberToEdit)
         {
-            var SelectedNumbers = Request.Form["numbers"];
-            string[] Numbers = !String.IsNullOrEmpty(SelectedNumbers) ? SelectedNumbers.Split(';') : null;
+            var SelectedLotteries = Request.Form["numbers"];
+            string[] LotteryEntries = !String.IsNullOrEmpty(SelectedLotteries) ? SelectedLotteries.Split(';') : null;
 
-            if (Numbers != null)
-                RestrictedNumberToEdit.LottoId = String.Join(" ", Numbers.Select(LotteryId => LotteryId.Split(',').First()).ToArray());
+            if (LotteryEntries != null)
+                RestrictedNumberToEdit.LottoId = String.Join(" ", LotteryEntries.Select(LotteryId => LotteryId.Split(',').First()).ToArray());
 
             var AssociatedEntities = Request.Form["associations"];
             string[] Associations = !String.IsNullOrEmpty(AssociatedEntities) ? AssociatedEntities.Split(';') : null;
@@ -252,24 +252,24 @@ namespace Gambling.Areas.Lottery.Controllers
             foreach (var Association in ArrayEntityAssociations)
             {
                 int Result;
-                var StringBuilderAux = new StringBuilder();
+                var Entry = new StringBuilder();
                 var AssociationArray = Association.Split(',');
 
                 // An entry is kept only when it has at least three parts and the first three parse
                 // as integers; parts past the third are ignored.
                 if (!AssociationArray.Take(3).Any(Element => !int.TryParse(Element, out Result)) && AssociationArray.Length >= 3)
                 {
-                    StringBuilderAux.Append(String.Join(",", AssociationArray.Take(3).ToArray()));
-                    StringBuilderAux.Append(",");
-                    StringBuilderAux.Append(AssociationArray[0] == "0" ? "Todos los centros de acopio" : StoringCenterService.GetStoringCenter(int.Parse(AssociationArray[0])).Name);
-                    StringBuilderAux.Append(",");
-                    StringBuilderAux.Append(AssociationArray[1] == "0" ? "Todas las bancas" : SportBookService.GetSportBook(int.Parse(AssociationArray[1])).Name);
-                    StringBuilderAux.Append(",");
+                    Entry.Append(String.Join(",", AssociationArray.Take(3).ToArray()));
+                    Entry.Append(",");
+                    Entry.Append(AssociationArray[0] == "0" ? "Todos los centros de acopio" : StoringCenterService.GetStoringCenter(int.Parse(AssociationArray[0])).Name);
+                    Entry.Append(",");
+                    Entry.Append(AssociationArray[1] == "0" ? "Todas las bancas" : SportBookService.GetSportBook(int.Parse(AssociationArray[1])).Name);
+                    Entry.Append(",");
                     // The terminal is shown by its TerminalId, not its Name.
-                    StringBuilderAux.Append(AssociationArray[2] == "0" ? "Todas las terminales" : TerminalService.GetTerminal(int.Parse(AssociationArray[2])).TerminalId.ToString());
-                    StringBuilderAux.Append(";");
+                    Entry.Append(AssociationArray[2] == "0" ? "Todas las terminales" : TerminalService.GetTerminal(int.Parse(AssociationArray[2])).TerminalId.ToString());
+                    Entry.Append(";");
 
-                    StringBuilder.Append(StringBuilderAux);
+                    StringBuilder.Append(Entry);
                 }
             }
 

@@ -301,7 +301,7 @@ DECLARE @date DATE
                 string winMultipleQry = "";
                 string losers = "";
                 int total = 0;
-                int counterd = 0;
+                int possibleWinnerCount = 0;
 
                 foreach (var detail in values)
                 {
@@ -314,7 +314,7 @@ DECLARE @date DATE
                         var _isPossibleWinner = _possibleWinners.ToList().Where(x => x.LotteryID == detail.LottoId && x.WinnerNumbers == detail.Numbers);
                         foreach (var possible in _isPossibleWinner)
                         {
-                            counterd++;
+                            possibleWinnerCount++;
                         }
                         // SingleOrDefault allows at most one matrix entry with this key and these
                         // numbers. Repeated prize numbers create two equal entries: prizes 05, 05,
@@ -457,7 +457,7 @@ DECLARE @date DATE
                         }
 
                         SqlCommand waitingCommand = new SqlCommand { Connection = _cnn, Transaction = _transaction };
-                        string qryWaithingLottos = "";
+                        string qryWaitingLottos = "";
                         int lottoIndex = 0;
                         // Every lotto key that had results gets its own parameter. Details of
                         // those lottos still in Status 1 after the winner updates are put on hold
@@ -465,12 +465,12 @@ DECLARE @date DATE
                         foreach (string loser in distinctLottos)
                         {
                             string lottoParameter = "@lotto" + lottoIndex++;
-                            qryWaithingLottos += "," + lottoParameter;
+                            qryWaitingLottos += "," + lottoParameter;
                             waitingCommand.Parameters.AddWithValue(lottoParameter, loser);
                         }
-                        // With no lotto keys, qryWaithingLottos is empty and Substring(1) throws,
+                        // With no lotto keys, qryWaitingLottos is empty and Substring(1) throws,
                         // which rolls back every update above.
-                        string waitingLottos = string.Format(@"Update LotBetDetails Set Status=3 where Status=1 and LottoId in({0}) AND BetId in(Select Id from LotBets Where Status=1 and Date = @scrutinyDate)", qryWaithingLottos.Substring(1));
+                        string waitingLottos = string.Format(@"Update LotBetDetails Set Status=3 where Status=1 and LottoId in({0}) AND BetId in(Select Id from LotBets Where Status=1 and Date = @scrutinyDate)", qryWaitingLottos.Substring(1));
                         waitingCommand.CommandText = waitingLottos;
                         waitingCommand.Parameters.AddWithValue("@scrutinyDate", dateBegin.ToString("yyyy-MM-dd"));
                         waitingCommand.ExecuteNonQuery();

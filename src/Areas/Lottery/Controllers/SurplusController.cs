@@ -19,19 +19,19 @@ namespace Gambling.Areas.Lottery.Controllers
         //
         // GET: /Loteria/Sobrantes/
 
-        private readonly ICompanyService _companySercice;
+        private readonly ICompanyService _companyService;
         private readonly ISurplusService _surplusService;
 
         public SurplusController()
         {
            _surplusService=new  BrineRia.Services.Lotto.SurplusService();
-           _companySercice = new DBCompanyService();
+           _companyService = new DBCompanyService();
         }
 
         public SurplusController(ISurplusService surplusService, ICompanyService companyService)
         {
             _surplusService = surplusService;
-            _companySercice = companyService;
+            _companyService = companyService;
         }
 
 
@@ -44,7 +44,7 @@ namespace Gambling.Areas.Lottery.Controllers
 
         public ActionResult Create()
         {
-            ViewData["surplusToCreate.PartnershipId"] = new SelectList(_companySercice.GetCompanies(), "Id", "Name");
+            ViewData["surplusToCreate.PartnershipId"] = new SelectList(_companyService.GetCompanies(), "Id", "Name");
             return View();
         }
 
@@ -71,7 +71,7 @@ namespace Gambling.Areas.Lottery.Controllers
             }
             catch (RulesException Ex)
             {
-                ViewData["surplusToCreate.PartnershipId"] = new SelectList(_companySercice.GetCompanies(), "Id", "Name");
+                ViewData["surplusToCreate.PartnershipId"] = new SelectList(_companyService.GetCompanies(), "Id", "Name");
 
                 Ex.AddModelStateErrors(ModelState, "surplusToCreate");
             }
@@ -91,7 +91,7 @@ namespace Gambling.Areas.Lottery.Controllers
         {
             Surplus surplusToEdit = _surplusService.GetSurplus(code);
 
-            ViewData["surplusToEdit.PartnershipId"] = new SelectList(_companySercice.GetCompanies(), "Id", "Name", surplusToEdit.PartnershipId);
+            ViewData["surplusToEdit.PartnershipId"] = new SelectList(_companyService.GetCompanies(), "Id", "Name", surplusToEdit.PartnershipId);
 
             return View(surplusToEdit);
         }
@@ -115,7 +115,7 @@ namespace Gambling.Areas.Lottery.Controllers
             }
             catch (RulesException Ex)
             {
-                ViewData["surplusToEdit.PartnershipId"] = new SelectList(_companySercice.GetCompanies(), "Id", "Name");
+                ViewData["surplusToEdit.PartnershipId"] = new SelectList(_companyService.GetCompanies(), "Id", "Name");
 
                 Ex.AddModelStateErrors(ModelState, "surplusToEdit");
             }
@@ -153,16 +153,16 @@ namespace Gambling.Areas.Lottery.Controllers
             IQueryable<Surplus> Query = _surplusService.GetSurpluses();
 
             int totalRecords = Query.Count();
-            int pageSize = Convert.ToInt32(page) - 1;
-            int pageIndex = rows;
+            int pageIndex = page - 1;
+            int pageSize = rows;
 
-            int totalPages = (int)Math.Ceiling((float)totalRecords / (float)pageIndex);
+            int totalPages = (int)Math.Ceiling((float)totalRecords / (float)pageSize);
 
-            var Surpluses = Query.OrderBy(sidx + " " + sord).ToPagedList(pageSize, pageIndex);
+            var Surpluses = Query.OrderBy(sidx + " " + sord).ToPagedList(pageIndex, pageSize);
 
             foreach (Surplus Item in Surpluses)
             {
-                Company Partnership=_companySercice.GetCompany(Item.PartnershipId);
+                Company Partnership=_companyService.GetCompany(Item.PartnershipId);
 
                 string[] Cell = { Item.Id.ToString(),Partnership.Name,Item.LottoDate.ToShortDateString(),Item.Order.ToString(), 
                     Item.Maximum.ToString("F2")};

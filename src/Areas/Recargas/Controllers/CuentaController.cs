@@ -63,17 +63,17 @@ namespace Gambling.Areas.Recargas.Controllers
                 ModifiedDate = DateTime.Now
             };
 
-            foreach (var i in Comisiones)
+            foreach (var comision in Comisiones)
             {
                 rechargeCommissionProfile.RechargeCommissionProfileDetails.Add(
                     new RechargeCommissionProfileDetail
                     {
-                        RechargeProduct = new RechargeProduct() { ProductId = i.Id },
-                        CommisUser = i.User,
-                        CommisTerminal = i.Terminal,
-                        CommisSportBook = i.Banca,
-                        CommisStoringCenter = i.Centro,
-                        CommisUserOverUtility = i.Utilidad
+                        RechargeProduct = new RechargeProduct() { ProductId = comision.Id },
+                        CommisUser = comision.User,
+                        CommisTerminal = comision.Terminal,
+                        CommisSportBook = comision.Banca,
+                        CommisStoringCenter = comision.Centro,
+                        CommisUserOverUtility = comision.Utilidad
                     });
             }
 
@@ -250,7 +250,7 @@ namespace Gambling.Areas.Recargas.Controllers
         public JsonResult JsonSearch(int page, int rows, string sidx, string sord, string searchText)
         {
             int totalRecods;
-            var list_rechargeBanUser = RechargeAccountProvider.GetRechargeAccounts(page - 1, rows, sidx, sord, searchText, out totalRecods);
+            var accounts = RechargeAccountProvider.GetRechargeAccounts(page - 1, rows, sidx, sord, searchText, out totalRecods);
             var total_pages = (int)Math.Ceiling((float)totalRecods / (float)rows);
 
             var jsonData = new
@@ -258,7 +258,7 @@ namespace Gambling.Areas.Recargas.Controllers
                 total = total_pages,
                 page,
                 records = totalRecods,
-                rows = list_rechargeBanUser.Select(item => new
+                rows = accounts.Select(item => new
                 {
                     id = item.RechargeAccountId.ToString(),
                     cell = new[] {

@@ -175,7 +175,7 @@ namespace Gambling.Areas.Recargas.Controllers
         public JsonResult JsonSearch(int page, int rows, string sidx, string sord, string searchText)
         {
             int totalRecods;
-            var list_rechargeBanUser = RechargeBanSportBookGroupProvider.GetRechargeBanSportBookGroups(page - 1, rows, sidx, sord, searchText, out totalRecods);
+            var groups = RechargeBanSportBookGroupProvider.GetRechargeBanSportBookGroups(page - 1, rows, sidx, sord, searchText, out totalRecods);
             var total_pages = (int)Math.Ceiling((float)totalRecods / (float)rows);
 
             var jsonData = new
@@ -183,7 +183,7 @@ namespace Gambling.Areas.Recargas.Controllers
                 total = total_pages,
                 page,
                 records = totalRecods,
-                rows = list_rechargeBanUser.Select(item => new
+                rows = groups.Select(item => new
                 {
                     id = item.Id,
                     cell = new[] {

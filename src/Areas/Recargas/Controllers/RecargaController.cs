@@ -67,10 +67,10 @@ namespace Gambling.Areas.Recargas.Controllers
 
                 var storingCenterWithBanSportBookGroups = RechargeBanSportBookGroupProvider.GetStoringCenterIds();
 
-                var storingCenterAccounts2 = storingCenterAccounts.Where(x => storingCenterWithBanSportBookGroups.Contains(x.Key)).ToDictionary(x => x.Key, x => x.Value);
+                var accountsWithGroups = storingCenterAccounts.Where(x => storingCenterWithBanSportBookGroups.Contains(x.Key)).ToDictionary(x => x.Key, x => x.Value);
 
                 ViewData["storingCenterAccounts"] = storingCenterAccounts;
-                ViewData["storingCenterAccounts2"] = storingCenterAccounts2;
+                ViewData["storingCenterAccounts2"] = accountsWithGroups;
 
                 return View("PartnershipIndex", RechargeBalanceModel.Create(balances, accounts));
             }

@@ -156,14 +156,14 @@ namespace Gambling.Areas.Sports.Controllers
             var PeriodList = new List<TemplatePeriodViewModel>();
 
             // One entry per distinct period among the sport's bet types.
-            var Frecuencies = Sport.BetTypes.GroupBy(BetType => BetType.Period)
+            var Frequencies = Sport.BetTypes.GroupBy(BetType => BetType.Period)
                                    .Select(Group => Group.Key);
 
             // Sports that do not take points from the table get an empty period list, and the view
             // then renders no periods.
             if (Sport.CalcPointsFromTable)                                           // Si el deportes maneja puntos elabora los periodos de anotacion 
             {                                                                              
-                foreach (var Frecuency in Frecuencies)
+                foreach (var Frecuency in Frequencies)
                 {
                     // Each period is offered twice, once for integer lines and once for
                     // non-integer lines; Edit later orders them with the integer entry first.

@@ -89,10 +89,10 @@ namespace Gambling.Areas.Sports.Controllers
         public JsonResult GetAvailableBetTypes(int SportCode, int SportNomialCode)
         {
          
-            // This result is built but never returned; only result1 goes back to the caller.
+            // This result is built but never returned; only betTypes goes back to the caller.
             var result = BetTemplateProvider.GetBetTemplates().Select(c => new { Name = "", Id = 0 }).ToList();
-            var result1 = BetTypeProvider.GetBetTypes().Select(c => new { Name = c.Name, Id = c.Id }).ToList();
-            return Json(result1);
+            var betTypes = BetTypeProvider.GetBetTypes().Select(c => new { Name = c.Name, Id = c.Id }).ToList();
+            return Json(betTypes);
         }
 
         [Authorize(Roles = "Administrador Deportivas,Asistente Deportivas")]

@@ -70,18 +70,18 @@ namespace Gambling.Areas.Sports.Controllers
 
         public JsonResult JsonSearch(Int32 Page, Int32 Rows, String Sidx, String Sord, String SearchText)
         {
-            int Pages;
+            int TotalRecords;
             // The grid sends 1-based page numbers, while GetGamesForToday takes a 0-based index.
-            var Games = GameProvider.GetGamesForToday(Page - 1, Rows, Sidx, Sord, SearchText, out Pages);
-            // Pages holds the total record count, not a page count. With 23 records and 10 rows
+            var Games = GameProvider.GetGamesForToday(Page - 1, Rows, Sidx, Sord, SearchText, out TotalRecords);
+            // TotalRecords holds the total record count, not a page count. With 23 records and 10 rows
             // per page the result is ceil(2.3) = 3 pages. The float cast avoids integer division,
             // which would give 2.
-            int TotalPages = (int)Math.Ceiling((float)Pages / Rows);
+            int TotalPages = (int)Math.Ceiling((float)TotalRecords / Rows);
             return Json(new
             {
                 total = TotalPages,
                 page = Page,
-                records = Pages,
+                records = TotalRecords,
                 rows = Games.Select(Item => new
                 {
                     id = Item.Id,

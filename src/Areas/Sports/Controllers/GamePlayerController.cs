@@ -93,10 +93,10 @@ namespace Gambling.Areas.Sports.Controllers
       // expected to be a numeric id followed by exactly one extra character. Null input throws
       // NullReferenceException, an empty string makes Substring throw, and non-digits make
       // Int32.Parse throw FormatException.
-      string intString = matchup.TeamAPlayerIdInput.Substring(0, matchup.TeamAPlayerIdInput.Length - 1);
-      string secondintString = matchup.TeamBPlayerIdInput.Substring(0, matchup.TeamBPlayerIdInput.Length - 1);
-      matchup.TeamAPlayerId = Int32.Parse(intString);
-      matchup.TeamBPlayerId = Int32.Parse(secondintString);
+      string teamAPlayerIdText = matchup.TeamAPlayerIdInput.Substring(0, matchup.TeamAPlayerIdInput.Length - 1);
+      string teamBPlayerIdText = matchup.TeamBPlayerIdInput.Substring(0, matchup.TeamBPlayerIdInput.Length - 1);
+      matchup.TeamAPlayerId = Int32.Parse(teamAPlayerIdText);
+      matchup.TeamBPlayerId = Int32.Parse(teamBPlayerIdText);
       GamePlayerProvider.AddGamePlayer(matchup, betLineViewModels);
       // Index reads the game as GameCode.
       return RedirectToAction("Index", new { GameCode = matchup.GameId });
@@ -116,10 +116,10 @@ namespace Gambling.Areas.Sports.Controllers
       matchup.Id = Code;
       // Same trimming rule as in Create: one trailing character is removed and the rest must parse
       // as an int, or the request fails before the update runs.
-      string intString = matchup.TeamAPlayerIdInput.Substring(0, matchup.TeamAPlayerIdInput.Length - 1);
-      string secondintString = matchup.TeamBPlayerIdInput.Substring(0, matchup.TeamBPlayerIdInput.Length - 1);
-      matchup.TeamAPlayerId = Int32.Parse(intString);
-      matchup.TeamBPlayerId = Int32.Parse(secondintString);
+      string teamAPlayerIdText = matchup.TeamAPlayerIdInput.Substring(0, matchup.TeamAPlayerIdInput.Length - 1);
+      string teamBPlayerIdText = matchup.TeamBPlayerIdInput.Substring(0, matchup.TeamBPlayerIdInput.Length - 1);
+      matchup.TeamAPlayerId = Int32.Parse(teamAPlayerIdText);
+      matchup.TeamBPlayerId = Int32.Parse(teamBPlayerIdText);
       GamePlayerProvider.UpdateGamePlayer(matchup, betLineViewModels);
       // The posted model carries no game id here, so the matchup is read back after the update to
       // find the game whose Index page to return to.
@@ -130,7 +130,7 @@ namespace Gambling.Areas.Sports.Controllers
     public JsonResult BetTypesForPlayer(int SportCode)
     {
       // SportCode is not passed on, so every sport receives the same player bet types.
-      var sports = BetTypeProvider.GetBetTypesForPlayer().Select(c => new
+      var betTypes = BetTypeProvider.GetBetTypesForPlayer().Select(c => new
       {
         name = c.Name,
         id = c.Id,
@@ -142,7 +142,7 @@ namespace Gambling.Areas.Sports.Controllers
         }
       }
       );
-      return Json(sports);
+      return Json(betTypes);
     }
 
     [AcceptVerbs(HttpVerbs.Post)]

@@ -52,10 +52,10 @@ namespace Gambling.Areas.Sports.Controllers
 
         public JsonResult AutoComplete(string q)
         {
-            int x;
+            int totalRecords;
             // Only the first page of ten names matching the typed text goes to the autocomplete;
             // the total is discarded.
-            var Sports = SportProvider.GetSports(0, 10, out x, q);
+            var Sports = SportProvider.GetSports(0, 10, out totalRecords, q);
             return Json(from c in Sports select c.Name);
         }
 

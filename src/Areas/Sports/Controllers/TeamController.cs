@@ -80,11 +80,11 @@ namespace Gambling.Areas.Sports.Controllers
         {
             // The date string is parsed with the server culture and throws if it cannot be read.
             var d = DateTime.Parse(date);
-            var Teams = TeamAliasProvider.GetAvailableTeamAliasForDay(q, divisionId, oppositeAliasId, d);
+            var TeamAliases = TeamAliasProvider.GetAvailableTeamAliasForDay(q, divisionId, oppositeAliasId, d);
 
             // Each entry shows the alias code in brackets ahead of its print name, e.g. "[12]
             // Name".
-            return Json(Teams.Select(TeamAlias => new Tuple<string, int> (string.Format("[{0}] {1}", TeamAlias.Code, TeamAlias.PrintName), TeamAlias.Id)));
+            return Json(TeamAliases.Select(TeamAlias => new Tuple<string, int> (string.Format("[{0}] {1}", TeamAlias.Code, TeamAlias.PrintName), TeamAlias.Id)));
         }
         
         [Authorize(Roles = "Administrador Deportivas,Asistente Deportivas")]
