@@ -241,7 +241,7 @@ namespace Gambling.Controllers
             var sportBooks = SportBookProvider.GetSportBookDailySalesTotals();
             int totalRecords = sportBooks.Count();
             // Converts the grid's 1-based page to the 0-based index that ToPagedList expects.
-            var pageIndex = Convert.ToInt32(page) - 1;
+            var pageIndex = page - 1;
             var pageSize = rows;
             var totalPages = (int)Math.Ceiling((float)totalRecords / (float)pageSize);
 

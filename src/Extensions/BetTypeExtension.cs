@@ -23,8 +23,7 @@ namespace Gambling.Extensions
         /// </summary>
         public static bool IsIncompatible(this BrineRia.Model.BetType betType, int betTypeId)
         {
-            var icr = new IncompatibleBetService();
-            return icr.VerifyIncompatibleBetType(betTypeId, betType.Id);
+            return new IncompatibleBetService().VerifyIncompatibleBetType(betTypeId, betType.Id);
         }
     }
    

@@ -246,20 +246,20 @@ namespace Gambling.Helpers
                             Controls.Append(RenderDataBoundDropDownList(Companies, "Id", "Name", string.Empty, ReportParameter.Name));
                             break;
                         case ReportsHelper.LotteryBetTypeParameterUpperCase:
-                            IEnumerable<BetType> LotteryBetTypes = new List<BetType>();
-                            ((List<BetType>)LotteryBetTypes).AddRange(new BetTypeService().GetBetTypes());
+                            List<BetType> LotteryBetTypes = new List<BetType>();
+                            LotteryBetTypes.AddRange(new BetTypeService().GetBetTypes());
                             Controls.Append(RenderDataBoundDropDownList(LotteryBetTypes, "Id", "Name", string.Empty, ReportParameter.Name));
                             break;
                         case ReportsHelper.OptionalLotteryBetTypeParameterUpperCase:
                             // The "all" entry for bet types uses -1, unlike the 0 used for shops,
                             // lotteries and centres, so the report has to treat -1 as "no filter".
-                            IEnumerable<BetType> OptionalLotteryBetTypes = new List<BetType>();
-                            ((List<BetType>)OptionalLotteryBetTypes).Add(new BetType
+                            List<BetType> OptionalLotteryBetTypes = new List<BetType>();
+                            OptionalLotteryBetTypes.Add(new BetType
                             {
                                 Id = -1,
                                 Name = "Todos"
                             });
-                            ((List<BetType>)OptionalLotteryBetTypes).AddRange(
+                            OptionalLotteryBetTypes.AddRange(
                                 new BetTypeService().GetBetTypes());
                             Controls.Append(RenderDataBoundDropDownList(OptionalLotteryBetTypes, "Id", "Name", string.Empty,
                                                                         ReportParameter.Name));
@@ -330,7 +330,7 @@ namespace Gambling.Helpers
             TagBuilder HiddenInput = new TagBuilder("input");
             HiddenInput.MergeAttribute("type", "Hidden");
             HiddenInput.MergeAttribute("name", Name);
-            HiddenInput.MergeAttribute("value", ((int)0).ToString());
+            HiddenInput.MergeAttribute("value", "0");
             HiddenInput.AddCssClass("parameter");
 
             return HiddenInput.ToString();

@@ -19,9 +19,7 @@ namespace Gambling.Helpers
         {
             // FluentHtml ids join nested members with '_'. The last token is the member name, so
             // "Referee_Name" gives "Name".
-            var lastToken = Source.IdFor(MemberAccess).Split('_').Last();
-
-            return lastToken;
+            return Source.IdFor(MemberAccess).Split('_').Last();
         }
     }
 }

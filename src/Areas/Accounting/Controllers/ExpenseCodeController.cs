@@ -95,7 +95,7 @@ namespace Gambling.Areas.Accounting.Controllers {
             var tabularData = new List<TabularData>();
             var expenseCodes = _expenseCodeService.GetExpenseCodes();
             var totalItemsCount = expenseCodes.Count();
-            var pageIndex = System.Convert.ToInt32(page) - 1;
+            var pageIndex = page - 1;
             var pageSize = rows;
             // Example: 23 records with 10 rows per page give ceiling(2.3) = 3 pages. A rows value
             // of 0 makes the division infinite before the cast to int.

@@ -158,7 +158,7 @@ namespace Gambling.Areas.Accounting.Controllers {
             var tabularData = new List<TabularData>();
             var expenseDetails = _expenseDetailService.GetExpenseDetails();
             var totalItemsCount = expenseDetails.Count();
-            var pageIndex = System.Convert.ToInt32(page) - 1;
+            var pageIndex = page - 1;
             var pageSize = rows;
             var totalPages = (int)System.Math.Ceiling((float)totalItemsCount / (float)pageSize);
 

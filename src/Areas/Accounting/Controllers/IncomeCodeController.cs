@@ -91,7 +91,7 @@ namespace Gambling.Areas.Accounting.Controllers {
             var tabularData = new List<TabularData>();
             var incomeCodes = _incomeCodeService.GetIncomeCodes();
             var totalItemsCount = incomeCodes.Count();
-            var pageIndex = System.Convert.ToInt32(page) - 1;
+            var pageIndex = page - 1;
             var pageSize = rows;
             // The float division is rounded up, for example 5 records at 2 per page give 3 pages.
             // Rows must be greater than 0.

@@ -155,7 +155,7 @@ namespace Gambling.Areas.Accounting.Controllers
 			var incomeDetails = _incomeDetailService.GetIncomeDetails();
 
 			var totalRecords = incomeDetails.Count();
-			var pageIndex = Convert.ToInt32(page) - 1;
+			var pageIndex = page - 1;
 			var pageSize = rows;
 			var totalPages = (int)Math.Ceiling((float)totalRecords / (float)pageSize);
 			

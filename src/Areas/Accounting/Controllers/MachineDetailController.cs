@@ -92,7 +92,7 @@ namespace Gambling.Areas.Accounting.Controllers
 
 
             var totalRecords = machineDetails.Count();
-            var pageIndex = Convert.ToInt32(page) - 1;
+            var pageIndex = page - 1;
             var pageSize = rows;
             var totalPages = (int)Math.Ceiling((float)totalRecords / (float)pageSize);
 

@@ -120,7 +120,7 @@ namespace Gambling.Areas.Accounting.Controllers
 
 
             var totalRecords = machineTypes.Count();
-            var pageIndex = Convert.ToInt32(page) - 1;
+            var pageIndex = page - 1;
             var pageSize = rows;
             var totalPages = (int)Math.Ceiling((float)totalRecords / (float)pageSize);
 

@@ -40,12 +40,10 @@ namespace Gambling.Areas.Accounting.Controllers
 					if (!AuthorizationHelper.ValidateReportPathAuthorization(report.Path))
 						return View("CantRender");
 
-					var reportPath = report.Path;
-					
 					return new ReportResult
 					{
 						ReportName = reportName,
-						ReportPath = reportPath,
+						ReportPath = report.Path,
 						Parameters = LoadParameters(parameters),
 						Format = reportFormat
 					};
@@ -58,12 +56,10 @@ namespace Gambling.Areas.Accounting.Controllers
 					if (!AuthorizationHelper.ValidateReportPathAuthorization(report.Path))
 						return View("CantRender");
 
-					var reportPath = report.Path;
-					
 					return new ReportResult
 					{
 						ReportName = reportName,
-						ReportPath = reportPath,
+						ReportPath = report.Path,
 						Parameters = LoadParameters(parameters),
 						Format = ReportDownloadFormat.Html
 					};

@@ -110,7 +110,7 @@ namespace Gambling.Areas.Lottery.Controllers
 
             // The grid sends a 1-based page while ToPagedList takes a 0-based index, so page 1
             // becomes index 0.
-            int pageNumber = Convert.ToInt32(page) - 1;
+            int pageNumber = page - 1;
             int pageSize = rows;
             // The float division rounds up so a partial last page counts, for example 25 records
             // at 10 rows per page give 3 pages; rows of zero would make this divide by zero.

@@ -155,7 +155,7 @@ namespace Gambling.Areas.Lottery.Controllers
             // The total count is taken before paging, so the grid reports every lottery and not
             // just the current page.
             int totalRecords = query.Count();
-            int pageIndex = Convert.ToInt32(page) - 1;
+            int pageIndex = page - 1;
             int pageSize = rows;
             // calculate the total pages for the query
             int totalPages = (int)Math.Ceiling(totalRecords / (float)pageSize);

@@ -159,7 +159,7 @@ namespace Gambling.Areas.Lottery.Controllers
             var RegisterCount = FilteredBetTypes.Count();
 
             // The grid page is 1-based and ToPagedList expects a 0-based index.
-            int PageNumber = Convert.ToInt32(page) - 1;
+            int PageNumber = page - 1;
             int PageSize = rows;
             // The total rounds up, for example 21 records at 10 rows per page give 3 pages.
             int totalPages = (int)Math.Ceiling((float)RegisterCount / (float)PageSize);

@@ -200,7 +200,7 @@ namespace Gambling.Areas.Lottery.Controllers
 
             Int32 totalRecords = results.Count();
 
-            var pageIndex = Convert.ToInt32(page) - 1;
+            var pageIndex = page - 1;
             var pageSize = rows;
             // For example, 25 records at 10 rows gives ceil(2.5) = 3 pages.
             Int32 totalPages = (Int32)Math.Ceiling((float)totalRecords / (float)pageSize);

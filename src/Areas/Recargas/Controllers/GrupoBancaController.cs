@@ -41,7 +41,7 @@ namespace Gambling.Areas.Recargas.Controllers
         [Authorize(Roles = "Administrador Recargas")]
         public ActionResult Crear()
         {
-            var user = MembershipProvider.GetUser(this.User.Identity.Name, (System.Security.Principal.IPrincipal)User).Data;
+            var user = MembershipProvider.GetUser(this.User.Identity.Name, User).Data;
 
             if (user.Company == null)
                 return View("ConsorcioNoDefinido");

@@ -129,7 +129,7 @@ namespace Gambling.Areas.Sports.Controllers
                 // BetTypeCodes is expected to end with a trailing separator, e.g. "4,7," becomes
                 // "4,7". A code that does not parse as an int throws, as does a lookup for an id
                 // the provider cannot return.
-                BetTypesExcludedCodes = BetTypeCodes.Substring(0, BetTypeCodes.Length - 1).Split(',').ToList().Select(c => BetTypeProvider.GetBetType(int.Parse(c.ToString())).Id).ToList();
+                BetTypesExcludedCodes = BetTypeCodes.Substring(0, BetTypeCodes.Length - 1).Split(',').ToList().Select(c => BetTypeProvider.GetBetType(int.Parse(c)).Id).ToList();
             }
             // The name match ignores case and excludes every id taken from BetTypeCodes. A null q
             // throws here.
@@ -367,7 +367,7 @@ namespace Gambling.Areas.Sports.Controllers
 
             int totalRecodsNumber = Sales.Count();
 
-            int pageIndex = Convert.ToInt32(Page) - 1;
+            int pageIndex = Page - 1;
             int pageSize = Rows;
             // Float division rounded up gives the last partial page, e.g. 21 records with 10 rows
             // gives 3 pages. Rows of zero makes the quotient infinite or undefined before the cast

@@ -44,7 +44,7 @@ namespace Gambling.Areas.Sports.Controllers
             // matches, not the page size.
             int totalRecords = definedGamePoints.Count();
 
-            int CurrentPage = Convert.ToInt32(Page) - 1;
+            int CurrentPage = Page - 1;
             int PageSize = Rows;
             int totalPages = (int)Math.Ceiling((float)totalRecords / (float)PageSize);
 

@@ -57,8 +57,7 @@ namespace Gambling.Areas.Sports.Controllers
     [AcceptVerbs(HttpVerbs.Post)]
     public JsonResult Delete(int Code)
     {
-      string jsonResult = GamePlayerProvider.DeleteGamePlayer(Code).ToString();
-      return Json(jsonResult);
+      return Json(GamePlayerProvider.DeleteGamePlayer(Code).ToString());
     } 
 
     public ActionResult Create(int gameId)

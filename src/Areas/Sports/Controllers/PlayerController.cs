@@ -54,9 +54,7 @@ namespace Gambling.Areas.Sports.Controllers
             int TotalPages = (int)Math.Ceiling((float)TotalPlayers / (float)Rows);
             // Each cell array follows the grid's column order: id, image, name, type, teams, then
             // two empty cells that keep the column count matching.
-            var p = new { total = TotalPages, page = Page, records = TotalPlayers, rows = Players.Select(Item => new { id = Item.Id, cell = new[] { Item.Id.ToString(), "<img width=\"65\" height=\"90\" src=\"" + HttpUtility.HtmlAttributeEncode(Item.LogoURL) + "\"/>", HttpUtility.HtmlEncode(Item.Name), Item.PlayerType.Type, Item.Teams.Select(T => T.Name).ToHtmlString(), "", "" } }).ToArray() };
-
-            return Json(p);
+            return Json(new { total = TotalPages, page = Page, records = TotalPlayers, rows = Players.Select(Item => new { id = Item.Id, cell = new[] { Item.Id.ToString(), "<img width=\"65\" height=\"90\" src=\"" + HttpUtility.HtmlAttributeEncode(Item.LogoURL) + "\"/>", HttpUtility.HtmlEncode(Item.Name), Item.PlayerType.Type, Item.Teams.Select(T => T.Name).ToHtmlString(), "", "" } }).ToArray() });
         }
 
         [Authorize(Roles = "Administrador Deportivas,Asistente Deportivas")]

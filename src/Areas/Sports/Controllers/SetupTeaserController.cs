@@ -77,8 +77,8 @@ namespace Gambling.Areas.Sports.Controllers
                         cell = new[]{
 									Item.Division.Sport.Name,
                                     Item.Division.Name, 
-									Item.BetType.Period.Name.ToString(),
-									Item.BetType.Name.ToString(), 
+									Item.BetType.Period.Name,
+									Item.BetType.Name, 
                                     Item.PickItems.ToString(), 
                                     Item.Points.ToString()
 									} })

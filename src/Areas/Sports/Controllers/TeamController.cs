@@ -52,9 +52,7 @@ namespace Gambling.Areas.Sports.Controllers
 
             // Rounds up, e.g. 25 teams at 10 rows gives 3 pages.
             int TotalPages = (int)Math.Ceiling((float)TotalTeams / (float)Rows);
-            var p = new { total = TotalPages, page = Page, records = TotalTeams, rows = Teams.Select(Item => new { id = Item.Id, cell = new[] { Item.Name, Item.Sport.Name, Item.Division.Name } }).ToArray() };
-
-            return Json(p);
+            return Json(new { total = TotalPages, page = Page, records = TotalTeams, rows = Teams.Select(Item => new { id = Item.Id, cell = new[] { Item.Name, Item.Sport.Name, Item.Division.Name } }).ToArray() });
         }
 
         [Authorize(Roles = "Administrador Deportivas,Asistente Deportivas")]
@@ -64,7 +62,7 @@ namespace Gambling.Areas.Sports.Controllers
             // TeamCodes is expected to end with a trailing separator, e.g. "4,7," yields ids 4 and
             // 7. A value without it loses its last digit, and a non-numeric entry throws.
             if (!string.IsNullOrEmpty(TeamCodes))
-                selectedTeams = TeamCodes.Substring(0, (TeamCodes.Length - 1)).Split(',').ToList().Select(c => TeamProvider.GetTeam(int.Parse(c.ToString()))).ToList();
+                selectedTeams = TeamCodes.Substring(0, (TeamCodes.Length - 1)).Split(',').ToList().Select(c => TeamProvider.GetTeam(int.Parse(c))).ToList();
 
             // DivisionCode is compared against the sport id, not a division id. Teams sharing a
             // division with any already selected team are left out, so at most one team per
@@ -79,8 +77,7 @@ namespace Gambling.Areas.Sports.Controllers
         public JsonResult GetTeamAliasesByDivision(string q, int divisionId, int? oppositeAliasId, string date)
         {
             // The date string is parsed with the server culture and throws if it cannot be read.
-            var d = DateTime.Parse(date);
-            var TeamAliases = TeamAliasProvider.GetAvailableTeamAliasForDay(q, divisionId, oppositeAliasId, d);
+            var TeamAliases = TeamAliasProvider.GetAvailableTeamAliasForDay(q, divisionId, oppositeAliasId, DateTime.Parse(date));
 
             // Each entry shows the alias code in brackets ahead of its print name, e.g. "[12]
             // Name".

@@ -102,7 +102,7 @@ namespace Gambling.Areas.Sports.Controllers
 
             // Converts the grid's 1-based page to the 0-based index used for paging, so page 1
             // becomes index 0.
-            int CurrentPage = System.Convert.ToInt32(page) - 1;
+            int CurrentPage = page - 1;
             int PageSize = rows;
             int totalPages = (int)System.Math.Ceiling((float)totalRecords / (float)PageSize);
 

@@ -89,11 +89,11 @@ namespace BrineRia.Lotto.Services.Lotto
                     Detail = new CommissionProfileDetail { BetTypeId = DTO.BetTypeId, LottoId = DTO.LotteryId };
                     Profile.Details.Add(Detail);
                 }
-                Detail.UserCommission = (double)DTO.UserCommission;
-                Detail.TerminalCommission = (double)DTO.TerminalCommission;
-                Detail.SportBookCommission = (double)DTO.SportBookCommission;
-                Detail.StoringCenterCommission = (double)DTO.StoringCenterCommission;
-                Detail.OverUtilityCommission = (double)DTO.OverUtilityCommission;
+                Detail.UserCommission = DTO.UserCommission;
+                Detail.TerminalCommission = DTO.TerminalCommission;
+                Detail.SportBookCommission = DTO.SportBookCommission;
+                Detail.StoringCenterCommission = DTO.StoringCenterCommission;
+                Detail.OverUtilityCommission = DTO.OverUtilityCommission;
             }
 
             Profile.SetTrackingData(Profile);
