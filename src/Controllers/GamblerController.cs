@@ -59,7 +59,7 @@ namespace Gambling.Controllers
         [AcceptVerbs(HttpVerbs.Post)]
         public ActionResult Create(GamblerViewModel gamblerViewModel)
         {
-            // New gamblers always start with Status 1; the birth date is put together from three
+            // New gamblers always start as Active; the birth date is put together from three
             // separate fields.
             Gambler gambler = new Gambler()
                                   {
@@ -69,7 +69,7 @@ namespace Gambling.Controllers
                                       Email = gamblerViewModel.Email,
                                       Name = gamblerViewModel.Name,
                                       Phone = gamblerViewModel.Phone,
-                                      Status = 1
+                                      Status = (byte)Constants.GamblerStatus.Active
                                   };
             try
             {

@@ -7,6 +7,7 @@ namespace Gambling.Areas.Accounting.Controllers {
     using BrineRia.Core;
     using BrineRia.Core.Services.Accounting;
     using BrineRia.Model;
+    using BrineRia.Model.Tracking;
     using BrineRia.Services.Accounting;
     using Handlers;
 
@@ -43,8 +44,8 @@ namespace Gambling.Areas.Accounting.Controllers {
                 expenseCodeToCreate.ModifiedBy = username;
                 expenseCodeToCreate.CreationDate = currentSysTime;
                 expenseCodeToCreate.ModifiedDate = currentSysTime;
-                // New records always start with status 1.
-                expenseCodeToCreate.Status = 1;
+                // New records always start as Active.
+                expenseCodeToCreate.Status = (byte)Status.Active;
                 _expenseCodeService.AddExpenseCode(expenseCodeToCreate);
             }
             catch (xVal.ServerSide.RulesException Error) {

@@ -62,13 +62,13 @@ namespace Gambling.Areas.Accounting.Controllers {
                 expenseToCreate.Expense.ModifiedBy = username;
                 expenseToCreate.Expense.CreationDate = currentSysTime;
                 expenseToCreate.Expense.ModifiedDate = currentSysTime;
-                expenseToCreate.Expense.Status = 1;
+                expenseToCreate.Expense.Status = (byte)Status.Active;
 
                 // An aggregate expense groups the detail lines for one shop on one date. The new
-                // one built here carries the date, shop and status 1.
+                // one built here carries the date, shop and Active status.
                 expenseToCreate.Expense.AggregateExpense = new AggregateExpense {
                     Date = expenseToCreate.Date,
-                    Status = 1,
+                    Status = (byte)Status.Active,
                     SportBookId = expenseToCreate.SportBookId
                 };
 

@@ -7,6 +7,7 @@ namespace Gambling.Areas.Accounting.Controllers {
     using BrineRia.Core;
     using BrineRia.Core.Services.Accounting;
     using BrineRia.Model;
+    using BrineRia.Model.Tracking;
     using BrineRia.Services.Accounting;
     using Handlers;
 
@@ -45,8 +46,8 @@ namespace Gambling.Areas.Accounting.Controllers {
                 incomeCodeToCreate.ModifiedBy = username;
                 incomeCodeToCreate.CreationDate = currentSysTime;
                 incomeCodeToCreate.ModifiedDate = currentSysTime;
-                // New income codes always start with status 1.
-                incomeCodeToCreate.Status = 1;
+                // New income codes always start as Active.
+                incomeCodeToCreate.Status = (byte)Status.Active;
                 _incomeCodeService.AddIncomeCode(incomeCodeToCreate);
             }
             catch (xVal.ServerSide.RulesException Error) {

@@ -11,6 +11,7 @@ namespace Gambling.Areas.Lottery.Controllers
     using BrineRia.Core.Services.Lotto;
     using BrineRia.Model;
     using BrineRia.Model.Lotto.Extensions;
+    using BrineRia.Model.Tracking;
     using BrineRia.Services.Lotto;
     using System.Text;
     using System.Configuration;
@@ -65,8 +66,8 @@ namespace Gambling.Areas.Lottery.Controllers
             lottoToCreate.ModifiedBy = currentUserName;
             lottoToCreate.CreationDate = now;
             lottoToCreate.ModifiedDate = now;
-            // New lotteries always start with status 1; Edit sets the same value again.
-            lottoToCreate.Status = 1;
+            // New lotteries always start as Active; Edit sets the same value again.
+            lottoToCreate.Status = (byte)Status.Active;
 
             try
             {
@@ -119,7 +120,7 @@ namespace Gambling.Areas.Lottery.Controllers
             // from the form.
             lottoToEdit.ModifiedBy = User.Identity.Name;
             lottoToEdit.ModifiedDate = DateTime.Now;
-            lottoToEdit.Status = 1;
+            lottoToEdit.Status = (byte)Status.Active;
 
             try
             {

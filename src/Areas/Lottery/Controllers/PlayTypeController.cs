@@ -10,6 +10,7 @@ using BrineRia.Core;
 using BrineRia.Core.Services.Lotto;
 using BrineRia.Model;
 using BrineRia.Model.Grid;
+using BrineRia.Model.Tracking;
 using Unity;
 
 namespace Gambling.Areas.Lottery.Controllers
@@ -48,9 +49,9 @@ namespace Gambling.Areas.Lottery.Controllers
             betTypeToCreate.ModifiedBy = user;
             betTypeToCreate.CreationDate = contextDate;
             betTypeToCreate.ModifiedDate = contextDate;
-            // Status 1 is set here rather than taken from the form, which excludes Status from
+            // Status Active is set here rather than taken from the form, which excludes Status from
             // binding.
-            betTypeToCreate.Status = 1; //Se crea como activo y no restringido               
+            betTypeToCreate.Status = (byte)Status.Active; //Se crea como activo y no restringido               
 
             try
             {
@@ -85,8 +86,8 @@ namespace Gambling.Areas.Lottery.Controllers
             betTypeToEdit.Id = code;
             betTypeToEdit.ModifiedBy = User.Identity.Name;
             betTypeToEdit.ModifiedDate = DateTime.Now;
-            // Every save sets the status back to 1, whatever it was before.
-            betTypeToEdit.Status = 1; //Se Edita, se guarda como activo y no restringido
+            // Every save sets the status back to Active, whatever it was before.
+            betTypeToEdit.Status = (byte)Status.Active; //Se Edita, se guarda como activo y no restringido
 
             try
             {

@@ -10,6 +10,7 @@ using Gambling.Models.Grid;
 using BrineRia.Model;
 using BrineRia.Core.Services.Lotto;
 using BrineRia.Model.Grid;
+using BrineRia.Model.Tracking;
 using IBetTypeService = BrineRia.Core.Services.Lotto.IBetTypeService;
 using BetType = BrineRia.Model.BetType;
 using Unity;
@@ -187,12 +188,12 @@ namespace Gambling.Areas.Lottery.Controllers
         public ActionResult GetDynamicRestrictedNumberData(GridSettings grid)
         {
             var TodayDate = DateTime.Now.Date;
-            // Only entries whose date range covers today and whose status is not 0 reach the grid,
+            // Only entries whose date range covers today and that are not Deleted reach the grid,
             // before the grid's own filter and sort.
             var FilteredRestrictedNumbers = RestrictedService.GetRestrictedNumbers().FilterAndSortBy(grid,
                 RestrictedNumber => RestrictedNumber.Date <= TodayDate && 
                                     RestrictedNumber.FinalDate >= TodayDate && 
-                                    RestrictedNumber.Status != 0);
+                                    RestrictedNumber.Status != (byte)Status.Deleted);
             var RegisterCount = FilteredRestrictedNumbers.Count();
 
             var Results = FilteredRestrictedNumbers.Paginate(grid.PageIndex, grid.PageSize).ToArray();

@@ -11,6 +11,7 @@ using BrineRia.Core;
 using BrineRia.Core.Services.Lotto;
 using BrineRia.Model.Grid;
 using BrineRia.Model;
+using BrineRia.Model.Tracking;
 using System.Collections.Generic;
 using BrineRia.Lotto.Services;
 using System.Web.UI.WebControls;
@@ -79,7 +80,7 @@ namespace Gambling.Areas.Lottery.Controllers
             // Prizes are stored as one space-separated string, e.g. {"12","34","56"} becomes "12
             // 34 56".
             resultToCreate.Prizes = string.Join(" ", Prizes);
-            resultToCreate.Status = 1;
+            resultToCreate.Status = (byte)Status.Active;
             // Only the Id is set on the lottery. Convert.ToInt32 gives 0 for a missing field and
             // throws FormatException for non-numeric text.
             resultToCreate.Lottery = new BrineRia.Model.Lottery { Id = Convert.ToInt32(Request.Form["LottoId"]) };

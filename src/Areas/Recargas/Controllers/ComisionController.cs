@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using Gambling.Areas.Recargas.Models;
 using BrineRia.Core.Services.Recharge;
 using BrineRia.Model;
+using BrineRia.Model.Tracking;
 
 namespace Gambling.Areas.Recargas.Controllers
 {
@@ -104,7 +105,7 @@ namespace Gambling.Areas.Recargas.Controllers
                 Profile = Profile,
                 CreatedBy = User.Identity.Name,
                 CreationDate = DateTime.Now,
-                Status = 1,
+                Status = (byte)Status.Active,
                 ModifiedBy = User.Identity.Name,
                 ModifiedDate = DateTime.Now
             };
@@ -147,7 +148,7 @@ namespace Gambling.Areas.Recargas.Controllers
                 Profile = Profile,
                 CreatedBy = User.Identity.Name,
                 CreationDate = DateTime.Now,
-                Status = 1,
+                Status = (byte)Status.Active,
                 ModifiedBy = User.Identity.Name,
                 ModifiedDate = DateTime.Now
             };

@@ -18,25 +18,25 @@ namespace Gambling.Areas.Recargas.Models
             {
                 model.CurrentBalance = new RechargeBalanceRow();
 
-                var currentClaro = currentBalances.FirstOrDefault(x => x.ProductId == 1 && x.Balance > 0);
+                var currentClaro = currentBalances.FirstOrDefault(x => x.ProductId == (byte)RechargeProducts.Claro && x.Balance > 0);
                 if (currentClaro != null)
                 {
                     model.CurrentBalance.Claro = currentClaro.Balance;
                 }
 
-                var currentOrange = currentBalances.FirstOrDefault(x => x.ProductId == 2 && x.Balance > 0);
+                var currentOrange = currentBalances.FirstOrDefault(x => x.ProductId == (byte)RechargeProducts.Orange && x.Balance > 0);
                 if (currentOrange != null)
                 {
                     model.CurrentBalance.Orange = currentOrange.Balance;
                 }
 
-                var currentViva = currentBalances.FirstOrDefault(x => x.ProductId == 3 && x.Balance > 0);
+                var currentViva = currentBalances.FirstOrDefault(x => x.ProductId == (byte)RechargeProducts.Viva && x.Balance > 0);
                 if (currentViva != null)
                 {
                     model.CurrentBalance.Viva = currentViva.Balance;
                 }
 
-                var currentTricom = currentBalances.FirstOrDefault(x => x.ProductId == 4 && x.Balance > 0);
+                var currentTricom = currentBalances.FirstOrDefault(x => x.ProductId == (byte)RechargeProducts.Tricom && x.Balance > 0);
                 if (currentTricom != null)
                 {
                     model.CurrentBalance.Tricom = currentTricom.Balance;

@@ -17,28 +17,28 @@ namespace Gambling.Areas.Recargas.Models
             var model = new TransferBalanceModel();
             model.AvailableBalance = new AvailableRechargeBalanceRow();
 
-            var availableClaro = availableBalances.FirstOrDefault(x => x.ProductId == 1 && x.Balance > 0);
+            var availableClaro = availableBalances.FirstOrDefault(x => x.ProductId == (byte)RechargeProducts.Claro && x.Balance > 0);
             if (availableClaro != null)
             {
                 model.AvailableBalance.ClaroBalance = availableClaro.Balance;
                 model.AvailableBalance.ClaroCommissionPercent = 0;
             }
 
-            var availableOrange = availableBalances.FirstOrDefault(x => x.ProductId == 2 && x.Balance > 0);
+            var availableOrange = availableBalances.FirstOrDefault(x => x.ProductId == (byte)RechargeProducts.Orange && x.Balance > 0);
             if (availableOrange != null)
             {
                 model.AvailableBalance.OrangeBalance = availableOrange.Balance;
                 model.AvailableBalance.OrangeCommissionPercent = 0;
             }
 
-            var availableViva = availableBalances.FirstOrDefault(x => x.ProductId == 3 && x.Balance > 0);
+            var availableViva = availableBalances.FirstOrDefault(x => x.ProductId == (byte)RechargeProducts.Viva && x.Balance > 0);
             if (availableViva != null)
             {
                 model.AvailableBalance.VivaBalance = availableViva.Balance;
                 model.AvailableBalance.VivaCommissionPercent = 0;
             }
 
-            var availableTricom = availableBalances.FirstOrDefault(x => x.ProductId == 4 && x.Balance > 0);
+            var availableTricom = availableBalances.FirstOrDefault(x => x.ProductId == (byte)RechargeProducts.Tricom && x.Balance > 0);
             if (availableTricom != null)
             {
                 model.AvailableBalance.TricomBalance = availableTricom.Balance;
@@ -63,28 +63,28 @@ namespace Gambling.Areas.Recargas.Models
                     Name = row.Value
                 };
 
-                var currentClaro = currentBalances.FirstOrDefault(x => x.ProductId == 1 && x.AccountId == item.Id);
+                var currentClaro = currentBalances.FirstOrDefault(x => x.ProductId == (byte)RechargeProducts.Claro && x.AccountId == item.Id);
                 if (currentClaro != null)
                 {
                     item.Claro = currentClaro.Balance;
                     item.HasBalance = true;
                 }
 
-                var currentOrange = currentBalances.FirstOrDefault(x => x.ProductId == 2 && x.AccountId == item.Id);
+                var currentOrange = currentBalances.FirstOrDefault(x => x.ProductId == (byte)RechargeProducts.Orange && x.AccountId == item.Id);
                 if (currentOrange != null)
                 {
                     item.Orange = currentOrange.Balance;
                     item.HasBalance = true;
                 }
 
-                var currentViva = currentBalances.FirstOrDefault(x => x.ProductId == 3 && x.AccountId == item.Id);
+                var currentViva = currentBalances.FirstOrDefault(x => x.ProductId == (byte)RechargeProducts.Viva && x.AccountId == item.Id);
                 if (currentViva != null)
                 {
                     item.Viva = currentViva.Balance;
                     item.HasBalance = true;
                 }
 
-                var currentTricom = currentBalances.FirstOrDefault(x => x.ProductId == 4 && x.AccountId == item.Id);
+                var currentTricom = currentBalances.FirstOrDefault(x => x.ProductId == (byte)RechargeProducts.Tricom && x.AccountId == item.Id);
                 if (currentTricom != null)
                 {
                     item.Tricom = currentTricom.Balance;

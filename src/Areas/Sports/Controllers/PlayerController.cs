@@ -100,8 +100,8 @@ namespace Gambling.Areas.Sports.Controllers
             
             try
             {
-                // Every new player starts with status 1, whatever the form posted.
-                PlayerToAdd.Status = 1;
+                // Every new player starts as Active, whatever the form posted.
+                PlayerToAdd.Status = (byte)Constants.PlayerStatus.Active;
                 PlayerProvider.AddPlayer(PlayerToAdd, Request.Form);
             }
             catch (RulesException rx)

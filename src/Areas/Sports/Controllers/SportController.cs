@@ -120,8 +120,8 @@ namespace Gambling.Areas.Sports.Controllers
         [AcceptVerbs(HttpVerbs.Post)]
         public ActionResult Create(Sport Sport, List<int> EnabledBetTypes)
         {
-            // New sports always start with status 1, whatever the form posted.
-            Sport.Status = 1;
+            // New sports always start as Active, whatever the form posted.
+            Sport.Status = (byte)Constants.SportStatus.Active;
             try
             {
                 SportProvider.AddSport(Sport, Request.Form, EnabledBetTypes);

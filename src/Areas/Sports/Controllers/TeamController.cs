@@ -127,7 +127,7 @@ namespace Gambling.Areas.Sports.Controllers
                 TeamAliasProvider.ValidateTeamAlias(TeamAlias, Convert.ToInt32(Request.Form["Team.DivisionId"]));
                 
                 TeamAlias.SetTrackingData();
-                TeamAlias.Status = 1;
+                TeamAlias.Status = (byte)Constants.TeamAliasStatus.Active;
 
                 int Code;
                 // The alias code is drawn per sport, so the posted sport id must be present and

@@ -18,8 +18,8 @@
         <h3>Anotaciones por periodo</h3>
         <table>
             <tr><th>Periodo</th><th><%= Html.Encode(Model.Foreign.PrintName) %> (visitante)</th><th><%= Html.Encode(Model.Local.PrintName) %> (local)</th></tr>
-            <% for (byte period = 1; period <= Model.TotalPeriods; period++, i++) { var d = stored(1, period, 0, 0); %>
-            <tr><td><%= period %><%= Html.Hidden("GameDetails[" + i + "].Period", period) %><%= Html.Hidden("GameDetails[" + i + "].GameDetailType", 1) %></td>
+            <% for (byte period = 1; period <= Model.TotalPeriods; period++, i++) { var d = stored((byte)Gambling.Models.Constants.GameDetailType.PeriodPoints, period, 0, 0); %>
+            <tr><td><%= period %><%= Html.Hidden("GameDetails[" + i + "].Period", period) %><%= Html.Hidden("GameDetails[" + i + "].GameDetailType", (byte)Gambling.Models.Constants.GameDetailType.PeriodPoints) %></td>
                 <td><%= Html.TextBox("GameDetails[" + i + "].ScoreForeignTeam", d != null ? text(d.ScoreForeignTeam) : "", new { size = 3 }) %></td>
                 <td><%= Html.TextBox("GameDetails[" + i + "].ScoreLocalTeam", d != null ? text(d.ScoreLocalTeam) : "", new { size = 3 }) %></td></tr>
             <% } %>
@@ -27,7 +27,7 @@
         <% if (Model.DisplayGameRunsHitsAndErrors) { %>
         <h3>Carreras, hits, errores y jonrones</h3>
         <table>
-            <% foreach (var type in new[] { new { Id = (byte)3, Name = "Carreras" }, new { Id = (byte)2, Name = "Hits" }, new { Id = (byte)4, Name = "Errores" }, new { Id = (byte)7, Name = "Jonrones" } }) {
+            <% foreach (var type in new[] { new { Id = (byte)Gambling.Models.Constants.GameDetailType.GameRuns, Name = "Carreras" }, new { Id = (byte)Gambling.Models.Constants.GameDetailType.GameHits, Name = "Hits" }, new { Id = (byte)Gambling.Models.Constants.GameDetailType.GameErrors, Name = "Errores" }, new { Id = (byte)Gambling.Models.Constants.GameDetailType.GameHomeruns, Name = "Jonrones" } }) {
                    var d = stored(type.Id, 0, 0, 0); %>
             <tr><td><%= type.Name %><%= Html.Hidden("GameDetails[" + i + "].Period", 0) %><%= Html.Hidden("GameDetails[" + i + "].GameDetailType", type.Id) %></td>
                 <td><%= Html.TextBox("GameDetails[" + i + "].ScoreForeignTeam", d != null ? text(d.ScoreForeignTeam) : "", new { size = 3 }) %></td>
@@ -40,9 +40,9 @@
         <table>
             <tr><th>Enfrentamiento</th><th>Visitante</th><th>Local</th></tr>
             <% foreach (var matchup in Model.GamePlayers) {
-                   byte type = (byte)(Model.PlayersUsingRunHitsAndErrors.Contains(matchup.Id) ? 5 : 6); var d = stored(type, 0, matchup.Id, 0); %>
+                   byte type = (byte)(Model.PlayersUsingRunHitsAndErrors.Contains(matchup.Id) ? Gambling.Models.Constants.GameDetailType.PlayerHitsRunsErrors : Gambling.Models.Constants.GameDetailType.PlayerPoints); var d = stored(type, 0, matchup.Id, 0); %>
             <tr><td><%= Html.Encode(matchup.ForeignPlayer != null ? matchup.ForeignPlayer.Name : "") %> vs <%= Html.Encode(matchup.LocalPlayer != null ? matchup.LocalPlayer.Name : "") %>
-                    <%= matchup.Status == 2 ? "(cancelado)" : "" %>
+                    <%= matchup.Status == (byte)Gambling.Models.Constants.GamePlayerStatus.Cancelled ? "(cancelado)" : "" %>
                     <%= Html.Hidden("GameDetails[" + i + "].Period", 0) %><%= Html.Hidden("GameDetails[" + i + "].GameDetailType", type) %>
                     <%= Html.Hidden("GameDetails[" + i + "].GamePlayerId", matchup.Id) %></td>
                 <td><%= Html.TextBox("GameDetails[" + i + "].ScoreForeignPlayer", d != null ? text(d.ScoreForeignPlayer) : "", new { size = 3 }) %></td>
@@ -54,8 +54,8 @@
            if (propositions.Any()) { %>
         <h3>Proposiciones</h3>
         <table>
-            <% foreach (var bet in propositions) { var d = stored(9, 0, 0, bet.BetType.Id); %>
-            <tr><td><%= Html.Encode(bet.BetType.Name) %><%= Html.Hidden("GameDetails[" + i + "].Period", 0) %><%= Html.Hidden("GameDetails[" + i + "].GameDetailType", 9) %>
+            <% foreach (var bet in propositions) { var d = stored((byte)Gambling.Models.Constants.GameDetailType.Proposition, 0, 0, bet.BetType.Id); %>
+            <tr><td><%= Html.Encode(bet.BetType.Name) %><%= Html.Hidden("GameDetails[" + i + "].Period", 0) %><%= Html.Hidden("GameDetails[" + i + "].GameDetailType", (byte)Gambling.Models.Constants.GameDetailType.Proposition) %>
                     <%= Html.Hidden("GameDetails[" + i + "].BetTypeId", bet.BetType.Id) %></td>
                 <td><%= Html.TextBox("GameDetails[" + i + "].PropositionScore", d != null ? text(d.PropositionScore) : "", new { size = 3 }) %></td></tr>
             <% i++; } %>

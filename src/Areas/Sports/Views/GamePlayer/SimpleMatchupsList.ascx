@@ -9,7 +9,7 @@
         <td><%= matchup.ForeignPlayer != null ? Html.Encode(matchup.ForeignPlayer.Name) : "" %></td>
         <td><%= matchup.LocalPlayer != null ? Html.Encode(matchup.LocalPlayer.Name) : "" %></td>
         <td><%= Html.Encode(string.Join(", ", matchup.GameAvailableBets.Where(b => b.BetType != null).Select(b => b.BetType.Name).ToArray())) %></td>
-        <td><%= matchup.Status == 2 ? "Cancelado" : "Activo" %></td>
+        <td><%= matchup.Status == (byte)Gambling.Models.Constants.GamePlayerStatus.Cancelled ? "Cancelado" : "Activo" %></td>
         <td><%= Html.ActionLink("Editar", "Edit", "GamePlayer", new { Code = matchup.Id }, null) %> |
             <a href="#" onclick="return matchupAction('<%= Url.Action("CancelMatchup", "GamePlayer") %>', { matchupId: <%= matchup.Id %> });">Cancelar</a> |
             <a href="#" onclick="return matchupAction('<%= Url.Action("Delete", "GamePlayer") %>', { Code: <%= matchup.Id %> });">Eliminar</a></td>

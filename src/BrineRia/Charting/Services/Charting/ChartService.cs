@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using BrineRia.Core.Services.Charting;
 using BrineRia.Model;
+using BrineRia.Model.Tracking;
 using CommonServiceLocator;
 using Gambling.Models;
 using LotteryBetStatus = BrineRia.Model.EBetItemStatus;
@@ -43,12 +44,12 @@ namespace BrineRia.Charting.Services.Charting
         {
             DateTime Start = StartDate.Date, End = EndDate.Date;
             var Incomes = _lotto.IncomeDetails
-                                .Where(Detail => Detail.Status != 0 && Detail.AggregateIncome.Status != 0 && Detail.AggregateIncome.Date >= Start && Detail.AggregateIncome.Date <= End)
+                                .Where(Detail => Detail.Status != (byte)Status.Deleted && Detail.AggregateIncome.Status != (byte)Status.Deleted && Detail.AggregateIncome.Date >= Start && Detail.AggregateIncome.Date <= End)
                                 .GroupBy(Detail => new { Detail.AggregateIncome.SportBookId, Detail.AggregateIncome.Date })
                                 .Select(Group => new { Group.Key.SportBookId, Group.Key.Date, Amount = Group.Sum(Detail => Detail.Amount) })
                                 .ToList();
             var Expenses = _lotto.ExpenseDetails
-                                 .Where(Detail => Detail.Status != 0 && Detail.AggregateExpense.Status != 0 && Detail.AggregateExpense.Date >= Start && Detail.AggregateExpense.Date <= End)
+                                 .Where(Detail => Detail.Status != (byte)Status.Deleted && Detail.AggregateExpense.Status != (byte)Status.Deleted && Detail.AggregateExpense.Date >= Start && Detail.AggregateExpense.Date <= End)
                                  .GroupBy(Detail => new { Detail.AggregateExpense.SportBookId, Detail.AggregateExpense.Date })
                                  .Select(Group => new { Group.Key.SportBookId, Group.Key.Date, Amount = Group.Sum(Detail => Detail.Amount) })
                                  .ToList();
