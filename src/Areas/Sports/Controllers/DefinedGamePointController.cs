@@ -128,12 +128,7 @@ namespace Gambling.Areas.Sports.Controllers
         public ActionResult Edit(int Code)
         {
             DefinedGamePoint DefinedGamePoint = DefinedGamePointProvider.GetDefinedGamePoint(Code);
-            Sport sport = DefinedGamePoint.Division.Sport;
-            // Divisions are limited to the edited point's sport and sorted by name for the
-            // dropdown.
-            ViewData["DivisionsList"] = this.DivisionService.GetDivisionsBySport(sport.Id).OrderBy(c => c.Name).ToDictionary(c => c.Id, c => c.Name);
-            ViewData["DivisionId"] = DefinedGamePoint.Division.Id;
-            ViewData["SportId"] = sport.Id;
+            SetDivisionList(DefinedGamePoint);
 
             SetSelectLists(DefinedGamePoint, null);
             return View(AutoMapper.Mapper.Map<DefinedGamePoint, DefinedGamePointViewModel>(DefinedGamePoint));
@@ -159,11 +154,7 @@ namespace Gambling.Areas.Sports.Controllers
                 return RedirectToAction("Index");
             }
 
-            DefinedGamePoint storedPoint = DefinedGamePointProvider.GetDefinedGamePoint(DefinedGamePoint.Id);
-            Sport sport = storedPoint.Division.Sport;
-            ViewData["DivisionsList"] = this.DivisionService.GetDivisionsBySport(sport.Id).OrderBy(c => c.Name).ToDictionary(c => c.Id, c => c.Name);
-            ViewData["DivisionId"] = storedPoint.Division.Id;
-            ViewData["SportId"] = sport.Id;
+            SetDivisionList(DefinedGamePointProvider.GetDefinedGamePoint(DefinedGamePoint.Id));
 
             SetSelectLists(null, Request.Form);
             return View("Edit", DefinedGamePoint);
@@ -181,6 +172,16 @@ namespace Gambling.Areas.Sports.Controllers
             {
                 return false;
             }
+        }
+
+        private void SetDivisionList(DefinedGamePoint definedGamePoint)
+        {
+            Sport sport = definedGamePoint.Division.Sport;
+            // Divisions are limited to the edited point's sport and sorted by name for the
+            // dropdown.
+            ViewData["DivisionsList"] = this.DivisionService.GetDivisionsBySport(sport.Id).OrderBy(c => c.Name).ToDictionary(c => c.Id, c => c.Name);
+            ViewData["DivisionId"] = definedGamePoint.Division.Id;
+            ViewData["SportId"] = sport.Id;
         }
 
         private void SetSelectLists(DefinedGamePoint definedGamePoint, NameValueCollection form)
