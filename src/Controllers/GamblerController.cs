@@ -60,7 +60,8 @@ namespace Gambling.Controllers
         public ActionResult Create(GamblerViewModel gamblerViewModel)
         {
             // New gamblers always start as Active; the birth date is put together from three
-            // separate fields.
+            // separate fields, and a day past the month's end is refused.
+            if (!IsValidBirthDate(gamblerViewModel)) return View(gamblerViewModel);
             Gambler gambler = new Gambler()
                                   {
                                       Address = gamblerViewModel.Address,
@@ -117,10 +118,10 @@ namespace Gambling.Controllers
         [AcceptVerbs(HttpVerbs.Post)]
         public ActionResult Edit(int Code, [Bind(Exclude = "Code")]GamblerViewModel GamblerViewModel)
         {
+            if (!IsValidBirthDate(GamblerViewModel)) return View(GamblerViewModel);
             var Gambler = GamblerProvider.GetGambler(Code);
             Gambler.Address = GamblerViewModel.Address;
-            // A 0 in any part, as shown for a gambler with no birth date, makes this constructor
-            // throw.
+            // A 0 in any part, which the form's lists never post, still throws.
             Gambler.BirthDay = new DateTime(GamblerViewModel.BirthYear, GamblerViewModel.BirthMonth, GamblerViewModel.BirthDay);
             Gambler.DocumentId = GamblerViewModel.DocumentId;
             Gambler.Email = GamblerViewModel.Email;
@@ -160,6 +161,17 @@ namespace Gambling.Controllers
                 return false;
             }
             return true;
+        }
+
+        /// <summary>
+        /// Adds a model error and returns false when the day is past the end of the chosen month,
+        /// as in 31 February, which the DateTime constructor would refuse with an exception.
+        /// </summary>
+        private bool IsValidBirthDate(GamblerViewModel Model)
+        {
+            if (Model.BirthDay <= DateTime.DaysInMonth(Model.BirthYear, Model.BirthMonth)) return true;
+            ModelState.AddModelError("BirthDay", "La fecha de nacimiento no es válida.");
+            return false;
         }
     }
 }

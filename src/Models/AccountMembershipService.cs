@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Web;
 using System.Web.Security;
 using System.Data.Objects;
@@ -184,8 +185,9 @@ namespace Gambling.Models
                 UserData.Status = (byte)UserStatus.Active;
                 UserData.SetTrackingData();
 
-                if (Model.SelectedRoles != null)
-                    Roles.AddUserToRoles(Model.UserName, (Model.SelectedRoles ?? new string[] { }).Intersect(GetAuthorizedRoles(User)).ToArray());
+                var AuthorizedSelectedRoles = (Model.SelectedRoles ?? new string[] { }).Intersect(GetAuthorizedRoles(User)).ToArray();
+                if (AuthorizedSelectedRoles.Any())
+                    Roles.AddUserToRoles(Model.UserName, AuthorizedSelectedRoles);
 
                 DB.AddToUserSet(UserData);
                 // Must save before the Lotto lookup below, because that lookup finds the user by
@@ -319,14 +321,19 @@ namespace Gambling.Models
 
         /// <summary>
         /// Resets the password to get a valid old one, then sets the new one, so no current
-        /// password is needed. The ChangePassword result is ignored and Success is always returned.
+        /// password is needed. A new password that breaks the provider's rules (checked trimmed,
+        /// as the provider does) is refused before the reset; a refused change gives InternalError.
         /// </summary>
         public ChangePasswordStatus ChangePassword(string UserName, string NewPassword)
         {
+            var TrimmedPassword = NewPassword.Trim();
+            if (TrimmedPassword.Length < Provider.MinRequiredPasswordLength ||
+                TrimmedPassword.Count(Character => !char.IsLetterOrDigit(Character)) < Provider.MinRequiredNonAlphanumericCharacters ||
+                (!string.IsNullOrEmpty(Provider.PasswordStrengthRegularExpression) && !Regex.IsMatch(TrimmedPassword, Provider.PasswordStrengthRegularExpression)))
+                return ChangePasswordStatus.InternalError;
             var OldPassword = GenerateNewPassword(UserName);
             var User = Provider.GetUser(UserName, true);
-            User.ChangePassword(OldPassword, NewPassword);
-            return ChangePasswordStatus.Success;
+            return User.ChangePassword(OldPassword, NewPassword) ? ChangePasswordStatus.Success : ChangePasswordStatus.InternalError;
         }
 
         public bool ChangePassword(string UserName, string OldPassword, string NewPassword)

@@ -66,7 +66,7 @@ namespace Gambling.Models
                            BetTotal = totalTickets > 0 ? query.Sum(Bets => Bets.BetAmmount) : 0,
                            Quantity = totalTickets,
                            Status = ticketStatus,
-                           TotalToWin = totalTickets > 0 ? query.Sum(Bets => Bets.BetAmmount) : 0
+                           TotalToWin = totalTickets > 0 ? query.Sum(Bets => Bets.PayAmmount) : 0
                        };
         }
 

@@ -342,13 +342,12 @@ namespace Gambling.Models
         public bool DeleteBetType(int Code)
         {
             var BetTypeToDelete = GetBetType(Code);
-            // Tracking data is recorded and Status set to 0 before the row is removed; player type
-            // links are cleared first so the delete does not leave association rows behind.
+            // The row is kept and marked deleted (Status 0) with its tracking data, as the bet
+            // type listings skip Status 0; player type links are cleared.
             BetTypeToDelete.SetTrackingData(BetTypeToDelete);
             BetTypeToDelete.Status = 0;
             BetTypeToDelete.PlayerTypes.Clear();
             
-            _db.DeleteObject(BetTypeToDelete);
             _db.SaveChanges();
             return true; 
         }

@@ -496,7 +496,7 @@ namespace Gambling.Models
             // The stored bet is loaded so that the incoming values can be applied onto the tracked
             // instance by key. First throws if the Id is unknown.
             var Original = GetAvailableBetQuery(DB, ModifiedAvailableBet.Id);
-            Original.SetTrackingData(Original);
+            ModifiedAvailableBet.SetTrackingData(Original);
             DB.ApplyPropertyChanges(Original.EntityKey.EntitySetName, ModifiedAvailableBet);
             DB.SaveChanges();
         }

@@ -490,9 +490,9 @@ namespace Gambling.Models
                     else
                         return EvaluationResult.Loser;
 
-                // Despite the name, equal operands give Tied here, not Winner. Only strictly less
-                // wins.
-                case Constants.BetTypeOperator.LessOrEquals:
+                // Equality is checked first, so equal operands give Tied. This is the operator the
+                // spread-picked mode forces.
+                case Constants.BetTypeOperator.LessOrEqualsWithTied:
                     if (BaseOperand == TargetOperand)
                     {
                         return EvaluationResult.Tied;
@@ -506,8 +506,7 @@ namespace Gambling.Models
                         return EvaluationResult.Loser;
                     }
 
-                // Equal operands win here. This is the operator the spread-picked mode forces.
-                case Constants.BetTypeOperator.LessOrEqualsWithTied:
+                case Constants.BetTypeOperator.LessOrEquals:
                     if (BaseOperand <= TargetOperand)
                         return EvaluationResult.Winner;
                     else

@@ -13,6 +13,12 @@ namespace Gambling.Uploadify {
             HttpPostedFile file = context.Request.Files["Filedata"];
 
             string sPath = HttpContext.Current.Server.MapPath(context.Request["folder"] + "/");
+            // The folder must lie inside the site's Content folder, where uploads are served from.
+            string contentPath = HttpContext.Current.Server.MapPath("~/Content") + System.IO.Path.DirectorySeparatorChar;
+            if(!System.IO.Path.GetFullPath(sPath).StartsWith(contentPath, StringComparison.Ordinal)) {
+                context.Response.StatusCode = 400;
+                return;
+            }
 
             string newFileName = Guid.NewGuid().ToString();
             string baseName = file.FileName.Substring(file.FileName.LastIndexOfAny(new[] { '\\', '/', ':' }) + 1);

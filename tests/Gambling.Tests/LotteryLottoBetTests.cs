@@ -28,6 +28,8 @@ namespace Gambling.Tests
             int lottery = NewLottery(site);
             int ticket = NewTicket(seller, DateTime.Today, new Play { Lottos = lottery.ToString(), Numbers = "47", Amount = 25 });
             int yesterday = NewTicket(seller, DateTime.Today.AddDays(-1), new Play { Lottos = lottery.ToString(), Numbers = "47" });
+            // A ticket not yet scrutinized may hold no winner amount.
+            Scalar("UPDATE LotBets SET WinnerAmount = NULL WHERE Id = @p0", ticket);
 
             Site.Response page = site.Get("/Lottery/LottoBet");
             Site.Response grid = site.Ajax("/Lottery/LottoBet/JsonSearch", Grid());

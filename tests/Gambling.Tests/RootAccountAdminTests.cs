@@ -164,10 +164,13 @@ namespace Gambling.Tests
 
             Site.Response changed = admin.Post("/Account/ChangeUserPassword", RootData.Form("UserName", user, "NewPassword", "nueva-2", "ConfirmPassword", "nueva-2"));
             Site.Response refused = admin.Post("/Account/ChangeUserPassword", RootData.Form("UserName", user, "NewPassword", "abc", "ConfirmPassword", "abd"));
+            // The provider trims a new password, so this one is too short and the old one stays.
+            Site.Response tooShort = admin.Post("/Account/ChangeUserPassword", RootData.Form("UserName", user, "NewPassword", "abc   ", "ConfirmPassword", "abc   "));
 
             Assert.Contains("La contraseña fue actualizada con exito", changed.Body);
             Assert.True(CanLogOn(user, "nueva-2"));
             Assert.Contains("\"Status\":1", refused.Body);
+            Assert.Contains("\"Status\":1", tooShort.Body);
             Assert.Contains("Debes especificar una contraseña de 6 o más caracteres.", refused.Body);
             Assert.Contains("La nueva contraseña y la contraseña de confirmación no coinciden", refused.Body);
             Assert.True(CanLogOn(user, "nueva-2"));

@@ -29,6 +29,7 @@ namespace Gambling.Tests
 
             // The rules show in the form and nothing is stored.
             Assert.Contains("Debes ingresar un nombre", site.Post("/Gambler/Create", RootData.With(form, "Name", "")).Body);
+            Assert.Contains("La fecha de nacimiento no es v", site.Post("/Gambler/Edit/" + id, RootData.With(form, "BirthDay", "31", "BirthMonth", "2")).Body);
             Assert.Contains("Introduzca un tel", site.Post("/Gambler/Edit/" + id, RootData.With(form, "Phone", "12")).Body);
             Assert.Contains("\"809-555-9000\"", data.Search("Gambler", name));
 

@@ -20,7 +20,8 @@ namespace Gambling.Tests
             int terminal = SportsSetup.NewTerminal(out sportBook);
             int won = SportsSetup.NewTicket(terminal, g.Game, r.Winner, g.VisitorCode, 0.0, r.Spread, g.LocalCode, 1.5);
             int pending = SportsSetup.NewTicket(terminal, g.Game, r.Total, g.VisitorCode, 8.5);
-            LotteryData.Scalar("UPDATE dbo.BanGamesBets SET Status = 2 WHERE Id = @p0", won);
+            LotteryData.Scalar("UPDATE dbo.BanGamesBets SET Status = 2, PayAmmount = 15 WHERE Id = @p0", won);
+            LotteryData.Scalar("UPDATE dbo.BanGamesBets SET PayAmmount = 19 WHERE Id = @p0", pending);
 
             Assert.Equal(200, site.Get("/Sports/Bet/Index").Status);
             string grid = site.Ajax("/Sports/Bet/JsonSearch", SportsSetup.Form("_search", "false", "page", "1", "rows", "5", "sidx", "Id", "sord", "desc")).Body;
@@ -34,10 +35,10 @@ namespace Gambling.Tests
             var day = SportsSetup.Form("date", DateTime.Today.ToString("MM/dd/yyyy"), "sportBookId", LotteryData.Scalar(
                 "SELECT SportBookId FROM dbo.BanTerminals WHERE Id = @p0", terminal));
             string cash = site.Post("/Sports/Bet/GetTicketCashTotals", day).Body;
-            // 20.00 sold, 10.00 of it on the winning ticket and 10.00 still pending.
-            Assert.Contains("\"IncomingTotals\":\"" + 10m.ToString("C") + "\",\"Totals\":\"" + 20m.ToString("C") + "\",\"PendingTotals\":\"" +
-                10m.ToString("C") + "\"", cash);
-            Assert.Contains("\"XreTotals\":\"" + 10m.ToString("C") + "\"", cash);
+            // 20.00 sold; the winning ticket pays 15.00 and the pending one would pay 19.00.
+            Assert.Contains("\"IncomingTotals\":\"" + 19m.ToString("C") + "\",\"Totals\":\"" + 20m.ToString("C") + "\",\"PendingTotals\":\"" +
+                15m.ToString("C") + "\"", cash);
+            Assert.Contains("\"XreTotals\":\"" + 5m.ToString("C") + "\"", cash);
             string quantities = site.Post("/Sports/Bet/GetTicketQuantityTotals", day).Body;
             Assert.Contains("Cantidad Ganadores", quantities);
             Assert.Contains("{\"v\":2}", quantities.Replace(" ", ""));

@@ -71,13 +71,15 @@ namespace Gambling.Tests
             int firstId = NewBetType(site, Game, false, false, out first);
             int secondId = NewBetType(site, Game, false, false, out second);
 
-            Site.Response deleted = site.Get("/Sports/BetType/Delete/" + firstId);
+            Site.Response deleted = site.Post("/Sports/BetType/Delete/" + firstId);
             string answer = site.Ajax("/Sports/BetType/JsonDelete", Form("Id", secondId)).Body;
 
             Assert.Equal("/Sports/BetType", deleted.Location);
             Assert.Equal("True", answer);
             Assert.Contains("\"records\":0", Grid(site, first));
             Assert.Contains("\"records\":0", Grid(site, second));
+            // Deleting keeps the row, marked deleted.
+            Assert.Equal("0", Convert.ToString(LotteryData.Scalar("SELECT Status FROM dbo.BanBetTypes WHERE Id = @p0", secondId)));
         }
 
         [Fact]

@@ -176,6 +176,8 @@ namespace Gambling.Tests
             int terminal = SportsSetup.NewTerminal(out name);
             int winner = SportsSetup.NewTicket(terminal, g.Game, r.Winner, g.VisitorCode, 0.0);
             int unknownTeam = SportsSetup.NewTicket(terminal, g.Game, r.Winner, 99999, 0.0);
+            int atMost = SportsFixture.NewBetType(site, SportsFixture.Game, false, false, out name, "UseIndividualPrice", "CalcOperator", 5);
+            int atMostTicket = SportsSetup.NewTicket(terminal, g.Game, atMost, g.VisitorCode, 0.0);
 
             // Only the first period is in while the game is open: the winner stays pending.
             Assert.Equal("true", SaveResult(site, g.Game, 3, 1, 0));
@@ -187,6 +189,8 @@ namespace Gambling.Tests
             // A tie on the winner bet is null; the ticket then counts as drawn (status 4 of GameStatuses).
             Assert.Equal("true", SaveResult(site, g.Game, 4, 1, 0, 1, 2, 0, 0));
             Assert.Equal(new[] { 5 }, SportsSetup.DetailStatuses(winner));
+            // Less or equal (operator 5) wins on a tie, as greater or equal does.
+            Assert.Equal(new[] { 2 }, SportsSetup.DetailStatuses(atMostTicket));
         }
     }
 }

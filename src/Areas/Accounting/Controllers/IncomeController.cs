@@ -159,7 +159,7 @@ namespace Gambling.Areas.Accounting.Controllers
 			var pageSize = rows;
 			var totalPages = (int)Math.Ceiling((float)totalRecords / (float)pageSize);
 			
-			var incomeList = incomeDetails.OrderBy(sidx + " " + sord).ToPagedList(pageIndex, pageSize);
+			var incomeList = incomeDetails.OrderByGridColumn(sidx, sord).ToPagedList(pageIndex, pageSize);
 
 			foreach (var incomeDetail in incomeList)
 			{

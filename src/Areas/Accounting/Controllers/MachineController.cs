@@ -149,7 +149,7 @@ namespace Gambling.Areas.Accounting.Controllers
             var pageSize = rows;
             var totalPages = (int)Math.Ceiling((float)totalRecords / (float)pageSize);
 
-            var machineList = machines.OrderBy(sidx + " " + sord).ToPagedList(pageIndex, pageSize);
+            var machineList = machines.OrderByGridColumn(sidx, sord).ToPagedList(pageIndex, pageSize);
 
             foreach (var machine in machineList)
             {

@@ -96,7 +96,7 @@ namespace Gambling.Areas.Accounting.Controllers
             var pageSize = rows;
             var totalPages = (int)Math.Ceiling((float)totalRecords / (float)pageSize);
 
-            var machineDetailList = machineDetails.OrderBy(sidx + " " + sord).ToPagedList(pageIndex, pageSize);
+            var machineDetailList = machineDetails.OrderByGridColumn(sidx, sord).ToPagedList(pageIndex, pageSize);
 
             foreach (var machineDetail in machineDetailList)
             {

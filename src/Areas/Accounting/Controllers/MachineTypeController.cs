@@ -105,6 +105,7 @@ namespace Gambling.Areas.Accounting.Controllers
             return RedirectToAction("Index");
         }
 
+        [AcceptVerbs(HttpVerbs.Post)]
         public bool Delete(int id)
         {
             return _machineTypeService.DeleteMachineType(id);
@@ -124,7 +125,7 @@ namespace Gambling.Areas.Accounting.Controllers
             var pageSize = rows;
             var totalPages = (int)Math.Ceiling((float)totalRecords / (float)pageSize);
 
-            var machineTypeList = machineTypes.OrderBy(sidx + " " + sord).ToPagedList(pageIndex, pageSize);
+            var machineTypeList = machineTypes.OrderByGridColumn(sidx, sord).ToPagedList(pageIndex, pageSize);
 
             foreach (var machineType in machineTypeList)
             {

@@ -154,7 +154,7 @@ namespace Gambling.Areas.Lottery.Controllers
                                         Item.AuditNumber.ToString(),Item.IsOffLine.ToString(),Item.SportBook.Name,Item.Terminal.TerminalId.ToString(),
                                         Item.User.Name,Item.Date.ToShortDateString(), Item.Time.ToString(),Item.DateDrawing.ToShortDateString(),
                                         Item.StatusToString(),Item.AdditionalInfoToString(),Item.Status.Equals((byte)EBetItemStatus.Pending).ToString(),Item.AutoVoid.ToString(), 
-                                        Item.TotalAmount.ToString("F2"),Item.WinnerAmount.Value.ToString("F2"),Item.BetDetails.Count.ToString(),Item.Status.Equals((byte)EBetItemStatus.Winner).ToString()
+                                        Item.TotalAmount.ToString("F2"),Item.WinnerAmount.GetValueOrDefault().ToString("F2"),Item.BetDetails.Count.ToString(),Item.Status.Equals((byte)EBetItemStatus.Winner).ToString()
                               }
                 }).ToArray(),
                 userdata = new { TotalAmount = TotalAmountKey.ToString("F2"), WinnerAmount = TotalWinnersKey.ToString("F2") }
@@ -186,7 +186,7 @@ namespace Gambling.Areas.Lottery.Controllers
 
             int totalPages = (int)Math.Ceiling((float)totalRecords / (float)pageSize);
 
-            var BetDetails = Query.OrderBy(sidx + " " + sord).ToPagedList(pageIndex, pageSize);
+            var BetDetails = Query.OrderByGridColumn(sidx, sord).ToPagedList(pageIndex, pageSize);
 
             foreach (BetDetail Item in BetDetails)
             {

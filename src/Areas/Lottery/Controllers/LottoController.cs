@@ -161,10 +161,10 @@ namespace Gambling.Areas.Lottery.Controllers
             // calculate the total pages for the query
             int totalPages = (int)Math.Ceiling(totalRecords / (float)pageSize);
 
-            // The sort column and direction come straight from the grid request and are parsed by
-            // Dynamic LINQ, so a column name that is not a property throws. The page index is
-            // zero-based, while the grid sends a page number that starts at 1.
-            var lotteries = query.OrderBy(sidx + " " + sord).ToPagedList(pageIndex, pageSize);
+            // The sort column and direction come from the grid request; a column name that is not
+            // a property sorts by Id. The page index is zero-based, while the grid sends a page
+            // number that starts at 1.
+            var lotteries = query.OrderByGridColumn(sidx, sord).ToPagedList(pageIndex, pageSize);
 
             foreach (var lotto in lotteries.ToList())
             {

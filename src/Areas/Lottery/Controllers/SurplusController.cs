@@ -158,7 +158,7 @@ namespace Gambling.Areas.Lottery.Controllers
 
             int totalPages = (int)Math.Ceiling((float)totalRecords / (float)pageSize);
 
-            var Surpluses = Query.OrderBy(sidx + " " + sord).ToPagedList(pageIndex, pageSize);
+            var Surpluses = Query.OrderByGridColumn(sidx, sord).ToPagedList(pageIndex, pageSize);
 
             foreach (Surplus Item in Surpluses)
             {

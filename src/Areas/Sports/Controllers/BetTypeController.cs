@@ -345,6 +345,7 @@ namespace Gambling.Areas.Sports.Controllers
         }
 
         [Authorize(Roles = "Administrador Deportivas")]
+        [AcceptVerbs(HttpVerbs.Post)]
         public ActionResult Delete(int Code)
         {
             BetTypeProvider.DeleteBetType(Code);

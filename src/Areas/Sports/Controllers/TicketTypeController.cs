@@ -107,7 +107,7 @@ namespace Gambling.Areas.Sports.Controllers
             int totalPages = (int)System.Math.Ceiling((float)totalRecords / (float)PageSize);
 
             var TicketTypesQuery = TicketTypes
-                .OrderBy(sidx + " " + sord)
+                .OrderByGridColumn(sidx, sord)
                 .ToPagedList(CurrentPage, PageSize);
 
             foreach (var ticketType in TicketTypesQuery)
