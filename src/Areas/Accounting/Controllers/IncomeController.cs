@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Linq.Dynamic.Core;
 using System.Web.Mvc;
 using Gambling.Handlers;
 using Gambling.Helpers;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Configuration;
 using System.Data.Linq;
 using System.Linq;
-using System.Linq.Dynamic.Core;
 using System.Text;
 using System.Web;
 using System.Web.Mvc;

@@ -3,7 +3,6 @@ namespace Gambling.Areas.Lottery.Controllers
     using System;
     using System.Data.SqlClient;
     using System.Linq;
-    using System.Linq.Dynamic.Core;
     using System.Web.Mvc;
     using Gambling.Handlers;
     using BrineRia.Core;

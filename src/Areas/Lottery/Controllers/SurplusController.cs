@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Web.Mvc;
-using System.Linq.Dynamic.Core;
 using Gambling.Models;
 using BrineRia.Core;
 using BrineRia.Core.Services.Lotto;

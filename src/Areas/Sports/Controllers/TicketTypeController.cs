@@ -3,7 +3,6 @@ using System.Web.Mvc;
 using xVal.ServerSide;
 using Gambling.Handlers;
 using Gambling.Models;
-using System.Linq.Dynamic.Core;
 using BrineRia.Core;
 using System.Collections.Generic;
 
